@@ -1,0 +1,15 @@
+using System.Collections.ObjectModel;
+
+namespace SoltaRia.GALRILOR
+{
+    /// <summary>
+    /// A non-generic subclass of Collection&lt;object&gt; that adds no members of its own.
+    /// </summary>
+    public class ObjectCollection : Collection<object>
+    {
+        public ObjectCollection()
+            : base()
+        {
+        }
+    }
+}
