@@ -489,6 +489,8 @@ namespace GoogleBooks
    }
 }
 
+// AmazonHelper.Result is built once, in AmazonHelper.dll; this copy stays out of the build.
+#if GOOGLEBOOKS_OWN_RESULT
 namespace AmazonHelper
 {
     public class Result
@@ -596,3 +598,4 @@ namespace AmazonHelper
     }
 
 }
+#endif
