@@ -73,7 +73,7 @@ namespace AmazonHelper
         }
 
         /// <summary>
-        /// Searching creates a new document on every call, holding a single Items root.
+        /// Searching creates a new document on every call, holding a single Books root.
         /// </summary>
         public XmlDocument XmlResults
         {
@@ -118,9 +118,6 @@ namespace AmazonHelper
             // временный документ XML для сохранения результатов парсинга
             this.xml = XML.CreateXML();
 
-            // создаем XmlElement
-            XmlElement xelem = (XmlElement)(xml).AppendChild(xml.CreateElement("Items"));
-
             // Paging counters are reset on every search, and only page 1 is requested.
             _itemPage = 1;
             _totalResults = 0;
@@ -132,6 +129,8 @@ namespace AmazonHelper
 
             // Устанавливаем номер страницы
             ProductAdvtApi.PageNumber = 1;
+            ProductAdvtApi.Store = this;
+            ListResults = new List<Result>();
 
             // ISBN13
             if ((searchquery.Length == 17) && (new Regex(Constants.REGEX_ISBN13).IsMatch(searchquery)))
@@ -230,7 +229,7 @@ namespace AmazonHelper
                 int numberItem = 0;
 				foreach (Result item in ListResults)
 				{
-                    // All items go under the single Items root, in list order.
+                    // Each item becomes one Item under the Books root, in list order.
                     XML.SaveResultToXML(xml, item, numberItem);
                     numberItem++;
 				}
@@ -244,7 +243,7 @@ namespace AmazonHelper
         /// Добалвяет искомую запись в List<Result>
         /// </summary>
         /// <param name="item">значение из XML, полученное в результате поиска</param>
-        private void ItemToResult(Item item)
+        internal void ItemToResult(Item item)
         {
             // Как то вызывает ошибку
             if (item == null) return;

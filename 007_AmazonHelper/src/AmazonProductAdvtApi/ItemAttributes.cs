@@ -6,7 +6,6 @@ namespace AmazonHelper.AmazonProductAdvtApi {
     using System;
     using System.ComponentModel;
     using Microsoft.Web.Services3.Messaging;
-    using Microsoft.Web.Services3.Design;
     using Microsoft.Web.Services3;
     
     
