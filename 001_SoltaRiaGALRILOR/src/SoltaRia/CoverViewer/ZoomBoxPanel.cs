@@ -38,11 +38,11 @@ namespace SoltaRia.CoverViewer
         protected override void OnMouseWheel(MouseWheelEventArgs e)
         {
             base.OnMouseWheel(e);
-            Point p = e.GetPosition(this);
+            Point p = e.GetPosition(Child);
             double zoom = e.Delta > 0 ? 1.2 : 1 / 1.2;
-            // The point under the mouse stays where it is.
-            translate.X = p.X - (p.X - translate.X) * zoom;
-            translate.Y = p.Y - (p.Y - translate.Y) * zoom;
+            // The point of the child under the mouse stays where it is.
+            translate.X += p.X * scale.ScaleX * (1 - zoom);
+            translate.Y += p.Y * scale.ScaleY * (1 - zoom);
             scale.ScaleX *= zoom;
             scale.ScaleY *= zoom;
             e.Handled = true;
