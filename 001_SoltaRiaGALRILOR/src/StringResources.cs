@@ -2696,5 +2696,311 @@ namespace SoltaRia.GALRILOR {
                 return ResourceManager.GetString("WPF_TreeView_Root", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Today.
+        /// </summary>
+        public static string HistoryEntry_today {
+            get {
+                return ResourceManager.GetString("HistoryEntry_today", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Yesterday.
+        /// </summary>
+        public static string HistoryEntry_yesterday {
+            get {
+                return ResourceManager.GetString("HistoryEntry_yesterday", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last week.
+        /// </summary>
+        public static string HistoryEntry_lastweek {
+            get {
+                return ResourceManager.GetString("HistoryEntry_lastweek", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last month.
+        /// </summary>
+        public static string HistoryEntry_lastmonth {
+            get {
+                return ResourceManager.GetString("HistoryEntry_lastmonth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last year.
+        /// </summary>
+        public static string HistoryEntry_lastyear {
+            get {
+                return ResourceManager.GetString("HistoryEntry_lastyear", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Authors.
+        /// </summary>
+        public static string ManagedTreeView_author {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_author", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Duplicate files.
+        /// </summary>
+        public static string ManagedTreeView_duplfile {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_duplfile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Duplicate ISBN-10.
+        /// </summary>
+        public static string ManagedTreeView_duplisbn10 {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_duplisbn10", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Duplicate ISBN-13.
+        /// </summary>
+        public static string ManagedTreeView_duplisbn13 {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_duplisbn13", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Duplicate titles.
+        /// </summary>
+        public static string ManagedTreeView_dupltitle {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_dupltitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File extensions.
+        /// </summary>
+        public static string ManagedTreeView_ext {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_ext", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Genres.
+        /// </summary>
+        public static string ManagedTreeView_genre {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_genre", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to History.
+        /// </summary>
+        public static string ManagedTreeView_history {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_history", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Places.
+        /// </summary>
+        public static string ManagedTreeView_location {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_location", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without a back cover.
+        /// </summary>
+        public static string ManagedTreeView_notback {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notback", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without a book file.
+        /// </summary>
+        public static string ManagedTreeView_notfile {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notfile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without a front cover.
+        /// </summary>
+        public static string ManagedTreeView_notfront {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notfront", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without a genre.
+        /// </summary>
+        public static string ManagedTreeView_notgenre {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notgenre", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without ISBN-10.
+        /// </summary>
+        public static string ManagedTreeView_notisbn10 {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notisbn10", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without ISBN-13.
+        /// </summary>
+        public static string ManagedTreeView_notisbn13 {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notisbn13", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without a publisher.
+        /// </summary>
+        public static string ManagedTreeView_notpub {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notpub", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Without a series.
+        /// </summary>
+        public static string ManagedTreeView_notserie {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_notserie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Publishers.
+        /// </summary>
+        public static string ManagedTreeView_publisher {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_publisher", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Queries.
+        /// </summary>
+        public static string ManagedTreeView_queries {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_queries", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Selection.
+        /// </summary>
+        public static string ManagedTreeView_select {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_select", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Series.
+        /// </summary>
+        public static string ManagedTreeView_serie {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_serie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Years.
+        /// </summary>
+        public static string ManagedTreeView_year {
+            get {
+                return ResourceManager.GetString("ManagedTreeView_year", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bad.
+        /// </summary>
+        public static string WPF_TreeView_rating_bad {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_bad", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Excellent.
+        /// </summary>
+        public static string WPF_TreeView_rating_excellent {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_excellent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Good.
+        /// </summary>
+        public static string WPF_TreeView_rating_good {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_good", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not rated.
+        /// </summary>
+        public static string WPF_TreeView_rating_norate {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_norate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not so good.
+        /// </summary>
+        public static string WPF_TreeView_rating_notsogood {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_notsogood", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rating.
+        /// </summary>
+        public static string WPF_TreeView_rating_rating {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_rating", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Very good.
+        /// </summary>
+        public static string WPF_TreeView_rating_verygood {
+            get {
+                return ResourceManager.GetString("WPF_TreeView_rating_verygood", resourceCulture);
+            }
+        }
     }
 }
