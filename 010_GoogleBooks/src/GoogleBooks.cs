@@ -45,7 +45,7 @@ namespace GoogleBooks
         private const string RegDescription =
          "<meta name=\"description\" content=\"(.*?)\"";
 
-        private const string  RegLinkFrontCover = "background-image:url\\(\"(.*)\"\\);";
+        private const string  RegLinkFrontCover = "background-image:url\\(\"(.*?)\"\\);";
 
         private readonly static string mainsite = "Books.Google.com";
 
@@ -110,13 +110,18 @@ namespace GoogleBooks
         /// Конструктор
         /// </summary>
         /// <param name="searchquery"></param>
-        public GoogleBooks(string searchquery)
+        public GoogleBooks(string searchquery) : this(searchquery, true)
+        {
+        }
+
+        /// <param name="advanced">Also reads each book's cover pages: large front and back cover, full description.</param>
+        public GoogleBooks(string searchquery, bool advanced)
         {
 
             // The XML document is created before any search runs, so ReturnData returns a document
             // even when the query is null, empty or finds nothing.
             xml = XML.CreateXML();
-            IsAdvancedSearch = true;
+            IsAdvancedSearch = advanced;
 
             if (!String.IsNullOrEmpty(searchquery))
             {
@@ -230,9 +235,9 @@ namespace GoogleBooks
                                 // viewability element without a value attribute; catching per
                                 // entry keeps the remaining entries.
                                 try{
-                                    // FillGBookParam returns null for an entry without an id, and
-                                    // that null is added to the list as it is.
-                                    ListResults.Add(FillGBookParam(xElement));
+                                    // FillGBookParam returns null for an entry without an id, which is skipped.
+                                    var result = FillGBookParam(xElement);
+                                    if (result != null) ListResults.Add(result);
                                 }
                                 catch (Exception) { }//если где - то не соблюден формат заполнения параметров книги
                             }
@@ -265,7 +270,8 @@ namespace GoogleBooks
                     {
                         // The single-volume response has the entry itself as its root element, so
                         // the root is passed where the search path passes each entry.
-                        ListResults.Add(FillGBookParam(xmlResponse.Root));
+                        var result = FillGBookParam(xmlResponse.Root);
+                        if (result != null) ListResults.Add(result);
                     }
                 }
             }
@@ -444,8 +450,7 @@ namespace GoogleBooks
             if(IsAdvancedSearch && !String.IsNullOrEmpty(tmp.ProductId))
             {
                 GooglePage = Downloader.Download(String.Format(URL_FRONTCOVER,tmp.ProductId), SiteEncoding);                
-                // RegLinkFrontCover is greedy within the line, so the captured URL runs to the
-                // last ");" that the match can reach.
+                // RegLinkFrontCover is lazy, so the captured URL ends at the first ");".
                 tmp.LargeImage = FindItemsWebPage(RegLinkFrontCover);
                 var description = FindItemsWebPage(RegDescription);
                 // The page's meta description replaces the feed description only when it is not

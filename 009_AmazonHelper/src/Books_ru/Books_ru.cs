@@ -78,7 +78,7 @@ namespace Books_ru
         const string regAltAuthors_B = "<br />(.*)<br /><img src=\"http://www.books.ru/img/\\d+.jpg\"";
         const string regPublishers_B = "издательство: <a href=\".*?\" target=\"_blank\">(.*?)</a>";
         const string regPublishers_B2 = "издательство:(.*?)<a";
-        const string regSeries_B = "cерия: <a href=\"/shop/series/\\d*?\">(.*?)</a";
+        const string regSeries_B = "серия: <a href=\"/shop/series/\\d*?\">(.*?)</a";
         const string regPubDat_B = "дата выхода:(.*?)<br>";
         const string regISBN_B = "ISBN\\s(.*)";
         const string regPages_B = "страниц:\\s*(\\d*?);";

@@ -444,7 +444,7 @@ namespace Ozon
                     try
                     {
                         string Description = FindItemsWebPage(regDescription);
-                        res.Description = HttpUtility.HtmlEncode(Description);
+                        res.Description = HttpUtility.HtmlDecode(Description);
 
                         Regex takeDescription = new Regex(altDescription, RegexOptions.Singleline);
                         Match matchtakeDescription = takeDescription.Match(OzonPage);
@@ -460,7 +460,7 @@ namespace Ozon
                                 Regex reg = new Regex(RegHTMLTag);
                                 summary = reg.Replace(summary, string.Empty);
 
-                                res.Description = HttpUtility.HtmlEncode(summary);
+                                res.Description = HttpUtility.HtmlDecode(summary);
                             }
                         }
                     }

@@ -213,8 +213,7 @@ namespace Safari
             if (tocNode != null && tocNode.HasChildNodes)
             {
                 XmlNodeList xnodelist = tocNode.ChildNodes;
-                // Each chapter line keeps its CRLF; section lines are fully trimmed, so their CRLF
-                // is lost and they run on to the next text.
+                // Each chapter and section line keeps its CRLF.
                 string _toc = null;
                 foreach (XmlNode node in xnodelist)
                 {
@@ -229,7 +228,7 @@ namespace Safari
                             {
                                 string s = String.Format("{0} {1}\r\n", XmlNodeToString(childnode, "heading")
                                         , XmlNodeToString(childnode, "title"));
-                                _toc += s.Trim();
+                                _toc += s.TrimStart();
                             }
                         }
                     }
