@@ -1,0 +1,20 @@
+using System;
+using System.Net;
+using Xunit;
+
+namespace GALRILOR.Tests
+{
+    // Starts the stand-in web sites (stubs/WebSites) on a free loopback port and sends every web request
+    // of the test run through it, as a proxy setting would on a user's machine.
+    public class WebSitesFixture
+    {
+        public WebSitesFixture()
+        {
+            var server = new WebSites.Server(0);
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", server.Port);
+        }
+    }
+
+    [CollectionDefinition("web sites")]
+    public class WebSitesCollection : ICollectionFixture<WebSitesFixture> { }
+}
