@@ -12,7 +12,9 @@ namespace PluginSearch
         public static void Main(string[] args)
         {
             string plugin = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Search_Dll"), args[0] + ".dll");
-            // Until GetSearchResults compiles (it waits for the Settings): the same steps it takes.
+            // GetSearchResults.GetSearchedResults(query, plugin) does these steps on Windows; under Mono its first
+            // step, reading Properties.Settings (WPF-typed values), cannot load, so the example takes them itself.
+            // XMLSearchHelper waits for GALRILORBook: until then the example prints the XML it would read.
             string name = Path.GetFileNameWithoutExtension(plugin);
             Type type = Assembly.Load(File.ReadAllBytes(plugin)).GetType(string.Format("{0}.{0}", name), false, true);
             object instance = type.GetConstructor(new[] { typeof(string) }).Invoke(new object[] { args.Length > 1 ? args[1] : "" });

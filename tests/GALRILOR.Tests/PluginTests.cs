@@ -1,21 +1,23 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml;
+using System.Reflection;
 using Xunit;
 
 namespace GALRILOR.Tests
 {
-    // Each search plugin of Search_Dll looks a book up on (the stand-in of) its web site, loaded and called the
-    // way the program's GetSearchResults does, and its XML is read the way XMLSearchHelper reads it.
+    // Each search plugin of Search_Dll looks a book up on (the stand-in of) its web site, loaded and called as the
+    // program's GetSearchResults does, and its XML is read the way XMLSearchHelper reads it.
     [Collection("web sites")]
     public class PluginTests
     {
-        // Until GetSearchResults compiles (it waits for the Settings): the same steps, from the bytes of Search_Dll\NAME.dll.
+        // GetSearchResults' steps: its first step reads Properties.Settings, whose WPF-typed values Mono cannot
+        // load, so under Mono the tests take the same steps themselves. XMLSearchHelper waits for GALRILORBook:
+        // until then the tests read the elements it reads.
         static XmlNodeList Search(string plugin, string query)
         {
-            Assembly asm = Assembly.Load(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Search_Dll", plugin + ".dll")));
+            Assembly asm = Assembly.Load(File.ReadAllBytes(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Search_Dll"), plugin + ".dll")));
             Type type = asm.GetType(string.Format("{0}.{0}", plugin), false, true);
             object instance = type.GetConstructor(new[] { typeof(string) }).Invoke(new object[] { query });
             var xml = (XmlDocument)type.GetMethod("ReturnData", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).Invoke(instance, null);
