@@ -15,11 +15,11 @@ namespace GALRILOR.Tests
         // GetSearchResults' steps: its first step reads Properties.Settings, whose WPF-typed values Mono cannot
         // load, so under Mono the tests take the same steps themselves. XMLSearchHelper waits for GALRILORBook:
         // until then the tests read the elements it reads.
-        static XmlNodeList Search(string plugin, string query)
+        static XmlNodeList Search(string plugin, params object[] arguments)
         {
             Assembly asm = Assembly.Load(File.ReadAllBytes(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Search_Dll"), plugin + ".dll")));
             Type type = asm.GetType(string.Format("{0}.{0}", plugin), false, true);
-            object instance = type.GetConstructor(new[] { typeof(string) }).Invoke(new object[] { query });
+            object instance = type.GetConstructor(arguments.Select(a => a.GetType()).ToArray()).Invoke(arguments);
             var xml = (XmlDocument)type.GetMethod("ReturnData", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).Invoke(instance, null);
             return xml.SelectSingleNode("Books").ChildNodes;
         }
@@ -40,6 +40,15 @@ namespace GALRILOR.Tests
             Assert.Contains(author, book.SelectNodes("Author").Cast<XmlNode>().Select(a => a.InnerText));
             string digits = isbn.Replace("-", "");
             Assert.Equal(digits, digits.Length == 10 ? book.SelectSingleNode("ISBN").InnerText : book.SelectSingleNode("ISBN13").InnerText);
+        }
+
+        [Fact]
+        public void GoogleBooksLooksAVolumeUpWithItsCoversForTheGoogleLibraryImport()
+        {
+            XmlNode book = Search("GoogleBooks", "gb0441172717", true).Cast<XmlNode>().Single();
+
+            Assert.Equal("Dune", book.SelectSingleNode("Title").InnerText);
+            Assert.Equal("http://books.google.com/books?id=gb0441172717&printsec=backcover&img=1&zoom=3", book.SelectSingleNode("LargeBackImage").InnerText);
         }
 
         [Fact]
