@@ -204,6 +204,7 @@ namespace SoltaRia.GALRILOR
 
             cmbCriteria.KeyUp += cmbCriteria_KeyUp;
             cmbCriteria.SelectionChanged += cmbCriteria_SelectionChanged;
+            cmbCriteria.DropDownClosed += cmbCriteria_SelectedIndexChanged;
             cmbSelectSearch.SelectionChanged += cmbSelectSearch_SelectionChanged;
 
             menuMain.tsmi3dbookVisible.Click += MenuItem_Checked;
@@ -1010,6 +1011,11 @@ namespace SoltaRia.GALRILOR
             this.mainToolBar.tbBookOperation.CommandBindings.Add(d_bo_cb_b);
             this.menuMain.CommandBindings.Add(d_bo_cb_b);
             this.CommandBindings.Add(d_bo_cb_b);
+
+            //compact and repair
+            CommandBinding d_bo_cb_c = new CommandBinding(GALRILORCommands.CompactandRepair, new ExecutedRoutedEventHandler(tsmiCompactRepair_Click));
+            this.menuMain.CommandBindings.Add(d_bo_cb_c);
+            this.CommandBindings.Add(d_bo_cb_c);
             #endregion BackgroundOperation
 
             #region quit the aplication
@@ -2217,6 +2223,14 @@ namespace SoltaRia.GALRILOR
 
         private void tsmiCompactRepair_Click(object sender, EventArgs e)
         {
+            if (MessageBox.Show(StringResources.Main_compactmes, StringResources.Main_compacttitle, MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.OK)
+            {
+                // The session's open connection would keep the file locked, so it is closed, and
+                // the compacted file is loaded again.
+                App.adapterBooks.Connection.Close();
+                BaseAccess.CompactAccessDB(App.CONNECTION_STRING.ToString(), App.DATABASE_PATH);
+                LoadDataBase(App.DATABASE_PATH);
+            }
         }
 
         private void tsmiBackup_Click(object sender, EventArgs e)
@@ -3766,6 +3780,7 @@ namespace SoltaRia.GALRILOR
                     wpf3Dbook = new Book3D();
                     wpf3Dbook.btnClosePublic.Click += new RoutedEventHandler(btnClosePublic_Click);
                     wpf3Dbook.btnMaximizePublic.Click += new RoutedEventHandler(btnMaximize_Click);
+                    wpf3Dbook.DP.MouseDown += DP_MouseDown;
 
                     // The spine colours are bound two-way to the settings, so a colour changed on
                     // the book is persisted.

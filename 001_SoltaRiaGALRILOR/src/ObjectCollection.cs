@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-namespace SoltaRia.GALRILOR
+namespace SoltaRia.GALRILOR.Objects.Collections
 {
     /// <summary>
     /// A non-generic subclass of Collection&lt;object&gt; that adds no members of its own.

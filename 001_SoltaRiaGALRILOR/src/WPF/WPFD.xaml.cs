@@ -21,6 +21,13 @@ namespace SoltaRia.GALRILOR.WPF
         public WPFD()
         {
             InitializeComponent();
+            // Continue stays disabled, and the dialog open, until the countdown has run out.
+            IsComplete = false;
+            btnContinue.IsEnabled = false;
+            DispatcherTimer _timer = new DispatcherTimer();
+            _timer.Interval = TimeSpan.FromSeconds(1);
+            _timer.Tick += _timer_Tick;
+            _timer.Start();
         }
 
         #endregion
