@@ -762,8 +762,8 @@ namespace SoltaRia.GALRILOR {
                     if (CVG != null) {
                         string strselect = string.Empty;
 
-                        // The group named "No Date" stands for books without a date.
-                        if (CVG.Name.ToString() == "No Date") {
+                        // The group named "<No Date>" (DateYearConverter) stands for books without a date.
+                        if (CVG.Name.ToString() == "<No Date>") {
                             strselect = "Date IS NULL";
                         }
                         else {
