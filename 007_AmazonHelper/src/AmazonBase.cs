@@ -353,7 +353,7 @@ namespace AmazonHelper
         private string[] SearchSubjects(string ASIN)
         {
             // A failed download returns "", which gives an empty array.
-            string s = Downloader.Download(AMAZON_COM_WS + "/dp/" + ASIN, SiteEncoding);
+            string s = Downloader.Download(WebSite(ASIN) + "/dp/" + ASIN, SiteEncoding);
 
             // выборка поджанров
             MatchCollection matchCollection = Regex.Matches(s, @"node=([0-9]*)?\'",RegexOptions.Singleline);
@@ -376,7 +376,7 @@ namespace AmazonHelper
         private string[] SearchTags(string ASIN)
         {
             string s;
-            s = Downloader.Download(AMAZON_COM_WS + "/tags/-/" + ASIN + "/ref=pd_tph_asin_gw_tag_list?ie=UTF8&x=asinType%3DOneClickDisplay%253Fie%253DUTF8%2526s%253Dbooks",SiteEncoding);
+            s = Downloader.Download(WebSite(ASIN) + "/tags/-/" + ASIN + "/ref=pd_tph_asin_gw_tag_list?ie=UTF8&x=asinType%3DOneClickDisplay%253Fie%253DUTF8%2526s%253Dbooks",SiteEncoding);
             // выборка тегов
             MatchCollection MC = Regex.Matches(s,"asinType=OneClickDisplay%3Fie%3DUTF8%26s%3Dbooks\">([0-9|A-Z|a-z| ]+)", RegexOptions.Singleline);
 
@@ -398,7 +398,7 @@ namespace AmazonHelper
         /// <returns>Массив авторов поиска</returns>
         private List<Result.Author> SearchAuthors(string ASIN)
         {
-            string s = Downloader.Download(AMAZON_COM_WS + "/dp/" + ASIN, SiteEncoding);
+            string s = Downloader.Download(WebSite(ASIN) + "/dp/" + ASIN, SiteEncoding);
             // "" is Downloader's failure value, and it makes this method return an empty list.
             if (s != "")
             {
@@ -428,6 +428,17 @@ namespace AmazonHelper
                 }
             }
             return new List<Result.Author>();
+        }
+
+        /// <summary>
+        /// The store's web site, where its /dp/ and /tags/ pages stand: the host of the item's detail page
+        /// (AMAZON_COM_WS is the SOAP service).
+        /// </summary>
+        private string WebSite(string ASIN)
+        {
+            Result item = ListResults.Find(r => r.ProductId == ASIN);
+            Uri page;
+            return item != null && Uri.TryCreate(item.DetailUrl, UriKind.Absolute, out page) ? page.GetLeftPart(UriPartial.Authority) : AMAZON_COM_WS;
         }
 
         private void SearchInside(Result res, String url)

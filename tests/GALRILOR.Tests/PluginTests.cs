@@ -42,6 +42,18 @@ namespace GALRILOR.Tests
             Assert.Equal(digits, digits.Length == 10 ? book.SelectSingleNode("ISBN").InnerText : book.SelectSingleNode("ISBN13").InnerText);
         }
 
+        [Theory]
+        [InlineData("Amazon")]
+        [InlineData("Amazon_jp")]
+        public void AmazonLooksAnISBNUpThroughItsServiceAndPages(string plugin)
+        {
+            XmlNode book = Search(plugin, "978-0-596-00027-1").Cast<XmlNode>().Single();
+
+            Assert.Equal("Programming Perl", book.SelectSingleNode("Title").InnerText);
+            Assert.Equal("Larry Wall", book.SelectSingleNode("Author").InnerText);
+            Assert.Equal("0596000278", book.SelectSingleNode("ISBN").InnerText);
+        }
+
         [Fact]
         public void GoogleBooksLooksAVolumeUpWithItsCoversForTheGoogleLibraryImport()
         {

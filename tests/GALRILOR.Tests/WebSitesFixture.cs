@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using Xunit;
 
 namespace GALRILOR.Tests
@@ -12,6 +13,10 @@ namespace GALRILOR.Tests
         {
             var server = new WebSites.Server(0);
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", server.Port);
+            // HTTPS (the Amazon service) is trusted as a user would trust it: this one certificate, and no other.
+            server.MakeCertificate();
+            string trusted = new X509Certificate2(WebSites.Server.CertificateFile).GetCertHashString();
+            ServicePointManager.ServerCertificateValidationCallback = (s, certificate, chain, errors) => certificate.GetCertHashString() == trusted;
         }
     }
 
