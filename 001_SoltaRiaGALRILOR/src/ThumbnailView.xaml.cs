@@ -740,6 +740,21 @@ namespace SoltaRia.GALRILOR
 			}
 		}
 
+		/// <summary>
+		/// A thumbnail picked by mouse or keys raises ExtendSelectionUp on its item with its Book_Id,
+		/// so SelectionChanged moves the grid cursor and the current book to it.
+		/// </summary>
+		private void ListBoxItem_Selected(object sender, RoutedEventArgs e)
+		{
+			ListBoxItem item = sender as ListBoxItem;
+			ComponentCommands.ExtendSelectionUp.Execute(item.Content, item);
+		}
+
+		private void ListBoxItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+		{
+			GALRILORCommands.DoubleClickBook.Execute(null, sender as IInputElement);
+		}
+
 		private void slideColumns_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
 		{
 			try
