@@ -161,8 +161,9 @@ namespace SoltaRia.GALRILOR
         }
         private void chartwindow_Loaded(object sender, RoutedEventArgs e)
         {
-            // The window opens on the genre view.
-            GALRILORCommands.StatisticGenres.Execute(null, null);
+            // The window opens on the genre view. The command goes to the window itself: on
+            // opening no element of it has the keyboard focus a null target would route from.
+            GALRILORCommands.StatisticGenres.Execute(null, this);
         }
     }
 }
