@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 
 // General Information about an assembly is controlled through the following
@@ -14,6 +15,7 @@ using System.Windows;
 [assembly: AssemblyCulture("")]
 [assembly: AssemblyVersion("1.9.1.0")]
 [assembly: AssemblyFileVersion("1.9.1.0")]
+[assembly: InternalsVisibleTo("GALRILOR.Tests")]
 
 
 [assembly: ThemeInfo(
