@@ -8,11 +8,6 @@ namespace GALRILOR.Tests
     // under Mono, so App.EscapeLikeValue is not tested here.
     public class CoreDataTests
     {
-        static CoreDataTests()
-        {
-            MonoPresentationFramework.Register();
-        }
-
         // A book's authors through the built-in relations, also in the GetChanges copy that
         // BaseAccess sends to the Book_Author adapter.
         [Fact]

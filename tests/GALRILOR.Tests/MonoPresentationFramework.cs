@@ -4,20 +4,21 @@ using System.Reflection.Emit;
 
 namespace GALRILOR.Tests
 {
-    // Mono has no PresentationFramework, yet GALRILOR carries its assembly attribute ThemeInfo, and
-    // every ResourceManager on GALRILOR reads the assembly attributes. This hands Mono a tiny
-    // in-memory PresentationFramework holding just that attribute and its enum, so the program's
-    // texts and resources can be read in tests.
+    // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
+    // types outside any window: the assembly attribute ThemeInfo, which every ResourceManager on
+    // GALRILOR reads, and the GridLength and SolidColorBrush settings, which Settings reflects on.
+    // This hands Mono tiny in-memory assemblies holding just those types, so the program's texts,
+    // resources and settings can be read in tests. On .NET Framework it does nothing.
     internal static class MonoPresentationFramework
     {
-        private static Assembly assembly;
+        private static Assembly framework, core;
 
+        [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Register()
         {
-            if (Type.GetType("Mono.Runtime") == null || assembly != null)
+            if (Type.GetType("Mono.Runtime") == null || framework != null)
                 return;
-            var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("PresentationFramework"), AssemblyBuilderAccess.Run);
-            var module = builder.DefineDynamicModule("PresentationFramework");
+            ModuleBuilder module = Define("PresentationFramework", out framework);
             var location = module.DefineEnum("System.Windows.ResourceDictionaryLocation", TypeAttributes.Public, typeof(int));
             location.DefineLiteral("None", 0);
             location.DefineLiteral("SourceAssembly", 1);
@@ -29,8 +30,26 @@ namespace GALRILOR.Tests
             il.Emit(OpCodes.Call, typeof(Attribute).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null));
             il.Emit(OpCodes.Ret);
             themeInfo.CreateType();
-            assembly = builder;
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) => e.Name.StartsWith("PresentationFramework,") ? assembly : null;
+            module.DefineType("System.Windows.GridLength", TypeAttributes.Public | TypeAttributes.Sealed, typeof(ValueType)).CreateType();
+            Define("PresentationCore", out core).DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public).CreateType();
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+                e.Name.StartsWith("PresentationFramework,") ? framework : e.Name.StartsWith("PresentationCore,") ? core : null;
         }
+
+        private static ModuleBuilder Define(string name, out Assembly assembly)
+        {
+            var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Run);
+            assembly = builder;
+            return builder.DefineDynamicModule(name);
+        }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    // net48 lacks it; the compiler only needs the name.
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
