@@ -2,6 +2,9 @@ using System;
 using System.Reflection;
 using System.Reflection.Emit;
 
+// Mono's test host aborts now and then when test classes that load GALRILOR run in parallel.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GALRILOR.Tests
 {
     // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
