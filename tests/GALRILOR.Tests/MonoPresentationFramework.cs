@@ -1,0 +1,58 @@
+using System;
+using System.Reflection;
+using System.Reflection.Emit;
+
+// Mono's test host aborts now and then when test classes that load GALRILOR run in parallel.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GALRILOR.Tests
+{
+    // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
+    // types outside any window: the assembly attribute ThemeInfo, which every ResourceManager on
+    // GALRILOR reads, and the GridLength and SolidColorBrush settings, which Settings reflects on.
+    // This hands Mono tiny in-memory assemblies holding just those types, so the program's texts,
+    // resources and settings can be read in tests. On .NET Framework it does nothing.
+    internal static class MonoPresentationFramework
+    {
+        private static Assembly framework, core;
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
+        {
+            if (Type.GetType("Mono.Runtime") == null || framework != null)
+                return;
+            ModuleBuilder module = Define("PresentationFramework", out framework);
+            var location = module.DefineEnum("System.Windows.ResourceDictionaryLocation", TypeAttributes.Public, typeof(int));
+            location.DefineLiteral("None", 0);
+            location.DefineLiteral("SourceAssembly", 1);
+            location.DefineLiteral("ExternalAssembly", 2);
+            Type locationType = location.CreateType();
+            var themeInfo = module.DefineType("System.Windows.ThemeInfoAttribute", TypeAttributes.Public, typeof(Attribute));
+            var il = themeInfo.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, new[] { locationType, locationType }).GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(Attribute).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null));
+            il.Emit(OpCodes.Ret);
+            themeInfo.CreateType();
+            module.DefineType("System.Windows.GridLength", TypeAttributes.Public | TypeAttributes.Sealed, typeof(ValueType)).CreateType();
+            Define("PresentationCore", out core).DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public).CreateType();
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+                e.Name.StartsWith("PresentationFramework,") ? framework : e.Name.StartsWith("PresentationCore,") ? core : null;
+        }
+
+        private static ModuleBuilder Define(string name, out Assembly assembly)
+        {
+            var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Run);
+            assembly = builder;
+            return builder.DefineDynamicModule(name);
+        }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    // net48 lacks it; the compiler only needs the name.
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
