@@ -25,6 +25,7 @@ namespace SoltaRia.GALRILOR.BookEdit
     using MessageBox = System.Windows.MessageBox;
     using System.Windows.Forms;
     using SoltaRia.GALRILOR.WPF.BookEdit;
+    using UnlimitedProgress = SoltaRia.GALRILOR.TDBook.UnlimitedProgress;
 
     /// <summary>
     /// Class specifies the modified book form.
