@@ -35,7 +35,7 @@ namespace SoltaRia.GALRILOR
             InitializeComponent();
             lv.ItemsSource = App.ds.Publishers.DefaultView;
             // Counts the books whose Pub_Id is above zero, meaning books that have a publisher.
-            tslabelBooksAuthors.Text = string.Format(StringResources.PublishersManaged_publishersbooks, App.ds.Books.Select("Pub_Id > 0").Length);
+            tslabelBooksAuthors.Text = string.Format(StringResources.PublishersManaged_publishersbooks, App.ds.Publishers.Count, App.ds.Books.Select("Pub_Id > 0").Length);
 
             lv.AddHandler(DataGrid.MouseDoubleClickEvent, new RoutedEventHandler(lv_MouseDoubleClick));
             lv.SelectedIndex = 0;

@@ -45,7 +45,7 @@ namespace SoltaRia.GALRILOR
 
             // Status text showing how many books have a series, meaning a Ser_Id greater than 0.
             tslabelBooksAuthors.Text = string.Format(
-                StringResources.SeriesManaged_seriesbooks,
+                StringResources.SeriesManaged_seriesbooks, App.ds.Series.Count,
                 App.ds.Books.Select("Ser_Id > 0").Length);
 
             lv.AddHandler(DataGridRow.MouseDoubleClickEvent,
