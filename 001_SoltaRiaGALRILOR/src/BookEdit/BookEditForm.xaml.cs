@@ -3,7 +3,7 @@ namespace SoltaRia.GALRILOR.BookEdit
     using SoltaRia.GALRILOR.PDFirstX;
     using SoltaRia.GALRILOR.Properties;
     using SoltaRia.GALRILOR.Scan;
-    using SoltaRia.GALRILOR.Update;
+    using UnlimitedProgress = SoltaRia.GALRILOR.TDBook.UnlimitedProgress;
     using SoltaRia.GALRILOR.WebSearch;
     using SoltaRia.GALRILOR.WPFRichTextBox.Controls;
     using CoverViewer;
@@ -25,7 +25,6 @@ namespace SoltaRia.GALRILOR.BookEdit
     using MessageBox = System.Windows.MessageBox;
     using System.Windows.Forms;
     using SoltaRia.GALRILOR.WPF.BookEdit;
-    using UnlimitedProgress = SoltaRia.GALRILOR.TDBook.UnlimitedProgress;
 
     /// <summary>
     /// Class specifies the modified book form.
