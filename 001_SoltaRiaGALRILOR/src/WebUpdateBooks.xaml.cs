@@ -37,7 +37,7 @@ namespace SoltaRia.GALRILOR
         private readonly WF.FolderBrowserDialog FolderBrowser;
         private readonly ExtendedBackgroundWorker bw;
         EnumerableRowCollection<DataSet1.BooksRow> ListBooks;
-        private Plugin _plugin;
+        private UpdatePlugin _plugin;
 
         #endregion Fields
 
@@ -71,12 +71,12 @@ namespace SoltaRia.GALRILOR
             // missing, the combo box stays empty and Start does nothing.
             if (!string.IsNullOrEmpty(searchDllFolder) && Directory.Exists(searchDllFolder))
             {
-                List<Plugin> _plugins = new List<Plugin>();
+                List<UpdatePlugin> _plugins = new List<UpdatePlugin>();
                 foreach (string dll in Directory.GetFiles(searchDllFolder, "*.dll"))
                 {
                     try
                     {
-                        _plugins.Add(new Plugin(dll));
+                        _plugins.Add(new UpdatePlugin(dll));
                     }
                     catch (Exception e)
                     {
@@ -174,7 +174,7 @@ namespace SoltaRia.GALRILOR
 
         private void btnStartScan_Click(object sender, RoutedEventArgs e)
         {
-            _plugin = cmbPlugins.SelectedItem as Plugin;
+            _plugin = cmbPlugins.SelectedItem as UpdatePlugin;
             if (_plugin == null)
             {
                 return;
