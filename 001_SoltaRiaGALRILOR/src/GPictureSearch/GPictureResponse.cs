@@ -4,18 +4,16 @@ namespace SoltaRia.GALRILOR.GPictureSearch
 {
     /// <summary>
     /// The JSON reply of the image search: {"responseData":{"results":[{"url":...}],
-    /// "cursor":{"pages":[{"label":"1","start":0}]}}}, read with DataContractJsonSerializer. Each
-    /// contract names its (empty) namespace, so the serializer does not look for one among the
-    /// assembly's attributes.
+    /// "cursor":{"pages":[{"label":"1","start":0}]}}}, read with DataContractJsonSerializer.
     /// </summary>
-    [DataContract(Namespace = "")]
+    [DataContract]
     public class GPictureResponse
     {
         [DataMember(Name = "responseData")]
         public GResponseData Response { get; set; }
     }
 
-    [DataContract(Namespace = "")]
+    [DataContract]
     public class GResponseData
     {
         [DataMember(Name = "results")]
@@ -28,7 +26,7 @@ namespace SoltaRia.GALRILOR.GPictureSearch
     /// <summary>
     /// The pages of results the search holds.
     /// </summary>
-    [DataContract(Namespace = "")]
+    [DataContract]
     public class GCursor
     {
         [DataMember(Name = "pages")]
@@ -38,7 +36,7 @@ namespace SoltaRia.GALRILOR.GPictureSearch
     /// <summary>
     /// One page of results: its label and the index of its first result.
     /// </summary>
-    [DataContract(Namespace = "")]
+    [DataContract]
     public class GPage
     {
         [DataMember(Name = "label")]
@@ -51,7 +49,7 @@ namespace SoltaRia.GALRILOR.GPictureSearch
     /// <summary>
     /// One picture found.
     /// </summary>
-    [DataContract(Namespace = "")]
+    [DataContract]
     public class GPictureResults
     {
         [DataMember(Name = "url")]
