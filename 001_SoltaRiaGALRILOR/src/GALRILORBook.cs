@@ -16,7 +16,6 @@ using System.Text;
 using System.Data;
 using System.Linq;
 using SoltaRia.GALRILOR.Scan;
-using SoltaRia.GALRILOR.DS;
 using System.Drawing.Imaging;
 using SoltaRia.GALRILOR.FileFormats;
 using System.Windows.Media;
@@ -25,9 +24,7 @@ using System.Windows.Documents;
 using SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties;
 using SoltaRia.GALRILOR.WPFRichTextBox.Commands;
 using SoltaRia.GALRILOR.Properties;
-using SoltaRia.GALRILOR.Update;
 using System.Drawing;
-using SoltaRia.GALRILOR.Prefs;
 
 #endregion //Using Directives
 
