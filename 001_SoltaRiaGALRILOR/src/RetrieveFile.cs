@@ -1,6 +1,5 @@
 using System.Windows;
 using SoltaRia.GALRILOR.Scan;
-using SoltaRia.GALRILOR.Share;
 
 namespace SoltaRia.GALRILOR
 {

@@ -108,13 +108,11 @@ namespace SoltaRia.GALRILOR.Scan
         }
 
         /// <summary>
-        /// Looks for ISBNs in the file name, then in the file: the text of .txt files, the info
+        /// Adds the ISBNs found in the file name, then in the file: the text of .txt files, the info
         /// block of .lrf files. With readMetaData the LRF metadata (title, authors...) is kept too.
         /// </summary>
         public void SetISBNs(bool readMetaData)
         {
-            lstISBNs13.Clear();
-            _isbn13 = null;
             AddISBN(ISBN.GetISBNfromFileName(Name));
 
             List<string> found = null;

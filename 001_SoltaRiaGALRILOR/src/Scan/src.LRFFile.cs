@@ -222,9 +222,9 @@ namespace SoltaRia.GALRILOR.Scan
 
 
 
-                                // ReadInnerXml on each node concatenates child markup, leaving tag
-                                // text for the regexes in SetMetaData.
-                                while (txtReader.Read())
+                                // The root's inner XML keeps the markup of all its children (BookInfo,
+                                // DocInfo) for the regexes in SetMetaData.
+                                if (txtReader.MoveToContent() == XmlNodeType.Element)
                                 {
                                     sbXML.Append(txtReader.ReadInnerXml());
                                 }
