@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using SoltaRia.GALRILOR.Scan;
+using Xunit;
+
+namespace GALRILOR.Tests
+{
+    // Scanning book files for their metadata and ISBNs. (ISBNs in text files and the rename
+    // templates read their patterns from App, a WPF Application that does not load under Mono.)
+    public class ScanTests
+    {
+        [Fact]
+        public void LrfMetadataAndIsbn()
+        {
+            string lrf = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(lrf, BuildLrf("<?xml version=\"1.0\" encoding=\"UTF-8\"?><Info version=\"1.1\"><BookInfo>"
+                    + "<Title reading=\"\">The Test Book</Title><Author reading=\"\">John Smith</Author><Publisher>Test House</Publisher>"
+                    + "<Category>Fiction</Category><Category>Other</Category><FreeText>A book for the test.</FreeText></BookInfo>"
+                    + "<DocInfo><Language>en</Language><CreationDate>2008-05-01</CreationDate><Page>123</Page>"
+                    + "<ISBNPrintable>0-306-40615-2</ISBNPrintable></DocInfo></Info>", new byte[] { 1, 2, 3 }));
+
+                LRFFile file = new LRFFile(lrf);
+
+                Assert.Equal("The Test Book", file.Title);
+                Assert.Equal(new[] { "Smith, John" }, file.ListAuthors);
+                Assert.Equal("Test House", file.Publisher);
+                Assert.Equal("Fiction", file.Genre);
+                Assert.Equal("A book for the test.", file.Description);
+                Assert.Equal("en", file.Language);
+                Assert.Equal(new DateTime(2008, 5, 1), file.Date);
+                Assert.Equal("123", file.Pages);
+                Assert.Equal("0306406152", file.ISBN_10);
+                Assert.Equal(new[] { "9780306406157" }, file.GetISBNFromLRF().ISBNs);
+                Assert.Equal(new byte[] { 1, 2, 3 }, file.GetByteImagefromLRF());
+            }
+            finally
+            {
+                File.Delete(lrf);
+            }
+        }
+
+        // An LRF header (version 999, so with the thumbnail fields), the info XML zlib-compressed,
+        // then the thumbnail.
+        private static byte[] BuildLrf(string xml, byte[] thumb)
+        {
+            byte[] info = Encoding.UTF8.GetBytes(xml);
+            MemoryStream z = new MemoryStream();
+            z.WriteByte(0x78);
+            z.WriteByte(0x9C);
+            using (DeflateStream deflate = new DeflateStream(z, CompressionMode.Compress, true))
+                deflate.Write(info, 0, info.Length);
+            uint a = 1, b = 0;
+            foreach (byte x in info)
+            {
+                a = (a + x) % 65521;
+                b = (b + a) % 65521;
+            }
+            z.Write(new[] { (byte)(b >> 8), (byte)b, (byte)(a >> 8), (byte)a }, 0, 4);
+
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write(new byte[] { 0x4C, 0, 0x52, 0, 0x46, 0, 0, 0 });
+            w.Write((ushort)999);                 // version
+            w.Write(new byte[37 + 21 + 8]);       // xor key .. colour depth, 21 bytes, toc id and offset
+            w.Write((ushort)(z.Length + 4));      // compressed info size, with the size field below
+            w.Write((ushort)0x11);                // thumbnail type
+            w.Write((uint)thumb.Length);
+            w.Write((uint)info.Length);
+            w.Write(z.ToArray());
+            w.Write(thumb);
+            return ms.ToArray();
+        }
+    }
+}
