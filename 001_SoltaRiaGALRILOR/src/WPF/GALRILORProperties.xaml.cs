@@ -91,6 +91,7 @@ namespace SoltaRia.GALRILOR.WPF
             cmbDoubleClick.Items.Add(GALRILORCommands.ViewBookProperties.Text);
             cmbDoubleClick.Items.Add(GALRILORCommands.OpenBookFile.Text);
             cmbDoubleClick.Items.Add(GALRILORCommands.OpenBookin3D.Text);
+            cmbDoubleClick.SetBinding(ComboBox.SelectedIndexProperty, new System.Windows.Data.Binding("Main_DoubleClickBook") { Source = Settings.Default });
             #region Theme
             // Names must match the strings compared against Main_Skin below; list order is the
             // combo order.

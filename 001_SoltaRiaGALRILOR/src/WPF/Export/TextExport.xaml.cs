@@ -141,7 +141,7 @@ namespace SoltaRia.GALRILOR.WPF.Export
                       // Preview runs on the UI thread without the worker, so progress is reported
                       // only during a real export.
                       if(!IsPreview){
-                      progrssfileHtml = String.Format(SoltaRia.GALRILOR.WPF.StringResources.TextExport_progress_mes, row.Title);
+                      progrssfileHtml = String.Format(StringResources.TextExport_progress_mes, row.Title);
                       // The percentage argument is unused. The 1-based line count travels in
                       // UserState and becomes the progress bar value.
                       bwExport.ReportProgress(0, i);
@@ -171,7 +171,7 @@ namespace SoltaRia.GALRILOR.WPF.Export
                               continue;
                           if (!IsPreview)
                           {
-                              progrssfileHtml = String.Format(SoltaRia.GALRILOR.WPF.StringResources.TextExport_progress_mes, row.Title);
+                              progrssfileHtml = String.Format(StringResources.TextExport_progress_mes, row.Title);
                               bwExport.ReportProgress(0, i);
                           }
                           s.Add(CreateLinefromGPB(row.Book_Id, i));
@@ -285,9 +285,6 @@ namespace SoltaRia.GALRILOR.WPF.Export
           {
               bwExport.CancelAsync();
           }
-          // This closes the progress window at once. The worker stops only when it next checks
-          // CancellationPending.
-          expProgForm.DialogResult = false;//Cancel Exporting
       }
       #endregion
     }

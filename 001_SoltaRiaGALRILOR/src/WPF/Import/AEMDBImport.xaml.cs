@@ -13,8 +13,6 @@ using System.Windows.Input;
 using SoltaRia.GALRILOR.Properties;
 using System.IO;
 using System.Windows.Controls;
-using SoltaRia.GALRILOR.WPF.RelatedObjects;
-using SoltaRia.GALRILOR.WPF.Catalog;
 
 namespace SoltaRia.GALRILOR.WPF.Import
 {
