@@ -136,13 +136,21 @@ namespace SoltaRia.GALRILOR.WPF.Export
             // Free-text fields are wrapped in double quotes; numbers, ISBNs and dimensions go out
             // as is. Null date, rating, edition and add date become empty cells.
             string value = String.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{6}{0}{7}{0}{8}{0}{9}{0}{10}{0}{11}{0}{12}{0}{13}{0}{14}{0}{15}{0}{16}{0}{17}{0}{18}{0}{19}{0}{20}{0}{21}",
-                                        separateChar, i.ToString(), String.Format("\"{0}\"", GPB.Title), String.Format("\"{0}\"", GPB.Subtitle),
-                                       String.Format("\"{0}\"",RenameBook.GetAllAuthors(GPB.ListAuthors)), GPB.BookRow.IsDateNull() ? String.Empty : GPB.BookRow.Date.ToString(), GPB.BookRow.ISBN_10, GPB.BookRow.ISBN_13, String.Format("\"{0}\"", GPB.Genre),
-                                       String.Format("\"{0}\"", GPB.Publisher), String.Format("\"{0}\"", GPB.Series), GPB.BookRow.Pages, GPB.BookRow.Lang, GPB.BookRow.IsRatingNull() ? String.Empty : GPB.BookRow.Rating.ToString(),
-                                        GPB.BookRow.IsEditionNull() ? String.Empty : GPB.BookRow.Edition.ToString(), String.Format("\"{0}\"",GPB.BookFile), String.Format("\"{0}\"",GPB.BookRow.Web_Links),
-                                        GPB.BookRow.IsDate_AddNull() ? String.Empty : GPB.BookRow.Date_Add.ToString(), String.Format("\"{0}\"", GPB.BookRow.Price), GPB.BookRow.Dimension, GPB.BookRow.Paperback,
+                                        separateChar, i.ToString(), CsvText(GPB.Title), CsvText(GPB.Subtitle),
+                                       CsvText(RenameBook.GetAllAuthors(GPB.ListAuthors)), GPB.BookRow.IsDateNull() ? String.Empty : GPB.BookRow.Date.ToString(), GPB.BookRow.ISBN_10, GPB.BookRow.ISBN_13, CsvText(GPB.Genre),
+                                       CsvText(GPB.Publisher), CsvText(GPB.Series), GPB.BookRow.Pages, GPB.BookRow.Lang, GPB.BookRow.IsRatingNull() ? String.Empty : GPB.BookRow.Rating.ToString(),
+                                        GPB.BookRow.IsEditionNull() ? String.Empty : GPB.BookRow.Edition.ToString(), CsvText(GPB.BookFile), CsvText(GPB.BookRow.Web_Links),
+                                        GPB.BookRow.IsDate_AddNull() ? String.Empty : GPB.BookRow.Date_Add.ToString(), CsvText(GPB.BookRow.Price), GPB.BookRow.Dimension, GPB.BookRow.Paperback,
                                         GPB.BookRow.Weight);
             return value;
+        }
+        /// <summary>
+        /// A free-text cell: the text in double quotes, each quote inside it doubled, so a separator
+        /// or a quote in the text stays inside the cell. Null gives "".
+        /// </summary>
+        private static string CsvText(object value)
+        {
+            return String.Format("\"{0}\"", Convert.ToString(value).Replace("\"", "\"\""));
         }
         private void bntSave_Click(object sender, RoutedEventArgs e)
         {
