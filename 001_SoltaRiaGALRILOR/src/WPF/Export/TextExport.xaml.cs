@@ -1,4 +1,3 @@
-using SoltaRia.GALRILOR.Converters;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
