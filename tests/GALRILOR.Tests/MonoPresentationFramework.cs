@@ -9,7 +9,8 @@ namespace GALRILOR.Tests
 {
     // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
     // types outside any window: the assembly attribute ThemeInfo, which every ResourceManager on
-    // GALRILOR reads, and the GridLength and SolidColorBrush settings, which Settings reflects on.
+    // GALRILOR reads, the GridLength and SolidColorBrush settings, which Settings reflects on, App's base
+    // class and the converters' interface.
     // This hands Mono tiny in-memory assemblies holding just those types, so the program's texts,
     // resources and settings can be read in tests. On .NET Framework it does nothing.
     internal static class MonoPresentationFramework
@@ -34,6 +35,13 @@ namespace GALRILOR.Tests
             il.Emit(OpCodes.Ret);
             themeInfo.CreateType();
             module.DefineType("System.Windows.GridLength", TypeAttributes.Public | TypeAttributes.Sealed, typeof(ValueType)).CreateType();
+            // App derives from Application, and the converters implement IValueConverter.
+            module.DefineType("System.Windows.Application", TypeAttributes.Public).CreateType();
+            var converter = module.DefineType("System.Windows.Data.IValueConverter", TypeAttributes.Public | TypeAttributes.Interface | TypeAttributes.Abstract);
+            foreach (string name in new[] { "Convert", "ConvertBack" })
+                converter.DefineMethod(name, MethodAttributes.Public | MethodAttributes.Abstract | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot,
+                    typeof(object), new[] { typeof(object), typeof(Type), typeof(object), typeof(System.Globalization.CultureInfo) });
+            converter.CreateType();
             Define("PresentationCore", out core).DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public).CreateType();
             AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
                 e.Name.StartsWith("PresentationFramework,") ? framework : e.Name.StartsWith("PresentationCore,") ? core : null;
