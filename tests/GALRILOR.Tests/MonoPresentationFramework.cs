@@ -2,9 +2,6 @@ using System;
 using System.Reflection;
 using System.Reflection.Emit;
 
-// Mono's test host aborts now and then when test classes that load GALRILOR run in parallel.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace GALRILOR.Tests
 {
     // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
@@ -12,7 +9,7 @@ namespace GALRILOR.Tests
     // GALRILOR reads, the GridLength and SolidColorBrush settings, which Settings reflects on, App's base
     // class and the converters' interface.
     // This hands Mono tiny in-memory assemblies holding just those types, so the program's texts,
-    // resources and settings can be read in tests. On .NET Framework it does nothing.
+    // resources and settings can be read in tests (and examples/PluginSearch, which links this file). On .NET Framework it does nothing.
     internal static class MonoPresentationFramework
     {
         private static Assembly framework, core;

@@ -3,6 +3,9 @@ using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using Xunit;
 
+// Mono's test host aborts now and then when test classes that load GALRILOR run in parallel.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GALRILOR.Tests
 {
     // Starts the stand-in web sites (stubs/WebSites) on a free loopback port and sends every web request
