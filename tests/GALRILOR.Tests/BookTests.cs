@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Reflection;
 using SoltaRia.GALRILOR;
 using Xunit;
@@ -41,6 +42,54 @@ namespace GALRILOR.Tests
                 book.ListAuthors.Add(author);
             }
             Assert.Equal("John Doe, Plato", book.AuthorsToString());
+        }
+
+        [Fact]
+        public void LanguageComesFromTheIsbnPrefix()
+        {
+            try
+            {
+                App.ds.ISBNPrefix.Rows.Add("0", "English");
+                App.ds.ISBNPrefix.Rows.Add("3", "German");
+                GALRILORBook book = NewBook(App.ds);
+                Assert.False(book.SetLanguage.CanExecute(null));
+
+                book.ISBN_13 = "9783161484100";
+                book.SetLanguage.Execute(null);
+                Assert.Equal("German", book.Language);
+
+                book.ISBN_10 = "0306406152";      // a valid ISBN-10 comes first
+                book.SetLanguage.Execute(null);
+                Assert.Equal("English", book.Language);
+                Assert.Equal(string.Empty, GALRILORBook.GetLanguageFormISBN("0306406153", null));
+            }
+            finally
+            {
+                App.ds.Clear();
+            }
+        }
+
+        // The demo keeps 50 books: with 50 loaded, Save tells so and does not add the new book.
+        [Fact]
+        public void SaveRefusesANewBookWhenFiftyAreLoaded()
+        {
+            try
+            {
+                for (int i = 0; i < 50; i++)
+                    App.ds.Books.Rows.Add(App.ds.Books.NewBooksRow());
+                App.ds.Books.AcceptChanges();
+                GALRILORBook book = NewBook(App.ds);
+
+                book.Save();
+
+                Assert.Equal(50, App.ds.Books.Count);
+                Assert.Equal(DataRowState.Detached, book.BookRow.RowState);
+                Assert.Equal(StringResources.Main_demo_mess, typeof(System.Windows.MessageBox).GetField("Text").GetValue(null));
+            }
+            finally
+            {
+                App.ds.Clear();
+            }
         }
     }
 }

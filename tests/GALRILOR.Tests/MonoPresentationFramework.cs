@@ -10,7 +10,7 @@ namespace GALRILOR.Tests
     // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
     // types outside any window: the assembly attribute ThemeInfo, which every ResourceManager on
     // GALRILOR reads, the GridLength and SolidColorBrush settings, which Settings reflects on, App's base
-    // class and the converters' interface.
+    // class, the converters' interface and MessageBox.Show.
     // This hands Mono tiny in-memory assemblies holding just those types, so the program's texts,
     // resources and settings can be read in tests. On .NET Framework it does nothing.
     internal static class MonoPresentationFramework
@@ -42,6 +42,19 @@ namespace GALRILOR.Tests
                 converter.DefineMethod(name, MethodAttributes.Public | MethodAttributes.Abstract | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot,
                     typeof(object), new[] { typeof(object), typeof(Type), typeof(object), typeof(System.Globalization.CultureInfo) });
             converter.CreateType();
+            // GALRILORBook.Save tells of the 50-book limit in a MessageBox: this Show only keeps the text.
+            Type[] box = new Type[3];
+            string[] names = { "MessageBoxButton", "MessageBoxImage", "MessageBoxResult" };
+            for (int i = 0; i < 3; i++)
+                box[i] = module.DefineEnum("System.Windows." + names[i], TypeAttributes.Public, typeof(int)).CreateType();
+            var messageBox = module.DefineType("System.Windows.MessageBox", TypeAttributes.Public);
+            var text = messageBox.DefineField("Text", typeof(string), FieldAttributes.Public | FieldAttributes.Static);
+            il = messageBox.DefineMethod("Show", MethodAttributes.Public | MethodAttributes.Static, box[2], new[] { typeof(string), typeof(string), box[0], box[1] }).GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Stsfld, text);
+            il.Emit(OpCodes.Ldc_I4_1);
+            il.Emit(OpCodes.Ret);
+            messageBox.CreateType();
             Define("PresentationCore", out core).DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public).CreateType();
             AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
                 e.Name.StartsWith("PresentationFramework,") ? framework : e.Name.StartsWith("PresentationCore,") ? core : null;

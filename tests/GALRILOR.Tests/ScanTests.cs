@@ -2,13 +2,13 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using SoltaRia.GALRILOR;
 using SoltaRia.GALRILOR.Scan;
 using Xunit;
 
 namespace GALRILOR.Tests
 {
-    // Scanning book files for their metadata and ISBNs. (ISBNs in text files and the rename
-    // templates read their patterns from App, a WPF Application that does not load under Mono.)
+    // Scanning book files for their metadata and ISBNs, and renaming them by template.
     public class ScanTests
     {
         [Fact]
@@ -40,6 +40,63 @@ namespace GALRILOR.Tests
             finally
             {
                 File.Delete(lrf);
+            }
+        }
+
+        // Each book once, in 13-digit form, in the order found; a bad check digit is skipped.
+        [Fact]
+        public void IsbnsInATextFile()
+        {
+            string txt = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(txt, "ISBN 0-306-40615-2, bad 0-306-40615-3, again 978-0-306-40615-7, then 978 0 8044 2957 3.");
+                Assert.Equal(new[] { "9780306406157", "9780804429573" }, GetISBNsfromTXT.GetISBNFromTXT(txt).ISBNs);
+            }
+            finally
+            {
+                File.Delete(txt);
+            }
+        }
+
+        [Fact]
+        public void RenameTemplateNamesTheBookFile()
+        {
+            try
+            {
+                foreach (string column in new[] { "Publisher", "Genre", "Series" })   // as MainWindow adds them
+                    if (!App.ds.Books.Columns.Contains(column))
+                        App.ds.Books.Columns.Add(column);
+                DataSet1.DrivesRow drive = App.ds.Drives.NewDrivesRow();
+                drive.Letter = Path.GetTempPath();
+                App.ds.Drives.Rows.Add(drive);
+                DataSet1.BooksRow row = App.ds.Books.NewBooksRow();
+                row.Title = "Dune";
+                row.ISBN_13 = "9780306406157";
+                row.Drive_Id = drive.Drive_Id;
+                row.Location = Path.Combine("books", "old.pdf");
+                App.ds.Books.Rows.Add(row);
+                DataSet1.AuthorsRow author = App.ds.Authors.NewAuthorsRow();
+                author.Name = "Herbert, Frank";
+                App.ds.Authors.AddAuthorsRow(author);
+                DataSet1.Book_AuthorRow link = App.ds.Book_Author.NewBook_AuthorRow();
+                link.Book_Id = row.Book_Id;
+                link.Author_Id = author.Author_Id;
+                App.ds.Book_Author.AddBook_AuthorRow(link);
+                RenameBook rename = new RenameBook { BooksRow = row };
+
+                App.RENAME_TEMPLATE = "<Authors> - <Title> (<ISBN-13>)";
+                rename.RenameByTemplate();
+                Assert.Equal(Path.Combine(Path.GetTempPath(), "books", "Frank Herbert - Dune (9780306406157).pdf"), rename.NewPath);
+
+                App.RENAME_TEMPLATE = "<Title> <Unknown>";
+                rename.RenameByTemplate();
+                Assert.Equal(Path.Combine(Path.GetTempPath(), "books", "Dune.pdf"), rename.NewPath);
+            }
+            finally
+            {
+                App.RENAME_TEMPLATE = string.Empty;
+                App.ds.Clear();
             }
         }
 
