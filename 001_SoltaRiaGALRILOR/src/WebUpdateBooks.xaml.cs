@@ -333,7 +333,7 @@ namespace SoltaRia.GALRILOR
         {
             lvFindedItems.Items.Refresh();
             pbProgress.Visibility = Visibility.Hidden;
-            lblProgressFileName.Text = StringResources.WebSearchForm_searchingcomplete;
+            lblProgressFileName.Text = string.Format(StringResources.WebSearchForm_searchingcomplete, _plugin.Site, WebCompleteBooks.Count);
             IsCheckedAll = (WebMarkedBooks.Count == lvFindedItems.Items.Count);
             lblCheckedItems.Content = string.Format(StringResources.GALRILOR_selected, WebMarkedBooks.Count(), ListBooks.Count());
             btnStartScan.IsEnabled = true;
