@@ -95,8 +95,7 @@ namespace SoltaRia.GALRILOR.WebSearch
 
         private void btnGenres_Click(object sender, RoutedEventArgs e)
         {
-            // Only the single genre picked in the combo box is copied, and txtGenres has no
-            // binding, so this value never reaches the result.
+            // Only the single genre picked in the combo box is copied; OK writes it as the first genre.
             if (cmbGenresSource.SelectedItem != null)
                 txtGenres.Text = cmbGenresSource.SelectedItem.ToString();
         }
