@@ -147,6 +147,7 @@ namespace SoltaRia.GALRILOR.WPF.Export
             // The value is clamped so it never exceeds the bar's maximum.
             if (percentDone <= expProgForm.pb.Maximum)
                 expProgForm.pb.Value = percentDone;
+            expProgForm.lblTitle.Text = string.Format(StringResources.ExporttoXMl, percentDone, expProgForm.pb.Maximum);
             // progrssfileHtml is written on the worker thread and read here on the UI thread. It
             // shows whichever title was set most recently.
             expProgForm.lblProgress.Text = progrssfileHtml;
@@ -169,7 +170,6 @@ namespace SoltaRia.GALRILOR.WPF.Export
                 IsAllBooks = rbAllBooks.IsChecked;
                 expProgForm = new ExportProgress();
                 expProgForm.Owner = this;
-                expProgForm.lblTitle.Text = StringResources.ExporttoXMl;
 
                 // IsAllBooks comes from RadioButton.IsChecked, which is a nullable bool. The cast
                 // assumes the value is never null.
@@ -179,6 +179,7 @@ namespace SoltaRia.GALRILOR.WPF.Export
                     expProgForm.pb.Maximum = App.MarkedBooks.Count;
 
                 expProgForm.pb.Minimum = 0;
+                expProgForm.lblTitle.Text = string.Format(StringResources.ExporttoXMl, 0, expProgForm.pb.Maximum);
                 expProgForm.btnCancel.Click += new RoutedEventHandler(btnCancel_Click);
                 // The worker is started before ShowDialog because ShowDialog blocks until
                 // RunWorkerCompleted closes the progress dialog.
