@@ -2713,10 +2713,10 @@ namespace SoltaRia.GALRILOR
                 }
                 else if (gb.FrontDrive != null)
                 {
-                    System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(StringResources.BookEdit_insertdisk + gb.LocationDrive, StringResources.BookEdit_fnf, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                    System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(StringResources.BookEdit_insertdisk + gb.FrontDrive, StringResources.BookEdit_fnf, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     if (result == System.Windows.Forms.DialogResult.OK)
                     {
-                        this.bindingcopybookfile_Executed(this, e);
+                        this.bindingcopybookcover_Executed(this, e);
                     }
                 }
             }
