@@ -2,15 +2,60 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using SoltaRia.GALRILOR;
 using SoltaRia.GALRILOR.Scan;
 using Xunit;
 
 namespace GALRILOR.Tests
 {
-    // Scanning book files for their metadata and ISBNs. (ISBNs in text files and the rename
-    // templates read their patterns from App, a WPF Application that does not load under Mono.)
+    // Scanning book files for their metadata and ISBNs, and naming them by a rename template.
     public class ScanTests
     {
+        // Jobs 6 and 31: the scan and ISBN retrieval read a text book's ISBNs from its name and
+        // its text; numbers failing their check digit are skipped.
+        [Fact]
+        public void TextBookIsbnsFromNameAndText()
+        {
+            string txt = Path.Combine(Path.GetTempPath(), "Book 0-306-40615-2.txt");
+            File.WriteAllText(txt, "ISBN 978-0-13-110362-7, not 978-0-13-110362-8.");
+            try
+            {
+                ScanFile file = new ScanFile(txt);
+                file.SetISBNs(false);
+                Assert.Equal(new[] { "9780306406157", "9780131103627" }, file.lstISBNs13);
+            }
+            finally
+            {
+                File.Delete(txt);
+            }
+        }
+
+        // Job 32: the template's tags take the book's values, an unknown tag drops out, and the
+        // file keeps its folder and extension.
+        [Fact]
+        public void RenameTemplateNamesTheBookFile()
+        {
+            DataSet1 ds = new DataSet1();
+            foreach (string column in new[] { "Publisher", "Genre", "Series" })
+                ds.Books.Columns.Add(column, typeof(string));
+            DataSet1.BooksRow book = ds.Books.NewBooksRow();
+            book.Title = "Test Book";
+            book["Publisher"] = "House";
+            ds.Books.Rows.Add(book);
+            DataSet1.AuthorsRow author = ds.Authors.NewAuthorsRow();
+            author.Name = "Doe, John";
+            ds.Authors.Rows.Add(author);
+            DataSet1.Book_AuthorRow link = ds.Book_Author.NewBook_AuthorRow();
+            link.Book_Id = book.Book_Id;
+            link.Author_Id = author.Author_Id;
+            ds.Book_Author.AddBook_AuthorRow(link);
+
+            App.RENAME_TEMPLATE = "<Authors> - <Title> (<Publisher>) <Unknown>";
+            string folder = Path.Combine(Path.GetTempPath(), "books");
+            Assert.Equal(Path.Combine(folder, "John Doe - Test Book (House).pdf"),
+                new RenameBook().RenameFileByTemplate(book, Path.Combine(folder, "old name.pdf")));
+        }
+
         [Fact]
         public void LrfMetadataAndIsbn()
         {
