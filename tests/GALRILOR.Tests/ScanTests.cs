@@ -8,54 +8,9 @@ using Xunit;
 
 namespace GALRILOR.Tests
 {
-    // Scanning book files for their metadata and ISBNs, and naming them by a rename template.
+    // Scanning book files for their metadata and ISBNs, and renaming them by template.
     public class ScanTests
     {
-        // Jobs 6 and 31: the scan and ISBN retrieval read a text book's ISBNs from its name and
-        // its text; numbers failing their check digit are skipped.
-        [Fact]
-        public void TextBookIsbnsFromNameAndText()
-        {
-            string txt = Path.Combine(Path.GetTempPath(), "Book 0-306-40615-2.txt");
-            File.WriteAllText(txt, "ISBN 978-0-13-110362-7, not 978-0-13-110362-8.");
-            try
-            {
-                ScanFile file = new ScanFile(txt);
-                file.SetISBNs(false);
-                Assert.Equal(new[] { "9780306406157", "9780131103627" }, file.lstISBNs13);
-            }
-            finally
-            {
-                File.Delete(txt);
-            }
-        }
-
-        // Job 32: the template's tags take the book's values, an unknown tag drops out, and the
-        // file keeps its folder and extension.
-        [Fact]
-        public void RenameTemplateNamesTheBookFile()
-        {
-            DataSet1 ds = new DataSet1();
-            foreach (string column in new[] { "Publisher", "Genre", "Series" })
-                ds.Books.Columns.Add(column, typeof(string));
-            DataSet1.BooksRow book = ds.Books.NewBooksRow();
-            book.Title = "Test Book";
-            book["Publisher"] = "House";
-            ds.Books.Rows.Add(book);
-            DataSet1.AuthorsRow author = ds.Authors.NewAuthorsRow();
-            author.Name = "Doe, John";
-            ds.Authors.Rows.Add(author);
-            DataSet1.Book_AuthorRow link = ds.Book_Author.NewBook_AuthorRow();
-            link.Book_Id = book.Book_Id;
-            link.Author_Id = author.Author_Id;
-            ds.Book_Author.AddBook_AuthorRow(link);
-
-            App.RENAME_TEMPLATE = "<Authors> - <Title> (<Publisher>) <Unknown>";
-            string folder = Path.Combine(Path.GetTempPath(), "books");
-            Assert.Equal(Path.Combine(folder, "John Doe - Test Book (House).pdf"),
-                new RenameBook().RenameFileByTemplate(book, Path.Combine(folder, "old name.pdf")));
-        }
-
         [Fact]
         public void LrfMetadataAndIsbn()
         {
@@ -85,6 +40,63 @@ namespace GALRILOR.Tests
             finally
             {
                 File.Delete(lrf);
+            }
+        }
+
+        // Each book once, in 13-digit form, in the order found; a bad check digit is skipped.
+        [Fact]
+        public void IsbnsInATextFile()
+        {
+            string txt = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(txt, "ISBN 0-306-40615-2, bad 0-306-40615-3, again 978-0-306-40615-7, then 978 0 8044 2957 3.");
+                Assert.Equal(new[] { "9780306406157", "9780804429573" }, GetISBNsfromTXT.GetISBNFromTXT(txt).ISBNs);
+            }
+            finally
+            {
+                File.Delete(txt);
+            }
+        }
+
+        [Fact]
+        public void RenameTemplateNamesTheBookFile()
+        {
+            try
+            {
+                foreach (string column in new[] { "Publisher", "Genre", "Series" })   // as MainWindow adds them
+                    if (!App.ds.Books.Columns.Contains(column))
+                        App.ds.Books.Columns.Add(column);
+                DataSet1.DrivesRow drive = App.ds.Drives.NewDrivesRow();
+                drive.Letter = Path.GetTempPath();
+                App.ds.Drives.Rows.Add(drive);
+                DataSet1.BooksRow row = App.ds.Books.NewBooksRow();
+                row.Title = "Dune";
+                row.ISBN_13 = "9780306406157";
+                row.Drive_Id = drive.Drive_Id;
+                row.Location = Path.Combine("books", "old.pdf");
+                App.ds.Books.Rows.Add(row);
+                DataSet1.AuthorsRow author = App.ds.Authors.NewAuthorsRow();
+                author.Name = "Herbert, Frank";
+                App.ds.Authors.AddAuthorsRow(author);
+                DataSet1.Book_AuthorRow link = App.ds.Book_Author.NewBook_AuthorRow();
+                link.Book_Id = row.Book_Id;
+                link.Author_Id = author.Author_Id;
+                App.ds.Book_Author.AddBook_AuthorRow(link);
+                RenameBook rename = new RenameBook { BooksRow = row };
+
+                App.RENAME_TEMPLATE = "<Authors> - <Title> (<ISBN-13>)";
+                rename.RenameByTemplate();
+                Assert.Equal(Path.Combine(Path.GetTempPath(), "books", "Frank Herbert - Dune (9780306406157).pdf"), rename.NewPath);
+
+                App.RENAME_TEMPLATE = "<Title> <Unknown>";
+                rename.RenameByTemplate();
+                Assert.Equal(Path.Combine(Path.GetTempPath(), "books", "Dune.pdf"), rename.NewPath);
+            }
+            finally
+            {
+                App.RENAME_TEMPLATE = string.Empty;
+                App.ds.Clear();
             }
         }
 
