@@ -60,9 +60,14 @@ namespace SoltaRia.GALRILOR
             lvTableView.ItemsSource = dataview;
         }
 
+        /// <summary>
+        /// Keeps the columns' order and widths and saves the settings: MainWindow calls it on
+        /// closing in place of Settings.Save.
+        /// </summary>
         public void SaveColumnsProperties()
         {
             Settings.Default.TableView_Columns = string.Join(";", gridView.Columns.OfType<DataGridViewColumn>().Select(c => c.ColumnName + "=" + c.ActualWidth.ToString(CultureInfo.InvariantCulture)).ToArray());
+            Settings.Default.Save();
         }
 
         /// <summary>
