@@ -1,7 +1,10 @@
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using SoltaRia.GALRILOR;
 using SoltaRia.GALRILOR.GPictureSearch;
+using SoltaRia.GALRILOR.Properties;
+using SoltaRia.GALRILOR.WebSearch;
 using Xunit;
 
 namespace GALRILOR.Tests
@@ -29,6 +32,30 @@ namespace GALRILOR.Tests
             Assert.Equal(new[] { "http://books.google.com/books?id=gb054792822X&printsec=frontcover&img=1",
                 "http://books.google.com/books?id=gb054792822X&printsec=backcover&img=1" }, args.Result.Response.Results.Select(r => r.Url));
             Assert.Equal(0, args.Result.Response.Cursor.Pages.Single().Start);
+        }
+
+        [Fact]
+        public void AResultFillsTheBookOnlyInTheFieldsTheInternetOptionsTake()
+        {
+            Settings options = Settings.Default;
+            try
+            {
+                // Title is not taken; authors, publisher, genre and series would need the database.
+                options.fTitle = options.fAuthors = options.fPublishers = options.fGenres = options.fSeries = false;
+                DataSet1.BooksRow row = App.ds.Books.NewBooksRow();
+                row.Title = "Old title";
+                var result = new WebSearchResult { Title = "Dune", ISBN_10 = "0441172717", Pages = "535" };
+
+                WebSearchForm.WebSearchResultToGALRILORBook(result, new GALRILORBook(row, false), null);
+
+                Assert.Equal("Old title", row.Title);
+                Assert.Equal("0441172717", row.ISBN_10);
+                Assert.Equal(535, row.Pages);
+            }
+            finally
+            {
+                options.Reload();
+            }
         }
     }
 }
