@@ -349,7 +349,7 @@ namespace SoltaRia.GALRILOR
                         return System.IO.File.ReadAllBytes(filePath);
                     }
                 }
-                return DefaultImage.CreateImage(170, 250, front.Title);
+                return TDBook.DefaultImage.CreateImage(170, 250, front.Title);
             }
 
             return null;

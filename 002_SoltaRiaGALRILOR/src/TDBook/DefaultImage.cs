@@ -6,15 +6,28 @@ using Drawing = System.Drawing;
 namespace SoltaRia.GALRILOR.TDBook
 {
     /// <summary>
-    /// Covers for a book that has no picture. Drawn with GDI+, so they can be made on a worker
-    /// thread; the results are frozen.
+    /// Covers for a book that has no picture, here and in the program's views. Drawn with GDI+, so
+    /// they can be made on a worker thread; the results are frozen.
     /// </summary>
-    internal static class DefaultImage
+    public static class DefaultImage
     {
         /// <summary>
         /// A plain front cover: the title and subtitle at the top, the authors at the bottom.
         /// </summary>
         public static BitmapImage CreateImage(int width, int height, Book b)
+        {
+            return CreateImage(width, height, b.Title + "\n\n" + b.Subtitle, string.Join(", ", b.ListAuthors));
+        }
+
+        /// <summary>
+        /// A plain front cover with only the title.
+        /// </summary>
+        public static BitmapImage CreateImage(int width, int height, string title)
+        {
+            return CreateImage(width, height, title ?? string.Empty, string.Empty);
+        }
+
+        private static BitmapImage CreateImage(int width, int height, string top, string bottom)
         {
             using (Drawing.Bitmap bitmap = new Drawing.Bitmap(width, height))
             using (Drawing.Graphics g = Drawing.Graphics.FromImage(bitmap))
@@ -24,8 +37,8 @@ namespace SoltaRia.GALRILOR.TDBook
             {
                 g.Clear(Drawing.Color.FromArgb(40, 60, 100));
                 g.TextRenderingHint = Drawing.Text.TextRenderingHint.AntiAlias;
-                g.DrawString(b.Title + "\n\n" + b.Subtitle, big, Drawing.Brushes.White, new Drawing.RectangleF(width / 12f, height / 8f, width * 5 / 6f, height / 2f), center);
-                g.DrawString(string.Join(", ", b.ListAuthors), small, Drawing.Brushes.White, new Drawing.RectangleF(width / 12f, height * 3 / 4f, width * 5 / 6f, height / 5f), center);
+                g.DrawString(top, big, Drawing.Brushes.White, new Drawing.RectangleF(width / 12f, height / 8f, width * 5 / 6f, height / 2f), center);
+                g.DrawString(bottom, small, Drawing.Brushes.White, new Drawing.RectangleF(width / 12f, height * 3 / 4f, width * 5 / 6f, height / 5f), center);
                 MemoryStream stream = new MemoryStream();
                 bitmap.Save(stream, Drawing.Imaging.ImageFormat.Png);
                 stream.Position = 0;
