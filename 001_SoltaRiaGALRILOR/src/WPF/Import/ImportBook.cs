@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using System.Windows.Media;
 
 namespace SoltaRia.GALRILOR.WPF.Import
@@ -60,14 +59,13 @@ namespace SoltaRia.GALRILOR.WPF.Import
         }
 
         /// <summary>
-        /// True when a book of the open catalogue has the same ISBN-13, the duplicate test of
-        /// ISBNExistsWindow.
+        /// True when a book of the open catalogue has the same ISBN-13.
         /// </summary>
         public bool IsISBNExists
         {
             get
             {
-                return !String.IsNullOrEmpty(ISBN_13) && App.ds.Books.Any(book => String.Compare(book.ISBN_13, ISBN_13) == 0);
+                return GALRILORBook.CheckIsISBNExists(ISBN_13);
             }
         }
 
