@@ -8,8 +8,8 @@ namespace SoltaRia.GALRILOR.PDFirstX
 {
     /// <summary>
     /// Takes a cover picture from a page of a PDF. PDFsharp reads PDF files but cannot draw a page,
-    /// so this returns the largest JPEG picture placed on the page (a scanned page or a cover
-    /// always holds one), or null when the page has none or the file can't be read.
+    /// so this returns the largest JPEG picture placed on the page (a scanned page usually is one),
+    /// or null when the page has none or the file can't be read.
     /// </summary>
     public static class RenderPDFtoImage
     {
