@@ -5,12 +5,11 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
-using System.Windows.Markup;
 using System.Windows.Media;
 
 namespace System.Windows.Controls.DataVisualization.Charting
 {
-    public enum AxisOrientation { None, X, Y }
+    public enum AxisOrientation { X }
 
     public class CategoryAxis : FrameworkElement
     {
@@ -22,9 +21,6 @@ namespace System.Windows.Controls.DataVisualization.Charting
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource",
             typeof(IEnumerable), typeof(DataPointSeries), new PropertyMetadata(null, (d, e) => ((DataPointSeries)d).Redraw()));
 
-        public static readonly DependencyProperty TitleProperty = DependencyProperty.Register("Title",
-            typeof(object), typeof(DataPointSeries), new PropertyMetadata(null, (d, e) => ((DataPointSeries)d).Redraw()));
-
         internal Chart Owner;
 
         public IEnumerable ItemsSource
@@ -33,11 +29,7 @@ namespace System.Windows.Controls.DataVisualization.Charting
             set { SetValue(ItemsSourceProperty, value); }
         }
 
-        public object Title
-        {
-            get { return GetValue(TitleProperty); }
-            set { SetValue(TitleProperty, value); }
-        }
+        public object Title { get; set; }
 
         public string DependentValuePath { get; set; }
 
@@ -60,7 +52,6 @@ namespace System.Windows.Controls.DataVisualization.Charting
         public CategoryAxis IndependentAxis { get; set; }
     }
 
-    [ContentProperty("Series")]
     public class Chart : Control
     {
         public static readonly DependencyProperty TitleProperty = DependencyProperty.Register("Title",
