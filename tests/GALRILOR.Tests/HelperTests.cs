@@ -7,21 +7,24 @@ using Xunit;
 
 namespace GALRILOR.Tests
 {
-    // The program's own helpers that run without WPF: file sizes as text, image sizes from file
+    // What runs without WPF of the program's helpers: a book's file size as text, image sizes from file
     // headers, and HTML descriptions turned into the XAML the rich text boxes load.
     public class HelperTests
     {
         [Fact]
-        public void FileSizeText()
+        public void BookFileSizeAsText()
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             try
             {
-                FileSizeFormatProvider fs = new FileSizeFormatProvider();
-                Assert.Equal("1023 bytes", string.Format(fs, "{0:fs}", 1023));
-                Assert.Equal("1.5 KB", string.Format(fs, "{0:fs}", 1536L));
-                Assert.Equal("1.2 MB", string.Format(fs, "{0:fs}", 1258291));
+                DataSet1.BooksRow row = App.ds.Books.NewBooksRow();
+                GALRILORBook book = new GALRILORBook(row, false);
+                foreach (var size in new[] { new { Bytes = 1023, Text = "1023 bytes" }, new { Bytes = 1536, Text = "1.5 KB" }, new { Bytes = 1258291, Text = "1.2 MB" } })
+                {
+                    row.Size_Nature = size.Bytes;
+                    Assert.Equal(size.Text, book.BookFileLenght);
+                }
             }
             finally
             {
