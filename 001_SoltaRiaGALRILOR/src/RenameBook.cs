@@ -95,22 +95,10 @@ namespace SoltaRia.GALRILOR
             ObservableCollection<DataSet1.AuthorsRow> authors = new ObservableCollection<DataSet1.AuthorsRow>(
                 bookrow.GetBook_AuthorRows().Select(ba => ba.GetParentRow("Authors_Book_Author") as DataSet1.AuthorsRow).Where(a => a != null));
 
-            string name = (App.RENAME_TEMPLATE ?? string.Empty)
-                .Replace("<Title>", bookrow.IsTitleNull() ? string.Empty : bookrow.Title)
-                .Replace("<Subtitle>", bookrow.IsSubtitleNull() ? string.Empty : bookrow.Subtitle)
-                .Replace("<Authors>", GetAuthors(authors))
-                .Replace("<Publisher>", string.Format("{0}", bookrow["Publisher"]))
-                .Replace("<Genre>", string.Format("{0}", bookrow["Genre"]))
-                .Replace("<Series>", string.Format("{0}", bookrow["Series"]))
-                .Replace("<Edition>", string.Format("{0}", bookrow["Edition"]))
-                .Replace("<Lang>", string.Format("{0}", bookrow["Lang"]))
-                .Replace("<ISBN-10>", string.Format("{0}", bookrow["ISBN_10"]))
-                .Replace("<ISBN-13>", string.Format("{0}", bookrow["ISBN_13"]))
-                .Replace("<Date>", bookrow.IsDateNull() ? string.Empty : bookrow.Date.ToString("yyyy-MM-dd"));
-            name = Regex.Replace(name, "<[^<>]*>", string.Empty);
-            foreach (char ch in Path.GetInvalidFileNameChars())
-                name = name.Replace(ch.ToString(), string.Empty);
-            name = name.Trim();
+            string name = FillTemplate(App.RENAME_TEMPLATE, bookrow.IsTitleNull() ? string.Empty : bookrow.Title,
+                bookrow.IsSubtitleNull() ? string.Empty : bookrow.Subtitle, GetAuthors(authors), bookrow["Publisher"], bookrow["Genre"],
+                bookrow["Series"], bookrow["Edition"], bookrow["Lang"], bookrow["ISBN_10"], bookrow["ISBN_13"],
+                bookrow.IsDateNull() ? DateTime.MinValue : bookrow.Date);
             if (name.Length == 0)
                 return path;
 
@@ -118,6 +106,32 @@ namespace SoltaRia.GALRILOR
             if (Settings.Default.TableView_RenameFiles_NumberOperation != 0 && !string.IsNullOrEmpty(Settings.Default.TableView_RenameFiles_Folder))
                 folder = Settings.Default.TableView_RenameFiles_Folder;
             return Path.Combine(folder, name + (isBack ? "_back" : string.Empty) + Path.GetExtension(path));
+        }
+
+        /// <summary>
+        /// A file name from a template: the tags filled with the book's values, an unknown tag dropped,
+        /// and the characters a file name can't hold left out. The batch rename and the edit form's
+        /// rename both name files through it.
+        /// </summary>
+        public static string FillTemplate(string template, string title, string subtitle, string authors, object publisher, object genre,
+            object series, object edition, object lang, object isbn10, object isbn13, DateTime date)
+        {
+            string name = (template ?? string.Empty)
+                .Replace("<Title>", title)
+                .Replace("<Subtitle>", subtitle)
+                .Replace("<Authors>", authors)
+                .Replace("<Publisher>", string.Format("{0}", publisher))
+                .Replace("<Genre>", string.Format("{0}", genre))
+                .Replace("<Series>", string.Format("{0}", series))
+                .Replace("<Edition>", string.Format("{0}", edition))
+                .Replace("<Lang>", string.Format("{0}", lang))
+                .Replace("<ISBN-10>", string.Format("{0}", isbn10))
+                .Replace("<ISBN-13>", string.Format("{0}", isbn13))
+                .Replace("<Date>", date == DateTime.MinValue ? string.Empty : date.ToString("yyyy-MM-dd"));
+            name = Regex.Replace(name, "<[^<>]*>", string.Empty);
+            foreach (char ch in Path.GetInvalidFileNameChars())
+                name = name.Replace(ch.ToString(), string.Empty);
+            return name.Trim();
         }
 
         /// <summary>
@@ -136,12 +150,20 @@ namespace SoltaRia.GALRILOR
             StringBuilder sb = new StringBuilder();
             foreach (DataSet1.AuthorsRow a in authors.Where(a => a != null && !a.IsNull("Name")))
             {
-                string[] str = a.Name.Split(',');
                 if (sb.Length != 0)
                     sb.Append(", ");
-                sb.Append(str.Length > 1 ? string.Format("{0} {1}", str[1].Trim(), str[0].Trim()) : a.Name.Trim());
+                sb.Append(FirstLast(a.Name));
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// A stored name "Last, First" as "First Last"; a name without a comma as it is.
+        /// </summary>
+        internal static string FirstLast(string name)
+        {
+            string[] str = name.Split(',');
+            return str.Length > 1 ? string.Format("{0} {1}", str[1].Trim(), str[0].Trim()) : name.Trim();
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Text;
+using System.Linq;
 
 namespace SoltaRia.GALRILOR.WPF.BookEdit
 {
@@ -27,27 +26,14 @@ namespace SoltaRia.GALRILOR.WPF.BookEdit
         public string NewPath;
 
         /// <summary>
-        /// Fills the template's fields (the ones the templates of RenameFiles and TextExport use)
-        /// and drops the characters a file name can't hold. A back cover gets "_back" after the
-        /// name, as the edit form names back covers.
+        /// The name the template gives the file, filled as the batch rename fills it
+        /// (RenameBook.FillTemplate). A back cover gets "_back" after the name, as the edit form
+        /// names back covers.
         /// </summary>
         public string RenameByTemplate(string template)
         {
-            StringBuilder sb = new StringBuilder(template);
-            sb.Replace("<Title>", Title)
-              .Replace("<Subtitle>", Subtitle)
-              .Replace("<Authors>", string.Join(", ", ListAuthors.ToArray()))
-              .Replace("<Publisher>", Publisher)
-              .Replace("<Genre>", Genre)
-              .Replace("<Series>", Series)
-              .Replace("<Edition>", Edition)
-              .Replace("<Lang>", Language)
-              .Replace("<ISBN-10>", ISBN_10)
-              .Replace("<ISBN-13>", ISBN_13)
-              .Replace("<Date>", Date == DateTime.MinValue ? string.Empty : Date.ToString("yyyy"));
-            foreach (char c in Path.GetInvalidFileNameChars())
-                sb.Replace(c.ToString(), string.Empty);
-            string name = sb.ToString().Trim();
+            string name = RenameBook.FillTemplate(template, Title, Subtitle, string.Join(", ", ListAuthors.Select(RenameBook.FirstLast).ToArray()),
+                Publisher, Genre, Series, Edition, Language, ISBN_10, ISBN_13, Date);
             return IsBack ? name + "_back" : name;
         }
     }
