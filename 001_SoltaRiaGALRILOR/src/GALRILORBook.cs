@@ -1239,7 +1239,7 @@ namespace SoltaRia.GALRILOR
         /// The text is rendered black on white and saved as RTF. Any failure returns an empty
         /// string, which then replaces the description.
         /// </summary>
-        private static string ConvertToRTf(string text)
+        protected static string ConvertToRTf(string text)
         {
             string ret = string.Empty;
             try

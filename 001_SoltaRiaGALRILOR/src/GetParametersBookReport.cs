@@ -36,12 +36,12 @@ namespace SoltaRia.GALRILOR
 
         public string DescriptionRTF
         {
-            get { return Description; }
+            get { return ToRTF(Description); }
         }
 
         public string TOCRTF
         {
-            get { return TOC; }
+            get { return ToRTF(TOC); }
         }
 
         public string DescriptionPlainText
@@ -52,6 +52,15 @@ namespace SoltaRia.GALRILOR
         public string TOCPlainText
         {
             get { return RtfToPlainText(TOC); }
+        }
+
+        /// <summary>
+        /// Text saved off the UI thread (web-update, scan, imports) is plain text or HTML, not RTF:
+        /// it is turned into RTF here, on the UI thread; text that is RTF already stays as it is.
+        /// </summary>
+        private static string ToRTF(string text)
+        {
+            return string.IsNullOrEmpty(text) || text.Contains(@"{\rtf1\") ? text : ConvertToRTf(text);
         }
 
         private string CoverHtml(string path)

@@ -56,14 +56,39 @@ namespace SoltaRia.GALRILOR
 		{
 			this.InitializeComponent();
 
+			switch (filestate)
+			{
+				case Scan.FileState.BackCover:
+					this.Title = StringResources.ISBNexists_title_back;
+					this.tbExists.Text = StringResources.ISBNexists_tbExists_back;
+					break;
+				case Scan.FileState.FrontCover:
+					this.tbExists.Text = StringResources.ISBNexists_tbExists_front;
+					this.Title = StringResources.ISBNexists_title_front;
+					break;
+				case Scan.FileState.Book:
+					this.tbExists.Text = StringResources.ISBNexists_tbExists_file;
+					this.Title = StringResources.ISBNexists_title_file;
+					break;
+			}
+			EnumerableRowCollection<DataSet1.BooksRow> query = FindBooks(filepath, filestate, indexSearchDuplicates);
+			// AsDataView makes each row a DataRowView, which listview_Click depends on to read
+			// Book_Id.
+			if (query != null) this.listview.ItemsSource = query.AsDataView();
+		}
+
+		/// <summary>
+		/// The books that already hold the file as their book file, front or back cover, as
+		/// filestate says, matched as indexSearchDuplicates says; null when there is no lookup. The
+		/// scan window asks it too, to tell files the catalogue holds from new ones.
+		/// </summary>
+		public static EnumerableRowCollection<DataSet1.BooksRow> FindBooks(string filepath, Scan.FileState filestate, Int32 indexSearchDuplicates)
+		{
 			EnumerableRowCollection<DataSet1.BooksRow> query = null;
 
 			switch (filestate)
 			{
 				case Scan.FileState.BackCover:
-
-					this.Title = StringResources.ISBNexists_title_back;
-					this.tbExists.Text = StringResources.ISBNexists_tbExists_back;
 
 					switch (indexSearchDuplicates)
 					{
@@ -116,9 +141,6 @@ namespace SoltaRia.GALRILOR
 
 				case Scan.FileState.FrontCover:
 
-					this.tbExists.Text = StringResources.ISBNexists_tbExists_front;
-					this.Title = StringResources.ISBNexists_title_front;
-
 					switch (indexSearchDuplicates)
 					{
 						case 0:
@@ -162,9 +184,6 @@ namespace SoltaRia.GALRILOR
 					break;
 
 				case Scan.FileState.Book:
-
-					this.tbExists.Text = StringResources.ISBNexists_tbExists_file;
-					this.Title = StringResources.ISBNexists_title_file;
 
 					switch (indexSearchDuplicates)
 					{
@@ -210,9 +229,7 @@ namespace SoltaRia.GALRILOR
 
 				case Scan.FileState.File: break;
 			}
-			// AsDataView makes each row a DataRowView, which listview_Click depends on to read
-			// Book_Id.
-			if (query != null) this.listview.ItemsSource = query.AsDataView();
+			return query;
 		}
 
 		/// <summary>

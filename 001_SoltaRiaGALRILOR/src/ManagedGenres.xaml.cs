@@ -59,7 +59,7 @@ namespace SoltaRia.GALRILOR
             // This counts every row in the Genre table, the root genre included.
             tslabelAuthors.Text = App.ds.Genre.Rows.Count.ToString();
             // Books with Gen_Id of zero or less are not counted as having a genre.
-            tslabelBooksAuthors.Text = string.Format(StringResources.GenreManagedTreeView_genresbookscount, App.ds.Books.Select("Gen_Id > 0").Length);
+            tslabelBooksAuthors.Text = string.Format(StringResources.GenreManagedTreeView_genresbookscount, App.ds.Genre.Rows.Count, App.ds.Books.Select("Gen_Id > 0").Length);
 
             // The handler is added on the TreeView, so a double-click anywhere inside it reaches
             // tv_MouseDoubleClick.

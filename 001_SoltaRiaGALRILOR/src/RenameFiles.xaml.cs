@@ -43,6 +43,8 @@ namespace SoltaRia.GALRILOR
 
             cmbPattern.ItemsSource = Settings.Default.RenamingFiles_Templates;
             cmbPattern.SelectedItem = Settings.Default.RenamingFiles_Templates_default;
+            // The saved operation is restored once the controls that its handler reads exist.
+            tcOperation.SelectedIndex = Settings.Default.TableView_RenameFiles_NumberOperation;
 
             //Создаем объект BackGrondWorker с указанимем обработчиков
             bw = new BackgroundWorker();

@@ -14,7 +14,9 @@ namespace SoltaRia.GALRILOR
     /// <summary>
     /// Adds or rescans files: lists the book files and cover images of a folder with their
     /// state, finds their ISBNs and metadata on a worker, and adds the checked books, each with
-    /// the covers named after it (name.jpg, name_back.jpg), through GALRILORBook(ScanFile).
+    /// the covers named after it (name.jpg, name_back.jpg), through GALRILORBook(ScanFile). A file
+    /// the catalogue holds, as cmbSearchDuplicates matches it, keeps its state (the button that
+    /// lists its books) and starts unchecked; a new one is a plain File.
     /// </summary>
     public partial class ScanWindow : Window
     {
@@ -38,6 +40,10 @@ namespace SoltaRia.GALRILOR
             bw.ProgressChanged += (o, e) =>
             {
                 ScanFile sf = (ScanFile)e.UserState;
+                if (ISBNExistsWindow.FindBooks(sf.FullPath, sf.ScanFileState, cmbSearchDuplicates.SelectedIndex)?.Any() == true)
+                    sf.IsChecked = false;
+                else
+                    sf.ScanFileState = FileState.File;
                 pbProgress.Value = e.ProgressPercentage;
                 lblStatus.Text = string.Format("{0}: {1}", StringResources.ScanWindow_file, sf.FullPath);
                 lstScanFiles.Add(sf);
@@ -48,6 +54,8 @@ namespace SoltaRia.GALRILOR
                 btnStop.IsEnabled = false;
                 pbProgress.Value = 0;
                 lblStatus.Text = string.Format(StringResources.GALRILOR_selected, lstScanFiles.Count(s => s.IsChecked), lstScanFiles.Count);
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message, StringResources.GALRILOR_title_mess, MessageBoxButton.OK, MessageBoxImage.Error);
             };
 
             CommandBindings.Add(new CommandBinding(ScanCommands.BookExists, ShowExists));
@@ -98,7 +106,7 @@ namespace SoltaRia.GALRILOR
         {
             object[] args = (object[])e.Argument;
             string[] extensions = (string[])args[2];
-            string[] files = Directory.GetFiles((string)args[0], "*", (bool)args[1] ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly)
+            string[] files = GetFiles((string)args[0], (bool)args[1])
                 .Where(f => extensions.Contains(Path.GetExtension(f).ToLower())).ToArray();
             for (int i = 0; i < files.Length && !bw.CancellationPending; i++)
             {
@@ -122,6 +130,26 @@ namespace SoltaRia.GALRILOR
             }
         }
 
+        /// <summary>
+        /// The files of the folder and, with subfolders, of every folder below it that can be read;
+        /// one that can't (a drive's System Volume Information) is skipped.
+        /// </summary>
+        private static List<string> GetFiles(string folder, bool subfolders)
+        {
+            List<string> files = new List<string>();
+            try
+            {
+                files.AddRange(Directory.GetFiles(folder));
+                if (subfolders)
+                    foreach (string dir in Directory.GetDirectories(folder))
+                        files.AddRange(GetFiles(dir, true));
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
+            return files;
+        }
+
         private static string FindCover(IEnumerable<string> files, ScanFile book, string suffix)
         {
             string name = Path.Combine(Path.GetDirectoryName(book.FullPath), book.Name + suffix);
@@ -136,7 +164,7 @@ namespace SoltaRia.GALRILOR
         {
             string[] files = lstScanFiles.Select(f => f.FullPath).ToArray();
             int added = 0;
-            foreach (ScanFile sf in lstScanFiles.Where(f => f.IsChecked && f.ScanFileState == FileState.Book).ToList())
+            foreach (ScanFile sf in lstScanFiles.Where(f => f.IsChecked && BookExtensions.Contains(Path.GetExtension(f.FullPath).ToLower())).ToList())
             {
                 GALRILORBook book = new GALRILORBook(sf);
                 book.FrontCover = FindCover(files, sf, string.Empty);

@@ -42,7 +42,13 @@ namespace SoltaRia.GALRILOR
                 gc.ColumnName = column.ColumnName;
                 gc.VisibleName = column.Caption;
                 gc.Header = column.Caption;
-                gc.DisplayMemberBinding = new Binding(column.ColumnName);
+                // Authors (an empty column) shows the row's authors, File Extension the extension of Location.
+                if (column.ColumnName == "Authors")
+                    gc.DisplayMemberBinding = new Binding { Converter = new AuthorsConverter() };
+                else if (column.ColumnName == "FileExtension")
+                    gc.DisplayMemberBinding = new Binding("Location") { Converter = new ExtensionConverter() };
+                else
+                    gc.DisplayMemberBinding = new Binding(column.ColumnName);
                 string s = saved.FirstOrDefault(c => c.Split('=')[0] == column.ColumnName);
                 double width;
                 if (s != null && double.TryParse(s.Split('=')[1], NumberStyles.Float, CultureInfo.InvariantCulture, out width))

@@ -252,6 +252,8 @@ namespace SoltaRia.GALRILOR
                     if (!Directory.Exists(this.BackupDirectory))
                         Directory.CreateDirectory(this.BackupDirectory);
 
+                    // The backup of an earlier update gives way to this one.
+                    File.Delete(Path.Combine(this.BackupDirectory, plugin.FileName));
                     File.Move(savedFilePath, Path.Combine(this.BackupDirectory, plugin.FileName));
                 }
 

@@ -1,7 +1,8 @@
 // Stand-in web sites: the server. A proxy on 127.0.0.1 that answers proxy-form requests (absolute URLs) and
 // CONNECT tunnels itself, routing each request by host to the Site that stands in for it (one class per site in
-// Sites/, found by reflection). HTTPS is served with a certificate made at start for every host a Site names,
-// written to WebSites.crt for the client to trust through its own configuration.
+// Sites/, found by reflection). HTTPS is served with a certificate for every host a Site names, made at the first
+// start and kept with its key in WebSites.pfx for later starts, written to WebSites.crt for the client to trust
+// through its own configuration.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -88,7 +89,7 @@ namespace WebSites
                         return;
                     if (request.Method != "CONNECT")
                     {
-                        Write(net, Answer(request));
+                        Write(net, Answer(request), true);
                         return;
                     }
                     string host = request.Path.Split(':')[0];
@@ -98,7 +99,7 @@ namespace WebSites
                     {
                         tls.AuthenticateAsServer(Certificate(), false, System.Security.Authentication.SslProtocols.Tls12, false);
                         while ((request = Read(tls, host)) != null)
-                            Write(tls, Answer(request));
+                            Write(tls, Answer(request), false);
                     }
                 }
                 catch (IOException) { }
@@ -161,22 +162,28 @@ namespace WebSites
             return Encoding.UTF8.GetString(line.ToArray());
         }
 
-        static void Write(Stream s, Response r)
+        /// <summary>Writes the response; close tells the client that the connection ends after it.</summary>
+        static void Write(Stream s, Response r, bool close)
         {
-            byte[] head = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\n\r\n",
-                r.Status, r.Status == 200 ? "OK" : "Not Found", r.ContentType, r.Body.Length));
+            byte[] head = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\n{4}\r\n",
+                r.Status, r.Status == 200 ? "OK" : "Not Found", r.ContentType, r.Body.Length, close ? "Connection: close\r\n" : ""));
             s.Write(head, 0, head.Length);
             s.Write(r.Body, 0, r.Body.Length);
             s.Flush();
         }
 
-        /// <summary>A self-signed certificate for every host a Site names, made once, saved as WebSites.crt.</summary>
+        /// <summary>
+        /// A self-signed certificate for every host a Site names, made at the first start and kept with its key in
+        /// WebSites.pfx, so one trust of WebSites.crt serves every later start.
+        /// </summary>
         X509Certificate2 Certificate()
         {
             lock (this)
             {
                 if (certificate != null)
                     return certificate;
+                if (File.Exists(KeyFile))
+                    return certificate = new X509Certificate2(KeyFile, "", X509KeyStorageFlags.Exportable);
                 var keys = new RsaKeyPairGenerator();
                 keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
                 AsymmetricCipherKeyPair key = keys.GenerateKeyPair();
@@ -197,6 +204,7 @@ namespace WebSites
                 var pfx = new MemoryStream();
                 store.Save(pfx, new char[0], new SecureRandom());
                 certificate = new X509Certificate2(pfx.ToArray(), "", X509KeyStorageFlags.Exportable);
+                File.WriteAllBytes(KeyFile, pfx.ToArray());
                 File.WriteAllText(CertificateFile, "-----BEGIN CERTIFICATE-----\n" +
                     Convert.ToBase64String(certificate.RawData, Base64FormattingOptions.InsertLineBreaks) + "\n-----END CERTIFICATE-----\n");
                 return certificate;
@@ -204,6 +212,7 @@ namespace WebSites
         }
 
         public static string CertificateFile { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebSites.crt"); } }
+        static string KeyFile { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebSites.pfx"); } }
 
         /// <summary>Makes the certificate now (it is otherwise made at the first CONNECT).</summary>
         public void MakeCertificate() { Certificate(); }

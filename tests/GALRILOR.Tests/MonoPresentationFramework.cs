@@ -7,7 +7,7 @@ namespace GALRILOR.Tests
     // Mono has no PresentationFramework or PresentationCore, yet GALRILOR names some of their
     // types outside any window: the assembly attribute ThemeInfo, which every ResourceManager on
     // GALRILOR reads, the GridLength and SolidColorBrush settings, which Settings reflects on, App's base
-    // class, the converters' interface, MessageBox.Show, and Window with the controls WebSearchForm's fields name.
+    // class, the converters' interface, MessageBox.Show, and Window with the controls that WebSearchForm's and ISBNExistsWindow's fields name.
     // This hands Mono tiny in-memory assemblies holding just those types, so the program's texts,
     // resources and settings can be read in tests (and examples/PluginSearch, which links this file). On .NET Framework it does nothing.
     internal static class MonoPresentationFramework
@@ -34,9 +34,10 @@ namespace GALRILOR.Tests
             module.DefineType("System.Windows.GridLength", TypeAttributes.Public | TypeAttributes.Sealed, typeof(ValueType)).CreateType();
             // App derives from Application, and the converters implement IValueConverter.
             module.DefineType("System.Windows.Application", TypeAttributes.Public).CreateType();
-            // WebSearchForm, a Window, holds the static WebSearchResultToGALRILORBook; its fields name these controls.
+            // WebSearchForm and ISBNExistsWindow, Windows, hold the static WebSearchResultToGALRILORBook and FindBooks;
+            // their fields name these controls.
             module.DefineType("System.Windows.Window", TypeAttributes.Public).CreateType();
-            foreach (string control in new[] { "Button", "ListBox", "ListView", "TextBlock", "TextBox" })
+            foreach (string control in new[] { "Button", "DataGrid", "ListBox", "ListView", "TextBlock", "TextBox" })
                 module.DefineType("System.Windows.Controls." + control, TypeAttributes.Public).CreateType();
             var converter = module.DefineType("System.Windows.Data.IValueConverter", TypeAttributes.Public | TypeAttributes.Interface | TypeAttributes.Abstract);
             foreach (string name in new[] { "Convert", "ConvertBack" })

@@ -59,6 +59,27 @@ namespace GALRILOR.Tests
             }
         }
 
+        // A rescan leaves the files the catalogue holds unchecked: they are found by file name, or by name
+        // without extension, as the scan window's choice says; a new file isn't, and a plain file has no lookup.
+        [Fact]
+        public void RescanFindsTheFilesTheCatalogueHolds()
+        {
+            try
+            {
+                DataSet1.BooksRow row = App.ds.Books.NewBooksRow();
+                row.Location = "Books/Dune.pdf";
+                App.ds.Books.Rows.Add(row);
+                Assert.Single(ISBNExistsWindow.FindBooks("/media/other/Dune.pdf", FileState.Book, 1));
+                Assert.Single(ISBNExistsWindow.FindBooks("/media/other/Dune.djvu", FileState.Book, 2));
+                Assert.Empty(ISBNExistsWindow.FindBooks("/media/other/Emma.pdf", FileState.Book, 1));
+                Assert.Null(ISBNExistsWindow.FindBooks("/media/other/Dune.pdf", FileState.File, 1));
+            }
+            finally
+            {
+                App.ds.Clear();
+            }
+        }
+
         [Fact]
         public void RenameTemplateNamesTheBookFile()
         {

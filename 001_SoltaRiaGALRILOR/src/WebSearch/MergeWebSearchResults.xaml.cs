@@ -191,6 +191,10 @@ namespace SoltaRia.GALRILOR.WebSearch
                 webResult.UpdateAuthors();
             }
 
+            // The genre box binds ListGenres[0], which an empty list does not have: its text goes in as
+            // the first genre.
+            if (webResult != null && webResult.ListGenres.Count == 0 && !string.IsNullOrEmpty(txtGenres.Text))
+                webResult.ListGenres.Add(txtGenres.Text);
             UpdateBindingHelper.UpdateAllSources(this);
             this.DialogResult = true;
         }

@@ -1,14 +1,19 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 
 namespace SoltaRia.GALRILOR
 {
     /// <summary>
     /// One book found by a web-search plugin, as XMLSearchHelper reads it from the plugin's XML; the
-    /// web-search windows show, merge and save it.
+    /// web-search windows show, merge and save it. Description and TOC tell of their changes, since
+    /// the merge window writes them in code while its boxes are bound to them.
     /// </summary>
-    public class WebSearchResult
+    public class WebSearchResult : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+        private string description, toc;
+
         public WebSearchResult()
         {
             ListAuthors = new List<string>();
@@ -76,13 +81,26 @@ namespace SoltaRia.GALRILOR
         public string Height { get; set; }
         public string Width { get; set; }
         public string Lenght { get; set; }
-        public string Description { get; set; }
-        public string TOC { get; set; }
+        public string Description
+        {
+            get { return description; }
+            set { description = value; OnPropertyChanged("Description"); }
+        }
+        public string TOC
+        {
+            get { return toc; }
+            set { toc = value; OnPropertyChanged("TOC"); }
+        }
         public string Thumb { get; set; }
         public byte[] ByteThumb { get; set; }
         public string FrontCover { get; set; }
         public string FrontCoverUrl { get; set; }
         public string BackCover { get; set; }
         public string BackCoverUrl { get; set; }
+
+        private void OnPropertyChanged(string name)
+        {
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(name));
+        }
     }
 }
