@@ -253,8 +253,9 @@ namespace SoltaRia.GALRILOR
                         Directory.CreateDirectory(this.BackupDirectory);
 
                     // The backup of an earlier update gives way to this one.
-                    File.Delete(Path.Combine(this.BackupDirectory, plugin.FileName));
-                    File.Move(savedFilePath, Path.Combine(this.BackupDirectory, plugin.FileName));
+                    string backupFilePath = Path.Combine(this.BackupDirectory, plugin.FileName);
+                    File.Delete(backupFilePath);
+                    File.Move(savedFilePath, backupFilePath);
                 }
 
                 this.myWebClient.DownloadFileAsync(downloadUrl, plugin.SavedFilePath, plugin);
