@@ -1056,7 +1056,10 @@ namespace SoltaRia.GALRILOR
 				// table, differs from the new identity and the identity is not 0. For example, a
 				// row holding -1 with identity 57 becomes 57.
 				if(dr.RowState != DataRowState.Detached && Convert.ToInt32(dr[0]) != ndrDescRow && ndrDescRow != 0)
+				{
 					dr[0] = ndrDescRow;
+					dr.AcceptChanges();
+				}
 			}
 
 			catch(Exception ex)
@@ -1327,6 +1330,10 @@ namespace SoltaRia.GALRILOR
 			try
 			{
 				object[] oPara;
+				string tempfile = Path.Combine(Path.GetTempPath(), "tempdb.mdb");
+				if(File.Exists(tempfile)) {
+					File.Delete(tempfile);
+				}
 				// Creates the JRO JetEngine through COM late binding by its ProgID, so no interop
 				// assembly is referenced. Without JRO registered on the machine this throws, and
 				// the catch below shows that message.
@@ -1335,7 +1342,7 @@ namespace SoltaRia.GALRILOR
 				oPara = new object[] 
 				{
 					connectionString, 
-					"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + @"C:\tempdb.mdb" + ";Jet OLEDB:Engine Type=5"
+					"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + tempfile + ";Jet OLEDB:Engine Type=5"
 				};
 
 				// Compacting needs exclusive use of the database, so any leftover .ldb lock file
@@ -1357,7 +1364,7 @@ namespace SoltaRia.GALRILOR
 				// order, because File.Move will not overwrite an existing file. If the move fails,
 				// the original is already gone.
 				File.Delete(mdwfilename);
-				File.Move(@"C:\tempdb.mdb", mdwfilename);
+				File.Move(tempfile, mdwfilename);
 				// Releases the COM reference now rather than waiting for garbage collection. This
 				// line is reached only when every step above succeeded.
 				Marshal.ReleaseComObject(oJetEngine);
