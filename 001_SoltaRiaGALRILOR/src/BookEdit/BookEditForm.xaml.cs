@@ -1024,7 +1024,7 @@ namespace SoltaRia.GALRILOR.BookEdit
                     System.IO.Path.GetFileName(System.IO.Path.ChangeExtension(bookfile,
                     System.IO.Path.GetExtension(NewPath))));
                 // A cover that already has the target name is left alone.
-                if (newCoverFront != NewPath)
+                if (!string.Equals(newCoverFront, NewPath, StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
@@ -1062,7 +1062,7 @@ namespace SoltaRia.GALRILOR.BookEdit
                 string newCoverBack = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(NewPathBack),
                    System.IO.Path.GetFileNameWithoutExtension(bookfile) + "_back" +
                         System.IO.Path.GetExtension(NewPathBack));
-                if (newCoverBack != NewPathBack)
+                if (!string.Equals(newCoverBack, NewPathBack, StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
@@ -1128,9 +1128,9 @@ namespace SoltaRia.GALRILOR.BookEdit
                         string newPath = System.IO.Path.Combine(folderBrowserDialogBookEdit.SelectedPath, System.IO.Path.GetFileName(cover));
                         try
                         {
-                            // An ordinal comparison catches moving a file onto itself, which would
-                            // otherwise delete the source at the overwrite step below.
-                            if (cover.CompareTo(newPath) == 0)
+                            // A comparison that ignores case catches moving a file onto itself, which
+                            // would otherwise delete the source at the overwrite step below.
+                            if (string.Compare(cover, newPath, true) == 0)
                             {
                                 MessageBox.Show(StringResources.BookEdit_copyitself, StringResources.GALRILOR_exception_title,
                                     MessageBoxButton.OK, MessageBoxImage.Error);
@@ -1278,7 +1278,7 @@ namespace SoltaRia.GALRILOR.BookEdit
                         string mess = StringResources.BookEdit_insertdisk +
                             bookrow.LocationDrive;
                         MessageBoxResult result = MessageBox.Show(mess,
-                            StringResources.BookEdit_fnf, MessageBoxButton.OK, MessageBoxImage.Warning);
+                            StringResources.BookEdit_fnf, MessageBoxButton.OKCancel, MessageBoxImage.Warning);
                         if (result == MessageBoxResult.OK)
                         {
                             // Each OK runs the whole check again, so the prompt repeats until the
@@ -1508,8 +1508,8 @@ namespace SoltaRia.GALRILOR.BookEdit
             {
                 folderBrowserDialogBookEdit.ShowNewFolderButton = true;
                 folderBrowserDialogBookEdit.Description = StringResources.BookEdit_fbd_Description;
-                folderBrowserDialogBookEdit.ShowDialog();
-                if (!string.IsNullOrEmpty(folderBrowserDialogBookEdit.SelectedPath) &&
+                if (folderBrowserDialogBookEdit.ShowDialog() == System.Windows.Forms.DialogResult.OK &&
+                    !string.IsNullOrEmpty(folderBrowserDialogBookEdit.SelectedPath) &&
                     Directory.Exists(folderBrowserDialogBookEdit.SelectedPath))
                 {
                     try
@@ -1528,7 +1528,7 @@ namespace SoltaRia.GALRILOR.BookEdit
                         if (File.Exists(newPath))
                         {
                             string detail = string.Format(StringResources.Books_Edit_file_exist, file);
-                            if (MessageBox.Show(detail, StringResources.GALRILOR_title_mess, MessageBoxButton.OK, MessageBoxImage.Asterisk) == MessageBoxResult.OK)
+                            if (MessageBox.Show(detail, StringResources.GALRILOR_title_mess, MessageBoxButton.OKCancel, MessageBoxImage.Asterisk) == MessageBoxResult.OK)
                             {
                                 // A second check that ignores case, because Windows paths that
                                 // differ only in case name the same file.
