@@ -20,7 +20,7 @@ namespace SoltaRia.GALRILOR {
         {
             get
             {
-                EnumerableRowCollection<DataSet1.BooksRow> books = App.ds.Books.Where(book => !book.IsDateNull());                
+                EnumerableRowCollection<DataSet1.BooksRow> books = App.ds.Books.Where(book => !book.IsNull("Title"));                
 
                 return books.AsDataView();
             }
