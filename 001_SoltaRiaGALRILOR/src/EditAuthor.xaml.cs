@@ -13,6 +13,8 @@ namespace SoltaRia.GALRILOR
 {
     public partial class EditAuthor : Window
     {
+        private bool isClosing;
+
         public EditAuthor()
         {
             InitializeComponent();
@@ -114,6 +116,8 @@ namespace SoltaRia.GALRILOR
         private void image_DownloadCompleted(object sender, EventArgs e)
         {
             txtProgress.Visibility = System.Windows.Visibility.Collapsed;
+            if (isClosing)
+                return;
             // sender is the BitmapImage created in btnGoogleImage_Click.
             ImageSource t = ImageHelper.CreateResizedImage(sender as BitmapImage);
             (this.DataContext as DataSet1.AuthorsRow).Image = ImageHelper.ConvertImageToByteArray(t, ImageFormat.Jpeg);
@@ -148,6 +152,7 @@ namespace SoltaRia.GALRILOR
         /// </summary>
         private void EditAuthor_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            isClosing = true;
             if (DialogResult != true && (this.DataContext as DataSet1.AuthorsRow).RowState != System.Data.DataRowState.Detached)
             {
                 (this.DataContext as DataSet1.AuthorsRow).RejectChanges();
