@@ -18,7 +18,7 @@ namespace SoltaRia.GALRILOR
         public static extern IntPtr ExtractIcon(int hInst, string FileName, int nIconIndex);
 
         //Function that Destroys an icon and frees any memory the icon occupied.
-        [DllImport("Shell32.dll")]
+        [DllImport("User32.dll")]
         public static extern int DestroyIcon(IntPtr hIcon);
 
 
@@ -41,14 +41,14 @@ namespace SoltaRia.GALRILOR
             Microsoft.Win32.RegistryKey extKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(ext);
             if (extKey != null)
             {
-                string keyvalue = extKey.GetValue("").ToString();
-                extKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(keyvalue);
+                string keyvalue = Convert.ToString(extKey.GetValue(""));
+                extKey = String.IsNullOrEmpty(keyvalue) ? null : Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(keyvalue);
                 if (extKey != null)
                 {
                     extKey = extKey.OpenSubKey("DefaultIcon");
                     if (extKey != null)
                     {
-                        string icopath = extKey.GetValue("").ToString();
+                        string icopath = Convert.ToString(extKey.GetValue(""));
                         // A value such as "C:\app\viewer.dll,3" splits into a path and icon index
                         // 3.
                         string[] icostr = icopath.Split(new char[] { ',' });
@@ -61,8 +61,12 @@ namespace SoltaRia.GALRILOR
                             if (int.TryParse(icostr[1], out icI))
                             {
                                 IntPtr intptr = ExtractIcon(GetModuleHandle(String.Empty), icostr[0], icI);
-                                ico = System.Drawing.Icon.FromHandle(intptr);
-                                return ImageFromIcon(ref ico);
+                                if (intptr != IntPtr.Zero && intptr != (IntPtr)1)
+                                {
+                                    ico = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(intptr).Clone();
+                                    DestroyIcon(intptr);
+                                    return ImageFromIcon(ref ico);
+                                }
                             }
                         }
                     }
@@ -77,7 +81,9 @@ namespace SoltaRia.GALRILOR
         {
             // Index into the icons of Shell32.dll; this class uses 0 and 2.
             IntPtr intptr = ExtractIcon(GetModuleHandle(String.Empty), "Shell32.dll", icNo);
-            return System.Drawing.Icon.FromHandle(intptr);
+            System.Drawing.Icon ico = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(intptr).Clone();
+            DestroyIcon(intptr);
+            return ico;
         }
         /// <summary>
         /// Copies the icon into an ImageList at the icon's own size and disposes the icon after
