@@ -1087,7 +1087,7 @@ namespace SoltaRia.GALRILOR
             set
             {
                 string v = string.IsNullOrEmpty(value) ? "0" : value;
-                _bookrow.Dimension = string.Format("{0}x{1}x{2}", v, Width, Lenght);
+                _bookrow.Dimension = string.Format("{0}x{1}x{2}", v, Lenght, Width);
                 NotifyPropertyChanged("Height");
             }
         }
@@ -2043,7 +2043,7 @@ namespace SoltaRia.GALRILOR
                 {
                     App.MarkedBooks.Add(BookRow.Book_Id);
                 }
-                else
+                else if (!value)
                 {
                     App.MarkedBooks.Remove(BookRow.Book_Id);
                 }
@@ -2066,7 +2066,7 @@ namespace SoltaRia.GALRILOR
                 {
                     App.favoritsBooks.Add(BookRow.Book_Id);
                 }
-                else
+                else if (!value)
                 {
                     App.favoritsBooks.Remove(BookRow.Book_Id);
                 }
