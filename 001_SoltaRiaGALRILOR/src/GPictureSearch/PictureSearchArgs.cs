@@ -43,9 +43,9 @@ namespace SoltaRia.GALRILOR.GPictureSearch
         /// </summary>
         public string ToQueryString()
         {
-            // EscapeUriString leaves reserved characters such as '&' and '#' unescaped. Terms
-            // containing them can break up the query string.
-            string retval ="?q=" + Uri.EscapeUriString(Terms);
+            // EscapeDataString also escapes reserved characters such as '&' and '#', so terms
+            // containing them stay within the q parameter.
+            string retval ="?q=" + Uri.EscapeDataString(Terms);
             retval += "&v=" + Version; 
             // Each enum is turned into an int and used as an index into its ArgStrings table. The
             // enum order must therefore match the order of the table entries.
