@@ -173,7 +173,7 @@ namespace SoltaRia.GALRILOR
                 if (cmbPattern.SelectionLenght != 0 && !String.IsNullOrEmpty(szText))
                     szText = szText.Remove(cmbPattern.SelectionStart, cmbPattern.SelectionLenght);
 
-                if (pos > -1) cmbPattern.Text = szText.Insert(pos, button.Content.ToString());
+                if (pos > -1) cmbPattern.Text = szText.Insert(Math.Min(pos, szText.Length), button.Content.ToString());
             }
         }
 
@@ -449,7 +449,8 @@ namespace SoltaRia.GALRILOR
 
         /// <summary>
         /// Returns true when the target holds the file afterwards. Returns false when a path is
-        /// empty, when the paths differ only in case, or on an error. Errors are shown in a message
+        /// empty, when the paths differ only in case, when the target exists with other content
+        /// and overwrite is off, or on an error. Errors are shown in a message
         /// box and do not stop the batch.
         /// </summary>
         private bool CopyMoveFile(string oldpath, string newpath, bool IsCopy)
@@ -469,9 +470,14 @@ namespace SoltaRia.GALRILOR
                         File.Delete(newpath);
                     else
                     {
-                        // Without overwrite, an existing target is kept. For rename or move the
-                        // source is deleted so the outcome matches a finished move, and true lets
-                        // the record point at the existing target.
+                        // Without overwrite, an existing target is kept. A target with other
+                        // content is left alone and false is returned. For rename or move a source
+                        // with the same content is deleted so the outcome matches a finished move,
+                        // and true lets the record point at the existing target. A source already
+                        // gone (an earlier row for the same file moved it there) also gives true.
+                        if (File.Exists(oldpath) && !IsSameContent(oldpath, newpath))
+                            return false;
+
                         if (!IsCopy)
                             File.Delete(oldpath); // если файл существует и он совпадает переименовываемый, удаляем его
 
@@ -499,6 +505,19 @@ namespace SoltaRia.GALRILOR
             }
         }
 
+        private static bool IsSameContent(string path1, string path2)
+        {
+            using (var s1 = File.OpenRead(path1))
+            using (var s2 = File.OpenRead(path2))
+            {
+                if (s1.Length != s2.Length) return false;
+                int b;
+                while ((b = s1.ReadByte()) != -1)
+                    if (b != s2.ReadByte()) return false;
+                return true;
+            }
+        }
+
         /// <summary>
         /// Runs on the UI thread once the worker stops, whether it finished, was cancelled or
         /// threw.
@@ -512,6 +531,11 @@ namespace SoltaRia.GALRILOR
 
             lblProgressFileName.Foreground = Brushes.Black;
             lblProgressFileName.Text = String.Format(StringResources.GPictureSearchWindow_com, lstScanFiles.Count);
+            if (e.Error != null)
+            {
+                lblProgressFileName.Text = e.Error.Message;
+                MessageBox.Show(e.Error.Message, StringResources.GALRILOR_exception_title, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
 
             // сохранение текущего шаблона маски в коллекцию
             string szTemplate = cmbPattern.Text;
