@@ -93,12 +93,12 @@ namespace SoltaRia.GALRILOR.Scan
 
 
 
-                        // On a mismatch the application is asked to exit, but parsing still
-                        // continues with this call, reading the rest as if it were a header.
+                        // On a mismatch the user is told and parsing stops here, leaving the
+                        // fields unset.
                         if (!ACompare(chunk, sig, 8))
                         {
                             System.Windows.Forms.MessageBox.Show("This is not a LRF file", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
-                            System.Windows.Forms.Application.Exit();
+                            return;
                         }
                         #endregion sig:'4C'|'00'|'52'|'00'|'46'|'00'|'00'|'00'
 
