@@ -45,10 +45,26 @@ namespace SoltaRia.GALRILOR.Themes
                 //Read only the resources that are contained in this assembly
                 if (info.ResourceLocation != ResourceLocation.ContainedInAnotherAssembly)
                 {
-                    // Every embedded manifest resource is read as a .resources file, so any other
-                    // kind of embedded resource makes the ResourceReader constructor throw.
+                    // Every embedded manifest resource is read as a .resources file; any other
+                    // kind of embedded resource makes the ResourceReader constructor throw and is skipped.
                     stream = skinAssembly.GetManifestResourceStream(resourceName);
-                    reader = new ResourceReader(stream);
+                    try
+                    {
+                        reader = new ResourceReader(stream);
+                    }
+                    catch (ArgumentException)
+                    {
+                        if (stream != null)
+                        {
+                            stream.Close();
+                        }
+                        continue;
+                    }
+                    catch (BadImageFormatException)
+                    {
+                        stream.Close();
+                        continue;
+                    }
                     try
                     {
                         foreach (DictionaryEntry entry in reader)
