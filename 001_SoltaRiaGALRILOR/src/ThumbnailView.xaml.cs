@@ -50,7 +50,7 @@ namespace SoltaRia.GALRILOR
 		/// <summary>
 		/// Anchor for a Shift range: the book whose checkbox was clicked last.
 		/// </summary>
-		int FirstBookId;
+		int FirstBookId = -1;
 
 		public ImageSource BackgroundImage
 		{
@@ -491,7 +491,7 @@ namespace SoltaRia.GALRILOR
 		}
 		public bool MoveCurrentToLast()
 		{
-			x = lvThumbs.Items.Count - 1;
+			x = lsts == null ? -1 : lsts.FindLastIndex(l => l.Count > 0);
 			y = Properties.Settings.Default.tbNumberColumns - 1;
 			IsLast = true;
 			Dispatcher.BeginInvoke(DispatcherPriority.Input, new SelectDelegate(SelectAction));
@@ -688,7 +688,7 @@ namespace SoltaRia.GALRILOR
 				// The range runs from the anchor to the clicked book, in whichever order they
 				// appear in the view. Every book in between takes the clicked checkbox's state.
 				// Only the left Shift key starts a range.
-				if (Keyboard.IsKeyDown(Key.LeftShift))
+				if (Keyboard.IsKeyDown(Key.LeftShift) && FirstBookId != -1)
 				{
 					bool first = false, last = false;
 
