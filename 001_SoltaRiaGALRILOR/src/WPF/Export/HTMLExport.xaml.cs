@@ -79,7 +79,18 @@ namespace SoltaRia.GALRILOR.WPF.Export
             IsPagedbyPage = rbPagedList.IsChecked.Value;
             // int.Parse throws on text that is empty or not a number. The value is read before the
             // worker starts, so it is taken on the UI thread.
-            booksperpage = int.Parse(nudBooksperPage.Text);
+            if (IsPagedbyPage)
+            {
+                try
+                {
+                    booksperpage = int.Parse(nudBooksperPage.Text);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, StringResources.GALRILOR_exception_title, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+            }
             indexfilename = txtIndexfile.Text;
             IsAllBooks = rbAllBooks.IsChecked.Value;
             overwritefiles = chbOverwriteFiles.IsChecked.Value;
@@ -166,6 +177,11 @@ namespace SoltaRia.GALRILOR.WPF.Export
             // ExportHTMl. This handler runs on cancel as well, so the completion message still
             // appears with the partial count.
             expProgForm.DialogResult = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, StringResources.GALRILOR_exception_title, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             string mes = string.Format(StringResources.HTMLExport_complete, count);
             MessageBox.Show(mes, StringResources.GALRILOR_title_mess, MessageBoxButton.OK, MessageBoxImage.Information);
             if (chbOpenExportingPage.IsChecked.Value)
@@ -216,7 +232,7 @@ namespace SoltaRia.GALRILOR.WPF.Export
                     // Once the rows run out, k is forced past booksperpage to end this page early.
                     // The last page may therefore hold fewer books, or none if the marked books
                     // were already used up.
-                    if (i < App.ds.Books.Rows.Count)
+                    if (i < App.ds.Books.Select("Book_Id > 0", Sort).Length)
                     {
                         if (bwExport.CancellationPending)
                         {
