@@ -263,6 +263,11 @@ namespace SoltaRia.GALRILOR.WPF.Export
       void bwExport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
       {
           expProgForm.DialogResult = true;
+          if (e.Error != null)
+          {
+              MessageBox.Show(e.Error.Message, StringResources.GALRILOR_exception_title, MessageBoxButton.OK, MessageBoxImage.Error);
+              return;
+          }
           if (chbOpenExportingPage.IsChecked.Value)
           {
               try
