@@ -155,8 +155,14 @@ namespace SoltaRia.GALRILOR.WPF.Export
 
         private void bwExport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // This closes both the progress dialog and this window, whether the run finished, was
-            // cancelled or failed.
+            // This closes the progress dialog in every case. This window is closed when the run
+            // finished or was cancelled, and stays open when the worker failed.
+            if (e.Error != null)
+            {
+                expProgForm.DialogResult = false;
+                System.Windows.MessageBox.Show(e.Error.Message, StringResources.GALRILOR_exception_title, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             expProgForm.DialogResult = true;
             this.DialogResult = true;
         }
