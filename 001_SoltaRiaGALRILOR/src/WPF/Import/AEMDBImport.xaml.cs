@@ -485,7 +485,7 @@ namespace SoltaRia.GALRILOR.WPF.Import
 				{
 					System.Windows.Forms.MessageBox.Show(string.Format("Error when access to DataBase {0} : \n\r {1}", Settings.Default.AEMDBImport_importDB, ex.Message),
 						StringResources.GALRILOR_exception_title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
-					return;
+					throw;
 				}
 				finally
 				{
@@ -823,9 +823,9 @@ namespace SoltaRia.GALRILOR.WPF.Import
 
 
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
-					string sError = ex.Message;
+					throw;
 				}
 			}
 		}
