@@ -350,6 +350,7 @@ namespace SoltaRia.GALRILOR.WPF.Import {
             }
             catch (Exception ex) {
                 string z = ex.Message;
+                e.Result = ex;
             }
         }
 
@@ -401,6 +402,7 @@ namespace SoltaRia.GALRILOR.WPF.Import {
             catch (Exception ex) {
                 string z = ex.Message;
                 App.ds.Books.RejectChanges();
+                throw;
             }
         }
 
@@ -409,7 +411,8 @@ namespace SoltaRia.GALRILOR.WPF.Import {
         }
 
         private void bwSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            helpInfoLabel.Text = StringResources.Scan_List_View_save_complete;
+            Exception error = e.Error ?? (e.Cancelled ? null : e.Result as Exception);
+            helpInfoLabel.Text = error == null ? StringResources.Scan_List_View_save_complete : error.Message;
             this.SetStateButtons(true);
             btnStop.IsEnabled = false;
             this.SetChecked();
