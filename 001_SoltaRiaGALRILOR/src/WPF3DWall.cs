@@ -184,9 +184,9 @@ namespace SoltaRia.GALRILOR
 
             RenderOptions.SetCachingHint(mod, CachingHint.Cache);
             RenderOptions.SetBitmapScalingMode(mod, BitmapScalingMode.LowQuality);
-            // Tiles are not hit-test visible, so clicks reach them only through
+            // Tiles are hit-test visible, so clicks reach them through
             // VisualTreeHelper.HitTest in OnMouseLeftButtonDown.
-            mod.IsHitTestVisible = false;
+            mod.IsHitTestVisible = true;
 
             return mod;
         }
@@ -527,7 +527,7 @@ namespace SoltaRia.GALRILOR
 
         protected override void OnMouseWheel(MouseWheelEventArgs e)
         {
-            if (e.OriginalSource is Grid)
+            if (e.OriginalSource is Grid || e.OriginalSource is ModelUIElement3D)
             {
                 // With the usual wheel step of 120, zDelta is 4, so each notch changes zoom by 4
                 // toward the wall when scrolling up. The integer division truncates steps smaller
@@ -541,7 +541,7 @@ namespace SoltaRia.GALRILOR
         {
             base.OnMouseMove(e);
 
-            if (e.OriginalSource is Grid)
+            if (e.OriginalSource is Grid || e.OriginalSource is ModelUIElement3D)
             {
                 Point position = e.GetPosition(vp);
 
@@ -887,7 +887,7 @@ namespace SoltaRia.GALRILOR
                                     // The cover is applied only when the background load produced
                                     // an image; if the file read threw, the tile keeps its
                                     // thumbnail.
-                                    if (e.Result != null)
+                                    if (e.Error == null && e.Result != null)
                                     {
                                         GeometryModel3D geometryModel = m.Model as GeometryModel3D;
                                         VisualBrush vbrush = GetVisualBrushItem(e.Result as BitmapImage, (int)col, (int)(row / 2), aembook);
@@ -910,7 +910,7 @@ namespace SoltaRia.GALRILOR
                                 bim.BeginInit();
                                 bim.UriSource = new Uri(frontCoverLocation);
                                 bim.EndInit();
-                                bim.Freeze();
+                                if (bim.CanFreeze) bim.Freeze();
 
                                 GeometryModel3D geometryModel = m.Model as GeometryModel3D;
                                 VisualBrush vbrush = GetVisualBrushItem(bim, (int)col, (int)(row / 2), aembook);
@@ -1393,13 +1393,17 @@ namespace SoltaRia.GALRILOR
 
                         byte[] thumbs = null;
 
-                        // The query runs on the shared App.adapterBooks connection from a worker
-                        // thread; with SequentialAccess, columns must be read in order.
+                        // Each worker opens its own connection, as App.adapterBooks.Connection is
+                        // used on the UI thread at the same time; with SequentialAccess, columns
+                        // must be read in order.
+                        using (System.Data.OleDb.OleDbConnection connection
+                        = new System.Data.OleDb.OleDbConnection(App.CONNECTION_STRING.ToString()))
                         using (System.Data.OleDb.OleDbCommand command
                         = new System.Data.OleDb.OleDbCommand(
                             "SELECT Book_Id, Thumbs FROM Books WHERE Book_Id = ?",
-                        App.adapterBooks.Connection))
+                        connection))
                         {
+                            connection.Open();
                             command.Parameters.AddWithValue("@Book_Id", (int)e.Argument);
 
                             using (System.Data.OleDb.OleDbDataReader reader
