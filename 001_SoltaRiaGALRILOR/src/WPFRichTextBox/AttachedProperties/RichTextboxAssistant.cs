@@ -17,6 +17,9 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
 
         #region BoundDocument
 
+        // The box writing its own edit back; its changed callback must not reload it.
+        private static RichTextBox writingBackBox;
+
         /// <summary>
         /// Attached string property holding either RTF or XAML markup for a RichTextBox. It binds
         /// two-way by default so editor changes flow back to the source.
@@ -29,7 +32,7 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
 
                 RichTextBox box = dp as RichTextBox;
 
-                if (box == null)
+                if (box == null || box == writingBackBox)
                     return;
 
                 // Replacing the document raises TextChanged. Detaching first stops that load from
@@ -57,10 +60,10 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
                     else
                     {
 
-                        // This reads through GetBoundDocument, so here the stored value passes
-                        // through ConvertHtmlToXaml first. The RTF branch uses the raw value
-                        // instead.
-                        string xamlText = GetBoundDocument(dp);
+                        // Markup already rooted in a Section is used as stored. Any other value
+                        // reads through GetBoundDocument, so it passes through ConvertHtmlToXaml
+                        // first. The RTF branch uses the raw value instead.
+                        string xamlText = content.TrimStart().StartsWith("<Section", StringComparison.Ordinal) ? content : GetBoundDocument(dp);
                         if (!string.IsNullOrEmpty(xamlText))
                         {
                             UTF8Encoding utf8Encoding = new UTF8Encoding();
@@ -158,7 +161,15 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
             {
                 textRange.Save(stream, DataFormats.Xaml);
                 var rtfString = System.Text.Encoding.UTF8.GetString(stream.ToArray());
-                SetBoundDocument(box, rtfString);
+                writingBackBox = box;
+                try
+                {
+                    SetBoundDocument(box, rtfString);
+                }
+                finally
+                {
+                    writingBackBox = null;
+                }
             }
         }
 
