@@ -235,7 +235,13 @@ namespace SoltaRia.GALRILOR {
         /// </summary>
         private void SetLasAccessFilter() {
             var datesecect = App.ds.Books.Where(b => !b.IsLast_AccessNull()).OrderByDescending(b => b.Last_Access).Select(b => b.Last_Access).Take(25);
-            // Min throws InvalidOperationException when no book has a Last_Access value.
+            // When no book has a Last_Access value, the filter matches no book.
+            if (!datesecect.Any()) {
+                if (OnTreeViewSelect != null) {
+                    OnTreeViewSelect("Book_Id < -1", false);
+                }
+                return;
+            }
             DateTime min = datesecect.Min();
             // DataColumn expressions read #...# date literals month first, e.g. #3.7.2010#.
             string strfilter = string.Format("Last_Access >#{0}.{1}.{2}#", min.Month, min.Day, min.Year);
