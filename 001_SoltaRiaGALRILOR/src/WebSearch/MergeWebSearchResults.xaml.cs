@@ -19,6 +19,8 @@ namespace SoltaRia.GALRILOR.WebSearch
         string targetDescription;
         string targetTOC;
         byte[] targetByteThumb;
+        // Donor whose dimensions were copied with btnDimension; null until that button is used.
+        WebSearchResult dimensionDonor;
 
         /// <summary>
         /// Edits webSearchResult in place, using the other results in sourceResult as the donors.
@@ -118,8 +120,9 @@ namespace SoltaRia.GALRILOR.WebSearch
             WebSearchResult selectedResult = cmbResults.SelectedItem as WebSearchResult;
             if (selectedResult != null)
             {
-                // This sets only the display text. OK copies the three dimensions from the
-                // selected donor again, whatever the box shows.
+                // This sets the display text and remembers the donor. OK copies the three
+                // dimensions from this donor.
+                dimensionDonor = selectedResult;
                 txtDim.Text = string.Format("{0}x{1}x{2}",
                     selectedResult.Height, selectedResult.Lenght, selectedResult.Width);
             }
@@ -161,8 +164,8 @@ namespace SoltaRia.GALRILOR.WebSearch
         }
 
         /// <summary>
-        /// Thumbnail, dimensions and authors are written back only when a donor is selected. The
-        /// bound text fields are always pushed to the source.
+        /// Thumbnail and authors are written back only when a donor is selected, dimensions only
+        /// after btnDimension copied them. The bound text fields are always pushed to the source.
         /// </summary>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
@@ -175,9 +178,12 @@ namespace SoltaRia.GALRILOR.WebSearch
                 // btnThumb is the one that gets stored.
                 webResult.ByteThumb = ImageHelper.ConvertImageToByteArray(pctThumb.Source, ImageFormat.Png);
 
-                webResult.Width = selectedResult.Width;
-                webResult.Height = selectedResult.Height;
-                webResult.Lenght = selectedResult.Lenght;
+                if (dimensionDonor != null)
+                {
+                    webResult.Width = dimensionDonor.Width;
+                    webResult.Height = dimensionDonor.Height;
+                    webResult.Lenght = dimensionDonor.Lenght;
+                }
 
                 webResult.ListAuthors.Clear();
                 foreach (var item in lstAuthors.Items)
@@ -203,12 +209,9 @@ namespace SoltaRia.GALRILOR.WebSearch
         {
             WebSearchResult webResult = this.DataContext as WebSearchResult;
 
-            // Only non-null snapshots are restored, while the thumbnail is restored even when it
-            // is null.
-            if (targetDescription != null)
-                webResult.Description = targetDescription;
-            if (targetTOC != null)
-                webResult.TOC = targetTOC;
+            // All three snapshots are restored, even when they are null.
+            webResult.Description = targetDescription;
+            webResult.TOC = targetTOC;
             webResult.ByteThumb = targetByteThumb;
             // Cancel also returns true. The caller cannot tell Cancel from OK by DialogResult.
             DialogResult = true;
