@@ -119,11 +119,11 @@ namespace SoltaRia.GALRILOR.WebSearch
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             WebSearchResult result = this.DataContext as WebSearchResult;
-            // A null snapshot is never written back, so a result that started without a synopsis
-            // or contents keeps whatever the dialog put there after Cancel.
-            if (targetDescription != null)
+            // Both snapshots are written back, null ones included, so Cancel leaves the synopsis
+            // and contents as they were when the dialog opened.
+            if (result.Description != targetDescription)
                 result.Description = targetDescription;
-            if (targetTOC != null)
+            if (result.TOC != targetTOC)
                 result.TOC = targetTOC;
             this.DialogResult = false;
         }
