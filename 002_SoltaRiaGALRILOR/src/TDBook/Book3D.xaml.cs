@@ -729,6 +729,7 @@ namespace SoltaRia.GALRILOR.TDBook
                         if (e.Result != null && int.TryParse(e.Result.ToString(), out count))
                         {
                             b.BookType = BookWithPagesType.GsBook;
+                            b.lstTOC.Clear();
                             // For a PDF of count pages, lstTOC gets "1" up to count - 1, so 10
                             // pages give nine entries.
                             for (int i = 1; i < count; i++)
@@ -985,7 +986,7 @@ namespace SoltaRia.GALRILOR.TDBook
             ScaleTransform3D kk = new ScaleTransform3D();
             kk.ScaleZ = book.ScaleZ;
             kk.ScaleY = book.ScaleY;
-            kk.ScaleX = book.ScaleY;
+            kk.ScaleX = book.ScaleX;
             t22.Children.Add(kk);
             page.Transform = t22;
             // IsLeft is true only for a target of exactly 160. TocLeft relies on it to decide
