@@ -136,9 +136,14 @@ namespace SoltaRia.GALRILOR.TDBook
 
 		public void m_eventSource_MouseWheel(object sender, MouseWheelEventArgs e)
 		{
+			bool hadCapture = Mouse.Captured == m_eventSource;
 			Mouse.Capture(m_eventSource, CaptureMode.Element);
 			if (Mouse.Captured != m_eventSource || m_camera == null)
 			{
+				if (!hadCapture && Mouse.Captured == m_eventSource)
+				{
+					Mouse.Capture(null);
+				}
 				return;
 			}
 			// One notch (Delta 120) gives num -10 and factor 1 / (1 + 10/150) = 0.9375, so the
@@ -154,6 +159,10 @@ namespace SoltaRia.GALRILOR.TDBook
 				Point3D position = m_camera.Position;
 				m_camera.Position = position + lookDirection;
 				m_camera.LookDirection *= num2;
+			}
+			if (!hadCapture && Mouse.Captured == m_eventSource)
+			{
+				Mouse.Capture(null);
 			}
 		}
 
