@@ -117,6 +117,7 @@ namespace SoltaRia.GALRILOR.TDBook
 				System.IO.Stream responseStream = httpWebResponse.GetResponseStream();
 				BitmapImage bitmapImage = new BitmapImage();
 				bitmapImage.BeginInit();
+				bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
 				bitmapImage.StreamSource = responseStream;
 				bitmapImage.EndInit();
 				return bitmapImage;
@@ -239,6 +240,10 @@ namespace SoltaRia.GALRILOR.TDBook
 				return;
 			}
 			GPages gPages = Deserialise<GPages>(text);
+			if (gPages == null)
+			{
+				return;
+			}
 			using (System.Collections.Generic.IEnumerator<GPageSide> enumerator = gPages.Pages.Where((GPageSide p) => !string.IsNullOrEmpty(p.Src)).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
