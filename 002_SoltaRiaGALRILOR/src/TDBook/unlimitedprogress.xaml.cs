@@ -30,7 +30,8 @@ namespace SoltaRia.GALRILOR.TDBook
         /// </summary>
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            this.DragMove();
+            if (e.ChangedButton == MouseButton.Left)
+                this.DragMove();
         }
     }
 }
