@@ -50,8 +50,7 @@ namespace AmazonHelper
 
         public static string Download(string url, ref CookieContainer cookie)
         {
-            // Any exception repeats the request at once, with no limit and no delay. Only a
-            // response, whether 200 or not, ends the loop.
+            // Any exception ends the loop and returns "", as does a response that is not 200.
             while (true)
             {
                 HttpWebResponse response = null;
@@ -81,6 +80,7 @@ namespace AmazonHelper
                 {
                     Console.WriteLine(error.Message);
                     Console.WriteLine("Hosed! Retry downloading...");
+                    return "";
                 }
                 finally
                 {
