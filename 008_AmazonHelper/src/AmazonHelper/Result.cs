@@ -83,12 +83,12 @@ namespace AmazonHelper
         }
 
         /// <summary>
-        /// The hash code is per instance, so results equal by ProductId can still land in different
-        /// hash buckets.
+        /// The hash code comes from ProductId, so results equal by ProductId land in the same
+        /// hash bucket.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ProductId == null ? 0 : ProductId.GetHashCode();
         }
 
         public class Author
