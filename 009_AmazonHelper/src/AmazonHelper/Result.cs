@@ -117,12 +117,12 @@ namespace AmazonHelper
         }
 
         /// <summary>
-        /// The hash stays reference-based, so results that compare equal can land in different
-        /// buckets of hashed collections.
+        /// The hash is taken from ProductId, so results that compare equal share a bucket in
+        /// hashed collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ProductId == null ? 0 : ProductId.GetHashCode();
         }
     }
 
