@@ -88,12 +88,12 @@ namespace AmazonHelper
         }
 
         /// <summary>
-        /// The hash comes from the object reference, not ProductId, so equal results can hash
-        /// differently and hash-based collections won't treat them as duplicates.
+        /// The hash comes from ProductId, so equal results hash the same and hash-based
+        /// collections treat them as duplicates.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.ProductId == null ? 0 : this.ProductId.GetHashCode();
         }
 
         public class Author
