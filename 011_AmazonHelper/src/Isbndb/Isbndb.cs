@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml;
 using AmazonHelper;
@@ -98,8 +99,8 @@ namespace Isbndb
                 }
                 else
                 {
-                    // The title goes into the URL as typed, after trimming only.
-                    Searching(Downloader.Download(string.Format(urlTitleSearch, mainurl, isbndbAccessKey, resultoptions, text), SiteEncoding));
+                    // The title goes into the URL trimmed and escaped.
+                    Searching(Downloader.Download(string.Format(urlTitleSearch, mainurl, isbndbAccessKey, resultoptions, Uri.EscapeDataString(text)), SiteEncoding));
                 }
                 // сохраним результат в XML
                 int numberItem = 0;
@@ -193,12 +194,12 @@ namespace Isbndb
                         // Издание - в milliparsec преобразовать, например (7 x 1.3 x 10 inches)
                         string physical_description_text = details.Attributes["physical_description_text"].InnerText;
                         // Each dimension must end with an inch mark, and the last with a
-                        // semicolon. Dots are removed before matching, so "7.5" becomes 75, and
-                        // the factor 10 below brings one-decimal values back to tenths of an inch;
-                        // e.g. 7.5 gives "75" before scaling and "750" after.
+                        // semicolon. Values are parsed with a dot as the decimal separator, and
+                        // the factor 100 below gives hundredths of an inch, as the other plugins
+                        // give; e.g. 7.5 gives "750" and 7 gives "700".
                         string sizepattern = "(.*?)\"x(.*?)\"x(.*?)\";";
                         Regex sizereg = new Regex(sizepattern);
-                        Match sizematch = sizereg.Match(physical_description_text.Replace(".", string.Empty));
+                        Match sizematch = sizereg.Match(physical_description_text);
                         if (sizematch.Success)
                         {
                             if (sizematch.Groups.Count == 4)
@@ -207,21 +208,21 @@ namespace Isbndb
                                 double size1 = 0d;
                                 // Group 3 is taken as height, group 1 as width and group 2 as
                                 // length.
-                                if (double.TryParse(sizematch.Groups[3].Value, out size1))
+                                if (double.TryParse(sizematch.Groups[3].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size1))
                                 {
-                                    res.Height = (size1 * 10).ToString();
+                                    res.Height = Math.Round(size1 * 100).ToString();
                                 }
                                 // ширина
                                 double size2 = 0d;
-                                if (double.TryParse(sizematch.Groups[1].Value, out size2))
+                                if (double.TryParse(sizematch.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size2))
                                 {
-                                    res.Width = (size2 * 10).ToString();
+                                    res.Width = Math.Round(size2 * 100).ToString();
                                 }
                                 // длина
                                 double size3 = 0d;
-                                if (double.TryParse(sizematch.Groups[2].Value, out size3))
+                                if (double.TryParse(sizematch.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size3))
                                 {
-                                    res.Length = (size3 * 10).ToString();
+                                    res.Length = Math.Round(size3 * 100).ToString();
                                 }
                             }
                         }
@@ -232,9 +233,9 @@ namespace Isbndb
                         if (weightmatch.Success && weightmatch.Groups.Count > 1)
                         {
                             double weight = 0d;
-                            if (double.TryParse(weightmatch.Groups[1].Value.Replace(".", string.Empty), out weight))
+                            if (double.TryParse(weightmatch.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out weight))
                             {
-                                res.Weight = (weight * 10).ToString();
+                                res.Weight = Math.Round(weight * 100).ToString();
                             }
                         }
 
