@@ -296,7 +296,7 @@ namespace Papasotiriou_gr
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return productId == null ? 0 : productId.GetHashCode();
 		}
 	}
 }
