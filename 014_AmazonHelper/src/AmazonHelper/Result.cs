@@ -82,13 +82,12 @@ namespace AmazonHelper
             return false;
         }
         /// <summary>
-        /// The hash code comes from the object identity and not from ProductId, so two equal
-        /// results usually hash differently and hash-based collections will not treat them as
-        /// duplicates.
+        /// The hash code comes from ProductId, so two equal results hash alike and hash-based
+        /// collections treat them as duplicates.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ProductId == null ? 0 : ProductId.GetHashCode();
         }
     }
 }
