@@ -176,13 +176,13 @@ namespace GoogleBooks
         private void Searching(string searchquery, Viewability minview)
         {
             // Hyphens and spaces are stripped only when the text passes an ISBN-10 or ISBN-13
-            // check; any other query goes into the URL untouched and unescaped.
+            // check; any other query goes into the URL escaped.
             if (ISBN.CheckISBN10(searchquery) || ISBN.CheckISBN13(searchquery))
                 searchquery = searchquery.Replace("-", String.Empty).Replace(" ", String.Empty);
             // Example: with START_INDEX 1, ItemPerPage 10 and Viewability.none the query part
             // reads "?q=...&start-index=1&max-results=10&min-viewability=none", since the enum
             // name is used as the parameter value.
-            var UrlSearch = String.Format("{0}?q={1}&{2}&{3}&{4}", MainURL, searchquery,
+            var UrlSearch = String.Format("{0}?q={1}&{2}&{3}&{4}", MainURL, Uri.EscapeDataString(searchquery),
                                           String.Format(start_index, START_INDEX),
                                           String.Format(max_results, ItemPerPage.ToString()), 
                                           String.Format(min_viewability, minview.ToString()));

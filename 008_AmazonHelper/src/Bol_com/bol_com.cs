@@ -120,13 +120,13 @@ namespace Bol_com {
 
         /// <summary>
         /// Each result link triggers a full page download in sequence, so total time grows with the
-        /// number of hits; the query is inserted into the URL without encoding.
+        /// number of hits; the query is inserted into the URL escaped.
         /// </summary>
         public void Searching(string query)
         {
             // BolPage is shared state: every FindItemsWebPage overload without a page argument
             // reads whatever was downloaded last.
-            BolPage = Downloader.Download(string.Format(SearchUrl, query), SiteEncoding);
+            BolPage = Downloader.Download(string.Format(SearchUrl, Uri.EscapeDataString(query)), SiteEncoding);
 
             if (!string.IsNullOrEmpty(BolPage))
             {

@@ -50,7 +50,7 @@ namespace Safari
                         search = AmazonHelper.ISBN.ConvertISBN10toISBN13(search);
                     Searching(String.Format(siteIsbn, search));
                 }
-                else Searching(String.Format(siteTitle, search));
+                else Searching(String.Format(siteTitle, Uri.EscapeDataString(search)));
 
                 // Items get IDs 0, 1, 2... in the order the results were added.
                 int i = 0;
