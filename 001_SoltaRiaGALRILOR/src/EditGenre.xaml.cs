@@ -19,6 +19,8 @@ namespace SoltaRia.GALRILOR
     /// </summary>
     public partial class EditGenre : Window
     {
+        private bool isClosing;
+
         public EditGenre()
         {
             InitializeComponent();
@@ -150,6 +152,8 @@ namespace SoltaRia.GALRILOR
         void image_DownloadCompleted(object sender, EventArgs e)
         {
             txtProgress.Visibility = Visibility.Collapsed;
+            if (isClosing)
+                return;
             // The sender is the BitmapImage built in btnGoogleImage_Click. It is now fully
             // downloaded, so it can be resized the same way as a local file.
             ImageSource imgResized = ImageHelper.CreateResizedImage(sender as BitmapImage);
@@ -182,6 +186,7 @@ namespace SoltaRia.GALRILOR
 
         private void EditGenre_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            isClosing = true;
             // On any close except OK, edits to a row already in the table are rolled back. A
             // detached row is left as is, for the caller to discard.
             if (this.DialogResult != true && ((DataSet1.GenreRow)this.DataContext).RowState != System.Data.DataRowState.Detached)

@@ -14,6 +14,8 @@ namespace SoltaRia.GALRILOR
     /// </summary>
     public partial class EditPublisher : Window
     {
+        private bool isClosing;
+
         public EditPublisher()
         {
             InitializeComponent();
@@ -115,6 +117,8 @@ namespace SoltaRia.GALRILOR
         void image_DownloadCompleted(object sender, EventArgs e)
         {
                     txtProgress.Visibility = Visibility.Hidden;
+                    if (isClosing)
+                        return;
 
                     System.Windows.Media.ImageSource resizedImage = ImageHelper.CreateResizedImage(sender as BitmapImage);
                     (this.DataContext as DataSet1.PublishersRow).Image = ImageHelper.ConvertImageToByteArray(resizedImage, ImageFormat.Jpeg);
@@ -155,6 +159,7 @@ namespace SoltaRia.GALRILOR
         /// </summary>
         private void EditPublisher_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            isClosing = true;
             if (!(this.DialogResult ?? false))
             {
                 // RejectChanges is skipped on detached rows, which have no original values to
