@@ -91,5 +91,30 @@ namespace GALRILOR.Tests
                 App.ds.Clear();
             }
         }
+
+        // The edit form sets one value at a time: the others of the book stay as they were.
+        [Fact]
+        public void SettingAValueKeepsTheBooksOtherValues()
+        {
+            GALRILORBook book = NewBook(new DataSet1());
+            book.BookRow.Dimension = "20x13x2";
+            book.Height = "25";
+            Assert.Equal("25x13x2", book.BookRow.Dimension);
+
+            try
+            {
+                book.IsSelected = true;
+                book.IsSelected = true;
+                book.IsFavorits = true;
+                book.IsFavorits = true;
+                Assert.True(book.IsSelected);
+                Assert.Contains(book.BookRow.Book_Id, App.favoritsBooks);
+            }
+            finally
+            {
+                App.MarkedBooks.Clear();
+                App.favoritsBooks.Clear();
+            }
+        }
     }
 }

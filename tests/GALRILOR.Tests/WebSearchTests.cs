@@ -32,6 +32,7 @@ namespace GALRILOR.Tests
             Assert.Equal(new[] { "http://books.google.com/books?id=gb054792822X&printsec=frontcover&img=1",
                 "http://books.google.com/books?id=gb054792822X&printsec=backcover&img=1" }, args.Result.Response.Results.Select(r => r.Url));
             Assert.Equal(0, args.Result.Response.Cursor.Pages.Single().Start);
+            Assert.StartsWith("?q=Tolkien%20%26%20Herbert&", new PictureSearchArgs { Terms = "Tolkien & Herbert" }.ToQueryString());
         }
 
         [Fact]
