@@ -1044,20 +1044,20 @@ namespace SoltaRia.GALRILOR
 		{
 			try
 			{
-				int ndrDescRow = 0;
+				int newId = 0;
 				if(App.adapterBooks.Connection.State == ConnectionState.Closed)
 					App.adapterBooks.Connection.Open();
 				App.adapterBooks.Update(dr);
 				OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY", App.adapterBooks.Connection);
 				// The direct (int) cast requires the scalar to be a boxed Int32. Any other type
 				// throws InvalidCastException, which is reported like a database error.
-				ndrDescRow = (int)cmd.ExecuteScalar();
+				newId = (int)cmd.ExecuteScalar();
 				// Column 0 is taken as the key. It is overwritten only when the row is still in a
 				// table, differs from the new identity and the identity is not 0. For example, a
 				// row holding -1 with identity 57 becomes 57.
-				if(dr.RowState != DataRowState.Detached && Convert.ToInt32(dr[0]) != ndrDescRow && ndrDescRow != 0)
+				if(dr.RowState != DataRowState.Detached && Convert.ToInt32(dr[0]) != newId && newId != 0)
 				{
-					dr[0] = ndrDescRow;
+					dr[0] = newId;
 					dr.AcceptChanges();
 				}
 			}
@@ -1153,7 +1153,7 @@ namespace SoltaRia.GALRILOR
 
 					// The identity is read on the connection that ran Update, and its value is
 					// kept only in this local variable.
-					int iDControlBook_Authors = (int)cmd.ExecuteScalar();
+					int newDriveId = (int)cmd.ExecuteScalar();
 				}
 
 				catch(Exception ex)

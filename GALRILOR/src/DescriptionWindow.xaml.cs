@@ -30,9 +30,8 @@ namespace SoltaRia.GALRILOR
                     textRange.Load(ms, DataFormats.Rtf);
                 }
             }
-            catch(Exception ex)
+            catch(Exception)
             {
-                string mes = ex.Message;
             }
         }
     }

@@ -49,16 +49,15 @@ namespace SoltaRia.GALRILOR
                         BitmapImage bitmapImage = new BitmapImage(new Uri(dialog.FileName));
                         // The picture is resized and stored as JPEG bytes in the row; the image
                         // binding is then refreshed by hand so the new photo shows.
-                        ImageSource t = ImageHelper.CreateResizedImage(bitmapImage);
-                        (this.DataContext as DataSet1.AuthorsRow).Image = ImageHelper.ConvertImageToByteArray(t, ImageFormat.Jpeg);
+                        ImageSource resizedImage = ImageHelper.CreateResizedImage(bitmapImage);
+                        (this.DataContext as DataSet1.AuthorsRow).Image = ImageHelper.ConvertImageToByteArray(resizedImage, ImageFormat.Jpeg);
                         BindingExpression binding = BindingOperations.GetBindingExpression(iAuthorImage, System.Windows.Controls.Image.SourceProperty);
                         if (binding != null)
                             binding.UpdateTarget();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         // A file that cannot be loaded leaves the row's image unchanged.
-                        string message = ex.Message;
                     }
                 }
             }
@@ -119,8 +118,8 @@ namespace SoltaRia.GALRILOR
             if (isClosing)
                 return;
             // sender is the BitmapImage created in btnGoogleImage_Click.
-            ImageSource t = ImageHelper.CreateResizedImage(sender as BitmapImage);
-            (this.DataContext as DataSet1.AuthorsRow).Image = ImageHelper.ConvertImageToByteArray(t, ImageFormat.Jpeg);
+            ImageSource resizedImage = ImageHelper.CreateResizedImage(sender as BitmapImage);
+            (this.DataContext as DataSet1.AuthorsRow).Image = ImageHelper.ConvertImageToByteArray(resizedImage, ImageFormat.Jpeg);
             BindingExpression binding = BindingOperations.GetBindingExpression(iAuthorImage, System.Windows.Controls.Image.SourceProperty);
             if (binding != null)
                 binding.UpdateTarget();

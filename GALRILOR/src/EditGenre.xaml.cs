@@ -94,9 +94,8 @@ namespace SoltaRia.GALRILOR
                         if (be != null)
                             be.UpdateTarget();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string s = ex.Message;
                     }
                 }
             }
@@ -113,8 +112,8 @@ namespace SoltaRia.GALRILOR
                 return;
 
             GPictureSearchWindow gpiw = new GPictureSearchWindow();
-            string authorname = ((DataSet1.GenreRow)this.DataContext).Name;
-            gpiw.SearchTermsEdit.Text = string.Format("{0} logo", authorname);
+            string genreName = ((DataSet1.GenreRow)this.DataContext).Name;
+            gpiw.SearchTermsEdit.Text = string.Format("{0} logo", genreName);
             gpiw.Owner = this;
             bool? b = gpiw.ShowDialog();
             // ShowDialog returns a value once the window closes, so the cast does not meet null

@@ -65,9 +65,8 @@ namespace SoltaRia.GALRILOR
                         if (be != null)
                             be.UpdateTarget();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        ex.Message.ToString();
                     }
                 }
             }
@@ -79,8 +78,8 @@ namespace SoltaRia.GALRILOR
                 return;
 
             GPictureSearch.GPictureSearchWindow gpictureSearchWindow = new GPictureSearch.GPictureSearchWindow();
-            string title = (this.DataContext as DataSet1.PublishersRow).Name;
-            gpictureSearchWindow.SearchTermsEdit.Text = string.Format("{0} logo", title);
+            string publisherName = (this.DataContext as DataSet1.PublishersRow).Name;
+            gpictureSearchWindow.SearchTermsEdit.Text = string.Format("{0} logo", publisherName);
             gpictureSearchWindow.Owner = this;
            
             // The download is asynchronous; the row image is only set in image_DownloadCompleted.

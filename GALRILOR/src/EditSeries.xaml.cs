@@ -50,9 +50,8 @@ namespace SoltaRia.GALRILOR
                         Row.Image = ImageHelper.ConvertImageToByteArray(ImageHelper.CreateResizedImage(image), ImageFormat.Jpeg);
                         UpdateImage();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        ex.Message.ToString();
                     }
                 }
             }

@@ -118,9 +118,8 @@ namespace SoltaRia.GALRILOR
                             _bookrow["TOC"] = reader.GetString(3);
                     }
             }
-            catch (Exception exm)
+            catch (Exception)
             {
-                string mes = exm.Message;
             }
 
 
@@ -208,9 +207,8 @@ namespace SoltaRia.GALRILOR
                             BookRow["Thumbs"] = raw;
                         }
                     }
-                    catch (Exception exm)
+                    catch (Exception)
                     {
-                        string mes = exm.Message;
                     }
 
                     if (obj is string)
@@ -233,9 +231,8 @@ namespace SoltaRia.GALRILOR
                 }
 
             }
-            catch (Exception exm)
+            catch (Exception)
             {
-                string mes = exm.Message;
             }
 
         }
@@ -940,8 +937,8 @@ namespace SoltaRia.GALRILOR
         {
             get
             {
-                long myLong = _bookFileLenght == 0 ? _bookrow.Size_Nature : _bookFileLenght;
-                return string.Format(new FileSizeFormatProvider(), "{0:fs}", myLong);
+                long fileLength = _bookFileLenght == 0 ? _bookrow.Size_Nature : _bookFileLenght;
+                return string.Format(new FileSizeFormatProvider(), "{0:fs}", fileLength);
             }
             // The text is parsed as an int. Non-numeric text, or a file length of 2 GB or more,
             // stores 0.
@@ -1039,9 +1036,8 @@ namespace SoltaRia.GALRILOR
                     }
                     fi = null;
                 }
-                catch (Exception exm)
+                catch (Exception)
                 {
-                    String mes = exm.Message;
                     SetNullBookFileParametres();
                 }
             }
@@ -1125,11 +1121,11 @@ namespace SoltaRia.GALRILOR
 
         public static double GetHeight(DataSet1.BooksRow bookrow)
         {
-            string isbn = bookrow.Dimension;
+            string dimension = bookrow.Dimension;
             Double res = 0.0;
-            if (!string.IsNullOrEmpty(isbn))
+            if (!string.IsNullOrEmpty(dimension))
             {
-                string[] sr = isbn.Split(new char[] { 'x' });
+                string[] sr = dimension.Split(new char[] { 'x' });
                 if (sr.Length >= 0)
                     Double.TryParse(sr[0], out res);
 
@@ -1142,11 +1138,11 @@ namespace SoltaRia.GALRILOR
         /// </summary>
         public static double GetWidth(DataSet1.BooksRow bookrow)
         {
-            string isbn = bookrow.Dimension;
+            string dimension = bookrow.Dimension;
             Double res = 0.0;
-            if (!string.IsNullOrEmpty(isbn))
+            if (!string.IsNullOrEmpty(dimension))
             {
-                string[] sr = isbn.Split(new char[] { 'x' });
+                string[] sr = dimension.Split(new char[] { 'x' });
                 if (sr.Length >= 3)
                     Double.TryParse(sr[2], out res);
 
@@ -1159,11 +1155,11 @@ namespace SoltaRia.GALRILOR
         /// </summary>
         public static double GetLenght(DataSet1.BooksRow bookrow)
         {
-            string isbn = bookrow.Dimension;
+            string dimension = bookrow.Dimension;
             Double res = 0.0;
-            if (!string.IsNullOrEmpty(isbn))
+            if (!string.IsNullOrEmpty(dimension))
             {
-                string[] sr = isbn.Split(new char[] { 'x' });
+                string[] sr = dimension.Split(new char[] { 'x' });
                 if (sr.Length >= 2)
                     Double.TryParse(sr[1], out res);
             }
@@ -1255,9 +1251,8 @@ namespace SoltaRia.GALRILOR
                     ret = Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
-            catch (Exception exm)
+            catch (Exception)
             {
-                string mes = exm.Message;
             }
             return ret;
         }
@@ -1486,13 +1481,13 @@ namespace SoltaRia.GALRILOR
             }
         }
 
-        public static void Delete(DataSet1.BooksRow _bookrow)
+        public static void Delete(DataSet1.BooksRow bookrow)
         {
             try
             {
                 // The Book_Author link rows are deleted and pushed to the database before the book
                 // row itself is deleted and written.
-                DataRow[] drs = App.ds.Book_Author.Select(string.Format("Book_Id = {0}", _bookrow.Book_Id));
+                DataRow[] drs = App.ds.Book_Author.Select(string.Format("Book_Id = {0}", bookrow.Book_Id));
                 if (drs != null && drs.Length > 0)
                 {
                     foreach (DataRow drv in drs)
@@ -1517,8 +1512,8 @@ namespace SoltaRia.GALRILOR
                         }
                     }
 
-                    _bookrow.Delete();
-                    BaseAccess.UpdateBook(_bookrow);
+                    bookrow.Delete();
+                    BaseAccess.UpdateBook(bookrow);
                     App.ds.Books.AcceptChanges();
                 }
             }
@@ -1902,9 +1897,9 @@ namespace SoltaRia.GALRILOR
             return GetLanguageFormISBN(BookRow.ISBN_10, BookRow.ISBN_13);
         }
 
-        public static string GetLanguageFormISBN(DataSet1.BooksRow __bookrow)
+        public static string GetLanguageFormISBN(DataSet1.BooksRow bookrow)
         {
-            return GetLanguageFormISBN(__bookrow.ISBN_10, __bookrow.ISBN_13);
+            return GetLanguageFormISBN(bookrow.ISBN_10, bookrow.ISBN_13);
         }
 
         /// <summary>
@@ -1984,9 +1979,8 @@ namespace SoltaRia.GALRILOR
             {
                 ResizeThumb();
             }
-            catch (Exception exm)
+            catch (Exception)
             {
-                string mes = exm.Message;
             }
         }
 
@@ -2018,9 +2012,8 @@ namespace SoltaRia.GALRILOR
                             Thumb = ImageHelper.ConvertImageToByteArray(myBitmapImage, ImageFormat.Jpeg);
                     }
                 }
-                catch (Exception exm)
+                catch (Exception)
                 {
-                    string mes = exm.Message;
                 }
             }
         }

@@ -36,10 +36,10 @@ namespace SoltaRia.GALRILOR
 
                     if (asm == null)
                     {
-                        byte[] plugin1 = File.ReadAllBytes(pluginFullPath);
+                        byte[] pluginBytes = File.ReadAllBytes(pluginFullPath);
                         // The file is read into memory and closed before the assembly is loaded
                         // from the bytes.
-                        asm = Assembly.Load(plugin1);
+                        asm = Assembly.Load(pluginBytes);
                     }
                     // The plugin class must be named after its file, as Name.Name. The lookup
                     // ignores case and returns null instead of throwing when the class is absent.

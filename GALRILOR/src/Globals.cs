@@ -82,7 +82,7 @@ namespace SoltaRia.GALRILOR
                     System.Windows.Controls.RichTextBox richTextBox = new System.Windows.Controls.RichTextBox();
                     //Bind the source
                     richTextBox.SetValue(RichTextboxAssistant.BoundDocument, output);
-                    TextRange txtDocument = new TextRange(richTextBox.Document.ContentStart as TextPointer, richTextBox.Document.ContentEnd as TextPointer);
+                    TextRange txtDocument = new TextRange(richTextBox.Document.ContentStart, richTextBox.Document.ContentEnd);
 
                     using (MemoryStream stream = new MemoryStream())
                     {
@@ -101,11 +101,10 @@ namespace SoltaRia.GALRILOR
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any failure returns output as it stood: empty, or the raw stored description if
                 // the failure came after the read.
-                var e = ex.Message;
             }
 
             return output;

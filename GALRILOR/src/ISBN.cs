@@ -92,9 +92,8 @@ namespace SoltaRia.GALRILOR
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string err = ex.Message;
                 return false;
             }
         }
@@ -139,15 +138,15 @@ namespace SoltaRia.GALRILOR
                         {
                             return false; ;
                         }
-                        int i_mulFac = Convert.ToInt32(c_Arr[i - 1].ToString());
+                        int i_digit = Convert.ToInt32(c_Arr[i - 1].ToString());
 
                         if (i % 2 == 0)
                         {
-                            i_SUM = i_SUM + i_mulFac * 3;
+                            i_SUM = i_SUM + i_digit * 3;
                         }
                         else
                         {
-                            i_SUM = i_SUM + i_mulFac;
+                            i_SUM = i_SUM + i_digit;
                         }
                     }
                     // A non-digit check character throws here and ends in the catch, returning
@@ -156,13 +155,13 @@ namespace SoltaRia.GALRILOR
 
                     // 93 % 10 is 3, so the check digit must be 10 - 3 = 7. A remainder of 0 gives
                     // 10, which is matched by a check digit of 0.
-                    int mulfac = 10 - i_SUM % 10;
+                    int i_expChkDgt = 10 - i_SUM % 10;
 
-                    if (mulfac == 10 && i_chkDgt == 0)
+                    if (i_expChkDgt == 10 && i_chkDgt == 0)
                     {
                         return true;
                     }
-                    else if (i_chkDgt == mulfac)
+                    else if (i_chkDgt == i_expChkDgt)
                     {
                         return true;
                     }
@@ -172,9 +171,8 @@ namespace SoltaRia.GALRILOR
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string err = ex.Message;
                 return false;
             }
         }
@@ -206,38 +204,37 @@ namespace SoltaRia.GALRILOR
 
                 char[] c_Arr = isbn13.ToCharArray();
 
-                int i2 = 0;
+                int i_SUM = 0;
 
                 for (int i1 = 1; i1 < c_Arr.Length + 1; i1++)
                 {
-                    int j_mulFac;
-                    if (!int.TryParse(c_Arr[i1 - 1].ToString(), out j_mulFac))
+                    int j_digit;
+                    if (!int.TryParse(c_Arr[i1 - 1].ToString(), out j_digit))
                     {
                         return string.Empty;
                     }
                     if (i1 % 2 == 0)
                     {
-                        i2 = i2 + j_mulFac * 3;
+                        i_SUM = i_SUM + j_digit * 3;
                     }
                     else
                     {
-                        i2 = i2 + j_mulFac;
+                        i_SUM = i_SUM + j_digit;
                     }
                 }
 
-                int i_chkDgt = 10 - i2 % 10;
+                int i_chkDgt = 10 - i_SUM % 10;
 
                 // A remainder of 0 would otherwise give 10, which is not a single digit.
-                if (i2 % 10 == 0)
+                if (i_SUM % 10 == 0)
                 {
                     i_chkDgt = 0;
                 }
 
                 return isbn13 + i_chkDgt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string err = ex.Message;
                 return string.Empty;
             }
         }
@@ -308,9 +305,8 @@ namespace SoltaRia.GALRILOR
 
                 return isbn10;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string err = ex.Message;
                 return string.Empty;
             }
         }

@@ -79,7 +79,7 @@ namespace SoltaRia.GALRILOR
                 if (this.IsVisible==true)
                  this.DialogResult = true;
             }
-            catch (Exception ex) {  string msg= ex.Message; }
+            catch (Exception) { }
  
         }
 

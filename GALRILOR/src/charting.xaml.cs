@@ -42,7 +42,6 @@ namespace SoltaRia.GALRILOR
         private void bindingstatisticdateofadd_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int gcount = 0;
-            int bcount = App.ds.Books.Count;
             // Sorting before grouping makes the months come out newest first, because grouping
             // keeps first-seen order. The key is a month name in the current culture, so it only
             // serves as a label. With gcount 0, every month is kept.
@@ -70,7 +69,6 @@ namespace SoltaRia.GALRILOR
         private void bindingstatisticpubdate_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int gcount = 0;
-            int bcount = App.ds.Books.Count;
             // Years are int keys ordered newest first, and every year is kept.
             var p = (from b in App.ds.Books group b by b.Date.Year into g where g.Count() >= gcount orderby g.Key descending select new { Used = g.Count(), Pub = g.Key }).ToList();
             if (p != null)
@@ -92,7 +90,6 @@ namespace SoltaRia.GALRILOR
         private void bindingstatisticseries_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int gcount = 2;
-            int bseries = App.ds.Series.Count;
             // A null Series cell is DBNull, whose ToString gives an empty string, so books without
             // a series fall into the empty key and are dropped. Series with a single book are left
             // out too.
@@ -116,7 +113,6 @@ namespace SoltaRia.GALRILOR
         private void bindingstatisticpublishers_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int gcount = 2;
-            int bpublishers = App.ds.Publishers.Count;
             // This uses the same filtering as the series view: blank publishers and publishers
             // with one book are omitted.
             var p = (from b in App.ds.Books group b by b["Publisher"].ToString() into g where g.Count() >= gcount && !string.IsNullOrEmpty(g.Key) orderby g.Count() descending select new { Used = g.Count(), Pub = g.Key }).ToList();
@@ -139,7 +135,6 @@ namespace SoltaRia.GALRILOR
         private void bindingstatisticgenres_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int gcount = 2;
-            int bgenres = App.ds.Genre.Count;
             // This uses the same filtering as the series view: blank genres and genres with one
             // book are omitted.
             var p = (from b in App.ds.Books group b by b["Genre"].ToString() into g where g.Count() >= gcount && !string.IsNullOrEmpty(g.Key) orderby g.Count() descending select new { Used = g.Count(), Pub = g.Key }).ToList();

@@ -742,11 +742,10 @@ namespace SoltaRia.GALRILOR.BookEdit
 
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // A failed download leaves the covers unchanged, and the error is not reported
                     // to the user.
-                    string s = ex.Message;
                 }
             }
             return;
@@ -783,9 +782,8 @@ namespace SoltaRia.GALRILOR.BookEdit
                 // saved Thumb.
                 pbCover.Source = thumb;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string s = ex.Message;
             }
 
         }
@@ -807,9 +805,8 @@ namespace SoltaRia.GALRILOR.BookEdit
                     SaveImageFromClipboard();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string s = ex.Message;
             }
         }
 
@@ -830,9 +827,8 @@ namespace SoltaRia.GALRILOR.BookEdit
                     SaveImageFromClipboard();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string s = ex.Message;
             }
         }
 
@@ -1008,8 +1004,8 @@ namespace SoltaRia.GALRILOR.BookEdit
         private void tsbtnRenameAsFile_Click(object sender, RoutedEventArgs e)
         {
             GALRILORBook currbook = DataContext as GALRILORBook;
-            string NewPath = txtFullPathCover.Text;
-            string NewPathBack = txtFullPathBackCover.Text;
+            string OldPath = txtFullPathCover.Text;
+            string OldPathBack = txtFullPathBackCover.Text;
             string bookfile = txtFileFullPath.Text;
             // Without a book file there is no name to copy, so nothing is renamed.
             if (string.IsNullOrEmpty(bookfile))
@@ -1018,13 +1014,13 @@ namespace SoltaRia.GALRILOR.BookEdit
                     MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
-            if (!string.IsNullOrEmpty(NewPath) && File.Exists(NewPath))
+            if (!string.IsNullOrEmpty(OldPath) && File.Exists(OldPath))
             {
-                string newCoverFront = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(NewPath),
+                string newCoverFront = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(OldPath),
                     System.IO.Path.GetFileName(System.IO.Path.ChangeExtension(bookfile,
-                    System.IO.Path.GetExtension(NewPath))));
+                    System.IO.Path.GetExtension(OldPath))));
                 // A cover that already has the target name is left alone.
-                if (!string.Equals(newCoverFront, NewPath, StringComparison.OrdinalIgnoreCase))
+                if (!string.Equals(newCoverFront, OldPath, StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
@@ -1045,7 +1041,7 @@ namespace SoltaRia.GALRILOR.BookEdit
                         }
                         // The stored path is updated only after the move succeeds; on an exception
                         // the old path stays.
-                        File.Move(NewPath, newCoverFront);
+                        File.Move(OldPath, newCoverFront);
                         currbook.FrontCover = newCoverFront;
                     }
                     catch (Exception ex)
@@ -1055,14 +1051,14 @@ namespace SoltaRia.GALRILOR.BookEdit
                     }
                 }
             }
-            if (!string.IsNullOrEmpty(NewPathBack) && File.Exists(NewPathBack))
+            if (!string.IsNullOrEmpty(OldPathBack) && File.Exists(OldPathBack))
             {
                 // Unlike the front cover, the back cover's name is built from the book name
                 // without its extension plus "_back".
-                string newCoverBack = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(NewPathBack),
+                string newCoverBack = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(OldPathBack),
                    System.IO.Path.GetFileNameWithoutExtension(bookfile) + "_back" +
-                        System.IO.Path.GetExtension(NewPathBack));
-                if (!string.Equals(newCoverBack, NewPathBack, StringComparison.OrdinalIgnoreCase))
+                        System.IO.Path.GetExtension(OldPathBack));
+                if (!string.Equals(newCoverBack, OldPathBack, StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
@@ -1079,7 +1075,7 @@ namespace SoltaRia.GALRILOR.BookEdit
                             }
                         }
 
-                        File.Move(NewPathBack, newCoverBack);
+                        File.Move(OldPathBack, newCoverBack);
                         currbook.BackCover = newCoverBack;
                     }
                     catch (Exception ex)
@@ -1272,11 +1268,11 @@ namespace SoltaRia.GALRILOR.BookEdit
                 }
                 else
                 {
-                    GALRILORBook bookrow = DataContext as GALRILORBook;
-                    if (bookrow != null && bookrow.LocationDrive != null)
+                    GALRILORBook currbook = DataContext as GALRILORBook;
+                    if (currbook != null && currbook.LocationDrive != null)
                     {
                         string mess = StringResources.BookEdit_insertdisk +
-                            bookrow.LocationDrive;
+                            currbook.LocationDrive;
                         MessageBoxResult result = MessageBox.Show(mess,
                             StringResources.BookEdit_fnf, MessageBoxButton.OKCancel, MessageBoxImage.Warning);
                         if (result == MessageBoxResult.OK)
@@ -1427,9 +1423,8 @@ namespace SoltaRia.GALRILOR.BookEdit
                     {
                         File.Delete(archfilename);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string s = ex.Message;
                     }
                 }
             }
@@ -1699,20 +1694,20 @@ namespace SoltaRia.GALRILOR.BookEdit
         private void btnUpAuthors_Click(object sender, RoutedEventArgs e)
         {
             GALRILORBook currbook = DataContext as GALRILORBook;
-            DataSet1.AuthorsRow first = lbAuthors.SelectedItem as DataSet1.AuthorsRow;
-            if (first is null)
+            DataSet1.AuthorsRow selectedAuthor = lbAuthors.SelectedItem as DataSet1.AuthorsRow;
+            if (selectedAuthor is null)
             {
                 return;
             }
             if (currbook != null)
             {
-                int currentIndex = currbook.ListAuthors.IndexOf(first);
+                int currentIndex = currbook.ListAuthors.IndexOf(selectedAuthor);
                 // The first entry cannot move up. Remove then Insert at the old index minus one
                 // swaps it with the entry above.
                 if (currentIndex - 1 >= 0)
                 {
-                    currbook.ListAuthors.Remove(first);
-                    currbook.ListAuthors.Insert(currentIndex - 1, first);
+                    currbook.ListAuthors.Remove(selectedAuthor);
+                    currbook.ListAuthors.Insert(currentIndex - 1, selectedAuthor);
                 }
             }
         }
@@ -1725,20 +1720,20 @@ namespace SoltaRia.GALRILOR.BookEdit
         private void btnDownAuthors_Click(object sender, RoutedEventArgs e)
         {
             GALRILORBook currbook = DataContext as GALRILORBook;
-            DataSet1.AuthorsRow first = lbAuthors.SelectedItem as DataSet1.AuthorsRow;
-            if (first is null)
+            DataSet1.AuthorsRow selectedAuthor = lbAuthors.SelectedItem as DataSet1.AuthorsRow;
+            if (selectedAuthor is null)
             {
                 return;
             }
             if (currbook != null)
             {
-                int currentIndex = currbook.ListAuthors.IndexOf(first);
+                int currentIndex = currbook.ListAuthors.IndexOf(selectedAuthor);
                 // The last entry cannot move down. After Remove, inserting at the old index plus
                 // one puts it right after its former next neighbour.
                 if (currentIndex + 1 < currbook.ListAuthors.Count)
                 {
-                    currbook.ListAuthors.Remove(first);
-                    currbook.ListAuthors.Insert(currentIndex + 1, first);
+                    currbook.ListAuthors.Remove(selectedAuthor);
+                    currbook.ListAuthors.Insert(currentIndex + 1, selectedAuthor);
                 }
             }
         }
