@@ -235,9 +235,8 @@ namespace SoltaRia.GALRILOR
                 _newSkin.Load();
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string Message = ex.Message;
             }
         }
 
@@ -255,9 +254,8 @@ namespace SoltaRia.GALRILOR
                 }
                 return baseValue;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string Message = ex.Message;
                 throw;
             }
 
@@ -303,8 +301,8 @@ namespace SoltaRia.GALRILOR
            
             #region list data view
             
-            var a = App.ds.Books.Select(b => b);
-            DataView dv = a.AsDataView();
+            var books = App.ds.Books.Select(b => b);
+            DataView dv = books.AsDataView();
             dv.Sort = Settings.Default.txtSort;
 
             SetDataView(dv, true);
@@ -315,7 +313,7 @@ namespace SoltaRia.GALRILOR
             System.Windows.Data.CollectionViewSource djsCVS = this.Resources["cvs"] as System.Windows.Data.CollectionViewSource;
             if (djsCVS != null)
             {
-                djsCVS.Source = a.AsDataView();
+                djsCVS.Source = books.AsDataView();
             }
 
             #endregion
@@ -431,13 +429,13 @@ namespace SoltaRia.GALRILOR
 
             this.mainDataView = dataview;
 
-            ICollectionView iiview = CollectionViewSource.GetDefaultView(this.mainDataView);
+            ICollectionView view = CollectionViewSource.GetDefaultView(this.mainDataView);
             // Each handler is detached before it is attached. Passing the same DataView again
             // therefore never subscribes it twice.
-            iiview.CurrentChanged -= dataView_CurrentChanged;
+            view.CurrentChanged -= dataView_CurrentChanged;
             this.mainDataView.ListChanged -= mainDataView_ListChanged;
 
-            iiview.CurrentChanged += new EventHandler(dataView_CurrentChanged);
+            view.CurrentChanged += new EventHandler(dataView_CurrentChanged);
             this.mainDataView.ListChanged += new ListChangedEventHandler(mainDataView_ListChanged);
             
             switch (App.mainView)
@@ -584,8 +582,8 @@ namespace SoltaRia.GALRILOR
 
                 if (Keyboard.IsKeyDown(Key.LeftShift))
                 {
-                    var respCondition = mainDataView.RowFilter;
-                    if (string.IsNullOrEmpty(respCondition))
+                    var currentFilter = mainDataView.RowFilter;
+                    if (string.IsNullOrEmpty(currentFilter))
                     {
                         mainDataView.RowFilter = string.Format("{0}", filter);
                     }
@@ -595,24 +593,24 @@ namespace SoltaRia.GALRILOR
                         // again. For example, "Gen_Id = 3" plus Shift-selecting "Pub_Id = 5" gives
                         // "Gen_Id = 3 AND Pub_Id = 5". An empty filter is never appended, because
                         // every string contains the empty string.
-                        if (!respCondition.Contains(filter.ToString()))
+                        if (!currentFilter.Contains(filter.ToString()))
                         {
-                            mainDataView.RowFilter = string.Format("{0} AND {1}", respCondition, filter);
+                            mainDataView.RowFilter = string.Format("{0} AND {1}", currentFilter, filter);
                         }
                     }
                 }
                 else if (Keyboard.IsKeyDown(Key.LeftCtrl))
                 {
-                    var respCondition = mainDataView.RowFilter;
-                    if (string.IsNullOrEmpty(respCondition))
+                    var currentFilter = mainDataView.RowFilter;
+                    if (string.IsNullOrEmpty(currentFilter))
                     {
                         mainDataView.RowFilter = string.Format("{0}", filter);
                     }
                     else
                     {
-                        if (!respCondition.Contains(filter.ToString()))
+                        if (!currentFilter.Contains(filter.ToString()))
                         {
-                            mainDataView.RowFilter = string.Format("{0} OR {1}", respCondition, filter);
+                            mainDataView.RowFilter = string.Format("{0} OR {1}", currentFilter, filter);
                         }
                     }
 
@@ -887,10 +885,10 @@ namespace SoltaRia.GALRILOR
                                 {
                                     if (vd.SortDescriptions.Count > 0)
                                     {
-                                        DataGridViewColumn gridColumns = wpfTableView.lstColumns.Where(s1 => s1.ColumnName == selectedPropertyName).FirstOrDefault();
-                                        if (gridColumns != null)
+                                        DataGridViewColumn gridColumn = wpfTableView.lstColumns.Where(s1 => s1.ColumnName == selectedPropertyName).FirstOrDefault();
+                                        if (gridColumn != null)
                                         {
-                                            wpfTableView.SetColumnArrow(gridColumns, s.Direction);
+                                            wpfTableView.SetColumnArrow(gridColumn, s.Direction);
                                         }
                                     }
                                 }
@@ -1496,9 +1494,8 @@ namespace SoltaRia.GALRILOR
                         // when it is empty.
                         content = Encoding.UTF8.GetBytes(doc);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string message = ex.Message;
                     }
                     if (content != null)
                     {
@@ -1746,9 +1743,8 @@ namespace SoltaRia.GALRILOR
                         lstFiles.Add(fs);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string message = ex.Message;
                 }
             }
 
@@ -1809,9 +1805,8 @@ namespace SoltaRia.GALRILOR
                             e.CanExecute = true;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string s = ex.Message;
                     }
                     break;
                 case GALRILORView.Wall:
@@ -1877,9 +1872,8 @@ namespace SoltaRia.GALRILOR
                             e.CanExecute = true;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string s = ex.Message;
                     }
                     break;
                 case GALRILORView.Wall:
@@ -1960,9 +1954,8 @@ namespace SoltaRia.GALRILOR
                             e.CanExecute = true;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string s = ex.Message;
                     }
                     break;
                 case GALRILORView.Wall:
@@ -2038,9 +2031,8 @@ namespace SoltaRia.GALRILOR
                             e.CanExecute = true;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string s = ex.Message;
                     }
                     break;
                 case GALRILORView.Wall:
@@ -2515,9 +2507,8 @@ namespace SoltaRia.GALRILOR
                     System.Windows.Clipboard.SetText(GALRILORBook.GetBookFile(bookrow));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
         }
 
@@ -2531,9 +2522,8 @@ namespace SoltaRia.GALRILOR
                     System.Windows.Forms.Clipboard.SetText(bookrow.ISBN_13);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
         }
 
@@ -2547,9 +2537,8 @@ namespace SoltaRia.GALRILOR
                     System.Windows.Forms.Clipboard.SetText(bookrow.ISBN_10);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
         }
 
@@ -2582,12 +2571,12 @@ namespace SoltaRia.GALRILOR
                         var i = e.OriginalSource as ListBoxItem;
                         if (i != null)
                         {
-                            int temp = -1;
-                            if (int.TryParse(i.Content.ToString(), out temp))
+                            int book_id = -1;
+                            if (int.TryParse(i.Content.ToString(), out book_id))
                             {
-                                if (temp != -1)
+                                if (book_id != -1)
                                 {
-                                    book = App.ds.Books.FindByBook_Id(temp);
+                                    book = App.ds.Books.FindByBook_Id(book_id);
                                 }
                             }
                         }
@@ -2600,8 +2589,8 @@ namespace SoltaRia.GALRILOR
                             if (i != null)
                             {
                                 // int.Parse throws when the item's content is not a number.
-                                int temp = int.Parse(i.Content.ToString());
-                                book = App.ds.Books.FindByBook_Id(temp);
+                                int book_id = int.Parse(i.Content.ToString());
+                                book = App.ds.Books.FindByBook_Id(book_id);
                             }
                         }
                         else
@@ -2631,9 +2620,8 @@ namespace SoltaRia.GALRILOR
                     System.Windows.Forms.Clipboard.SetText(bookrow.Title);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
         }
 
@@ -2734,9 +2722,8 @@ namespace SoltaRia.GALRILOR
                     {
                         System.Diagnostics.Process.Start(link);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string message = ex.Message;
                     }
                 }
             }
@@ -3528,13 +3515,13 @@ namespace SoltaRia.GALRILOR
             {
                 // FileName and FileExtension both copy Location unchanged; the expression does no
                 // splitting.
-                DataColumn year = new DataColumn("FileName", typeof(string), "Location");
-                App.ds.Books.Columns.Add(year);
+                DataColumn fileName = new DataColumn("FileName", typeof(string), "Location");
+                App.ds.Books.Columns.Add(fileName);
             }
             if (!App.ds.Books.Columns.Contains("FileExtension"))
             {
-                DataColumn year = new DataColumn("FileExtension", typeof(string), "Location");
-                App.ds.Books.Columns.Add(year);
+                DataColumn fileExtension = new DataColumn("FileExtension", typeof(string), "Location");
+                App.ds.Books.Columns.Add(fileExtension);
             }
 
             if (!App.ds.Books.Columns.Contains("Publisher"))
@@ -3586,9 +3573,8 @@ namespace SoltaRia.GALRILOR
 
                 App.adapterBooks.Connection.Open();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
             // Called only after the relations and computed columns exist, because the sort list
             // and the views read those columns.
@@ -3671,9 +3657,9 @@ namespace SoltaRia.GALRILOR
             }
         }
 
-        private void Find(string response)
+        private void Find(string filter)
         {
-            DoTreeViewSelect(response, true);
+            DoTreeViewSelect(filter, true);
         }
 
         private void _KeyDown(object sender, KeyEventArgs e)
@@ -4037,17 +4023,17 @@ namespace SoltaRia.GALRILOR
                         // Saved author names are "Last, First" and are shown as "First Last". For
                         // example, "Doe, Jane" gives "Jane Doe". Only the text before the second
                         // comma is used.
-                        string[] as2 = ar.Name.Split(',');
-                        string temp = string.Empty;
-                        if (as2.Length > 1)
+                        string[] parts = ar.Name.Split(',');
+                        string name = string.Empty;
+                        if (parts.Length > 1)
                         {
-                            temp = string.Format("{0} {1}", as2[1].Trim(), as2[0].Trim());
+                            name = string.Format("{0} {1}", parts[1].Trim(), parts[0].Trim());
                         }
                         else
                         {
-                            temp = ar.Name;
+                            name = ar.Name;
                         }
-                        b.ListAuthors.Add(temp);
+                        b.ListAuthors.Add(name);
                     }
                 }
                 double height = GALRILORBook.GetHeight(bookrow);
@@ -4445,7 +4431,7 @@ namespace SoltaRia.GALRILOR
 
         void ListViewContainer_PreviewDragOver(object sender, DragEventArgs e)
         {
-            if (IsFiles(e) != null)
+            if (GetDroppedFiles(e) != null)
             {
                 e.Effects = System.Windows.DragDropEffects.Copy;
             }
@@ -4460,7 +4446,7 @@ namespace SoltaRia.GALRILOR
         /// Returns only dropped paths that are existing files, which excludes folders. It returns
         /// null when there are none, which turns the drag effect to None.
         /// </summary>
-        private List<string> IsFiles(DragEventArgs args)
+        private List<string> GetDroppedFiles(DragEventArgs args)
         {
             if (args.Data.GetDataPresent(System.Windows.DataFormats.FileDrop, true))
             {
@@ -4486,7 +4472,7 @@ namespace SoltaRia.GALRILOR
         void ListViewContainer_Drop(object sender, DragEventArgs args)
         {
             args.Handled = true;
-            List<string> files = this.IsFiles(args);
+            List<string> files = this.GetDroppedFiles(args);
 
             if (files.Count > 0)
             {

@@ -76,10 +76,10 @@ namespace SoltaRia.GALRILOR
                 // The match ignores case, and when several genres share the name only the first is
                 // selected.
                 var genres = App.ds.Genre.Where(g => String.Compare(g.Name, genrename, true) == 0);
-                var sf = genres.AsDataView();
-                if (sf != null && sf.Count > 0)
+                var found = genres.AsDataView();
+                if (found != null && found.Count > 0)
                 {
-                    TreeViewHelper.SelectItem(tv, sf[0]);
+                    TreeViewHelper.SelectItem(tv, found[0]);
                 }
             }
         }
@@ -104,10 +104,10 @@ namespace SoltaRia.GALRILOR
         private void txtFilter_TextChanged(object sender, TextChangedEventArgs e)
         {
             string filtergenrename = (sender as TextBox).Text;
-            var sf = App.ds.Genre.Where(g => g.Name.ToLower().Contains(filtergenrename.ToLower())).AsDataView();
-            if (sf != null && sf.Count > 0)
+            var found = App.ds.Genre.Where(g => g.Name.ToLower().Contains(filtergenrename.ToLower())).AsDataView();
+            if (found != null && found.Count > 0)
             {
-                TreeViewHelper.SelectItem(tv, sf[0]);
+                TreeViewHelper.SelectItem(tv, found[0]);
             }
         }
 
@@ -246,10 +246,10 @@ namespace SoltaRia.GALRILOR
                 // Equals on a DataRow compares references, so this finds exactly the row just
                 // added.
                 var genres = App.ds.Genre.Where(g => g.Equals(newgenre));
-                var sf = genres.AsDataView();
-                if (sf != null && sf.Count > 0)
+                var found = genres.AsDataView();
+                if (found != null && found.Count > 0)
                 {
-                    TreeViewHelper.SelectItem(tv, sf[0]);
+                    TreeViewHelper.SelectItem(tv, found[0]);
                 }
             }
             else
@@ -313,8 +313,8 @@ namespace SoltaRia.GALRILOR
                     }
 
                     //Parent genre using
-                    var parentgenre = App.ds.Genre.Where(g => g.Parent_Id == genre.Gen_Id).FirstOrDefault();
-                    if (parentgenre != null)
+                    var childgenre = App.ds.Genre.Where(g => g.Parent_Id == genre.Gen_Id).FirstOrDefault();
+                    if (childgenre != null)
                     {
                         string capt = string.Format(StringResources.Managed_genreused.Replace("\\r\\n", "\r\n"), genre.Name);
 

@@ -329,9 +329,9 @@ namespace SoltaRia.GALRILOR
                 into r
                 select r;
 
-            foreach (var rf in duplicates)
-                foreach (RenameBook scanfiles in rf)
-                    scanfiles.IsDuplicate = true;
+            foreach (var duplicateGroup in duplicates)
+                foreach (RenameBook book in duplicateGroup)
+                    book.IsDuplicate = true;
         }
 
         #region BackgroundWorker
@@ -377,7 +377,7 @@ namespace SoltaRia.GALRILOR
                 bool isFrontCover = false;
                 bool isBackCover = false;
 
-                var  bm = new GALRILORBook(sf.BooksRow);
+                var  book = new GALRILORBook(sf.BooksRow);
 
                 // Cover target names are derived only at this point, from the same template. The
                 // back cover is named with the extra true argument.
@@ -396,13 +396,13 @@ namespace SoltaRia.GALRILOR
                             if (CopyMoveFile(sf.OldFrontCoverPath, sf.NewFrontCoverPath, false)) isFrontCover = true;
                             if (CopyMoveFile(sf.OldBackCoverPath, sf.NewBackCoverPath, false)) isBackCover = true;
 
-                            if(isFrontCover) bm.FrontCover = sf.NewFrontCoverPath;
-                            if(isBackCover) bm.BackCover = sf.NewBackCoverPath;
+                            if(isFrontCover) book.FrontCover = sf.NewFrontCoverPath;
+                            if(isBackCover) book.BackCover = sf.NewBackCoverPath;
                         }
                         // Each stored path is replaced only when its own file operation returned
                         // true, so a failed or skipped file keeps its old path.
-                        if(isbook) bm.BookFile = sf.NewPath;
-                        bm.Save();
+                        if(isbook) book.BookFile = sf.NewPath;
+                        book.Save();
                         break;
                     case 1:
                         if (CopyMoveFile(sf.OldPath, sf.NewPath, true)) isbook = true;
@@ -416,13 +416,13 @@ namespace SoltaRia.GALRILOR
                         // copies only when Update path is checked.
                         if (Settings.Default.TableView_RenameFiles_IsUpdatePath)
                         {
-                            if (isbook) bm.BookFile = sf.NewPath;
-                            if (isFrontCover) bm.FrontCover = sf.NewFrontCoverPath;
-                            if (isBackCover) bm.BackCover = sf.NewBackCoverPath;
-                            bm.Save();
+                            if (isbook) book.BookFile = sf.NewPath;
+                            if (isFrontCover) book.FrontCover = sf.NewFrontCoverPath;
+                            if (isBackCover) book.BackCover = sf.NewBackCoverPath;
+                            book.Save();
                         }
                         else
-                            bm.CancelEdit();
+                            book.CancelEdit();
                         break;
                     case 2:
                         if (CopyMoveFile(sf.OldPath, sf.NewPath, false)) isbook = true;
@@ -431,12 +431,12 @@ namespace SoltaRia.GALRILOR
                             if (CopyMoveFile(sf.OldFrontCoverPath, sf.NewFrontCoverPath, false)) isFrontCover = true;
                             if (CopyMoveFile(sf.OldBackCoverPath, sf.NewBackCoverPath, false)) isBackCover = true;
 
-                            if (isFrontCover) bm.FrontCover = sf.NewFrontCoverPath;
-                            if (isBackCover) bm.BackCover = sf.NewBackCoverPath;
+                            if (isFrontCover) book.FrontCover = sf.NewFrontCoverPath;
+                            if (isBackCover) book.BackCover = sf.NewBackCoverPath;
 
                         }
-                        if (isbook) bm.BookFile = sf.NewPath;
-                        bm.Save();
+                        if (isbook) book.BookFile = sf.NewPath;
+                        book.Save();
                        break;
                 }
 

@@ -40,7 +40,7 @@ namespace SoltaRia.GALRILOR
 		bool IsBlockedSelection;
 		public bool IsNotSetFocus;
 		bool IsLast;
-		bool IsLeft;
+		bool IsNext;
 
 		/// <summary>
 		/// Book to reselect after a rebuild. Refresh keeps it rather than re-reading the view's
@@ -190,7 +190,7 @@ namespace SoltaRia.GALRILOR
 				y = 0;
 			}
 
-			((ItemContainerGenerator)lvThumbs.ItemContainerGenerator).StatusChanged += ItemContainerGenerator_StatusChanged;
+			lvThumbs.ItemContainerGenerator.StatusChanged += ItemContainerGenerator_StatusChanged;
 		}
 
 		/// <summary>
@@ -204,12 +204,12 @@ namespace SoltaRia.GALRILOR
 			{
 				int book_id = int.Parse(e.Parameter.ToString());
 				Set3DBook(book_id);
-				foreach (List<int> item2 in lsts)
+				foreach (List<int> row in lsts)
 				{
-					if (item2.Contains(book_id))
+					if (row.Contains(book_id))
 					{
-						x = lsts.IndexOf(item2);
-						y = item2.IndexOf(book_id);
+						x = lsts.IndexOf(row);
+						y = row.IndexOf(book_id);
 						lvThumbs.SelectedItem = lvThumbs.Items[x];
 						e.Handled = true;
 						return;
@@ -221,7 +221,6 @@ namespace SoltaRia.GALRILOR
 
 		private void lvThumbs_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
-			object o = e.OriginalSource;
 			// Only selection changes of the outer ListView count here. The inner ListBox of the
 			// row being left is cleared, so only one thumbnail looks selected. IsBlockedSelection
 			// stops that clearing from being taken as a new pick.
@@ -293,11 +292,11 @@ namespace SoltaRia.GALRILOR
 			{
 				lvi = lvThumbs.Items[x];
 				List<int> lst = lvi as List<int>;
-				// IsLast and IsLeft let y run past the row length, so SelectListBoxItem can clamp
+				// IsLast and IsNext let y run past the row length, so SelectListBoxItem can clamp
 				// y or wrap to the next row.
-				if (y < lst.Count || IsLast || IsLeft)
+				if (y < lst.Count || IsLast || IsNext)
 				{
-					IsLeft = false;
+					IsNext = false;
 					lvThumbs.SelectedItem = lst;
 					lvThumbs.ScrollIntoView(lst);
 					if (!SelectListBoxItem())
@@ -407,9 +406,8 @@ namespace SoltaRia.GALRILOR
 					}
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string s = ex.Message;
 			}
 			return result;
 		}
@@ -506,13 +504,13 @@ namespace SoltaRia.GALRILOR
 		}
 
 		/// <summary>
-		/// IsLeft lets SelectAction pass a y past the row end, so the move can wrap to the next
+		/// IsNext lets SelectAction pass a y past the row end, so the move can wrap to the next
 		/// row.
 		/// </summary>
 		public bool MoveCurrentToNext()
 		{
 			y++;
-			IsLeft = true;
+			IsNext = true;
 			Dispatcher.BeginInvoke(DispatcherPriority.Input, new SelectDelegate(SelectAction));
 			return true;
 		}
@@ -769,9 +767,8 @@ namespace SoltaRia.GALRILOR
 					}
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string s = ex.Message;
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace SoltaRia.GALRILOR
             {
                 // Centres the camera vertically on the rows: each row is 2 units high and row 0
                 // starts at Y 0, so 3 rows give 2 - 3 = -1 and 1 row gives 1.
-                double row_offset = 2 - (double)((double)Properties.Settings.Default.WPF3DWall_rowscount * MODEL_OFFSET * 2) / 2;
+                double row_offset = 2 - ((double)Properties.Settings.Default.WPF3DWall_rowscount * MODEL_OFFSET * 2) / 2;
                 Point3D pos = new Point3D(camera.Position.X, row_offset, value);
                 Point3DAnimation moveAN = new Point3DAnimation(pos, new Duration(TimeSpan.FromSeconds(1.9)));
                 moveAN.AccelerationRatio = 0.15;
@@ -56,9 +56,8 @@ namespace SoltaRia.GALRILOR
             {
                 this.InitializeComponent();
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                ee.Message.ToString();
             }
 
             slideRows.Value = (double)Properties.Settings.Default.WPF3DWall_rowscount;
@@ -71,7 +70,7 @@ namespace SoltaRia.GALRILOR
         {
             LOCK_SETMAX = false;
 
-            double row_offset = 2 - (double)((double)Properties.Settings.Default.WPF3DWall_rowscount * MODEL_OFFSET * 2) / 2;
+            double row_offset = 2 - ((double)Properties.Settings.Default.WPF3DWall_rowscount * MODEL_OFFSET * 2) / 2;
             Point3D posInit2 = new Point3D(OFFSET_CAMERA_X, row_offset, MAIN_ZOOM);
             Point3DAnimation posAn2 = new Point3DAnimation(posInit2, new Duration(TimeSpan.FromSeconds(1.9)));
             posAn2.AccelerationRatio = 0.15;
@@ -94,7 +93,7 @@ namespace SoltaRia.GALRILOR
             = lstBooks_Id.Count / Properties.Settings.Default.WPF3DWall_rowscount;
             this.Refresh();
 
-            double row_offset = 2 - (double)((double)Properties.Settings.Default.WPF3DWall_rowscount * MODEL_OFFSET * 2) / 2;
+            double row_offset = 2 - ((double)Properties.Settings.Default.WPF3DWall_rowscount * MODEL_OFFSET * 2) / 2;
             Point3D posInit2 = new Point3D(OFFSET_CAMERA_X, row_offset, MAIN_ZOOM);
             Point3DAnimation posAn2 = new Point3DAnimation(posInit2, new Duration(TimeSpan.FromSeconds(1.9)));
             posAn2.AccelerationRatio = 0.15;
@@ -490,7 +489,7 @@ namespace SoltaRia.GALRILOR
 
             pb.Value = slideImages.Value;
             // One slider unit is one column, which is 2 units of container offset.
-            double col = slideImages.Value * (double)2.0;
+            double col = slideImages.Value * 2.0;
 
             if (e.NewValue > e.OldValue)
             {
@@ -949,9 +948,8 @@ namespace SoltaRia.GALRILOR
                                 geometryModel.Material = new DiffuseMaterial(vbrush);
 
                             }
-                            catch (Exception ee)
+                            catch (Exception)
                             {
-                                var str = ee.Message;
                             }
                         };
                     }
@@ -1214,8 +1212,8 @@ namespace SoltaRia.GALRILOR
                 // Each pass removes one tile, the one with the smallest X; rowscount tiles share
                 // that X, so a full loop of CREATE_COLUMNS * rowscount passes strips
                 // CREATE_COLUMNS columns. The count check keeps at least that many tiles in place.
-                double maxX = this.container.Children.Cast<Visual3D>().Select<Visual3D, double>(mod => (mod as ModelUIElement3D).Model.Bounds.X).Min();
-                var mods = this.container.Children.Cast<Visual3D>().Where(mod => (mod as ModelUIElement3D).Model.Bounds.X == maxX).Select<Visual3D, ModelUIElement3D>(mod => mod as ModelUIElement3D);
+                double minX = this.container.Children.Cast<Visual3D>().Select<Visual3D, double>(mod => (mod as ModelUIElement3D).Model.Bounds.X).Min();
+                var mods = this.container.Children.Cast<Visual3D>().Where(mod => (mod as ModelUIElement3D).Model.Bounds.X == minX).Select<Visual3D, ModelUIElement3D>(mod => mod as ModelUIElement3D);
                 int ind = this.container.Children.IndexOf(mods.First());
                 mods = null;
                 if ((this.container.Children.Count > CREATE_COLUMNS * Properties.Settings.Default.WPF3DWall_rowscount))
@@ -1234,8 +1232,8 @@ namespace SoltaRia.GALRILOR
                     // Mirror of RemoveLeftColumns: each pass drops one tile with the largest X,
                     // and only while more than CREATE_COLUMNS * rowscount tiles remain, so the
                     // last tile is never removed.
-                    double maxXx = this.container.Children.Cast<Visual3D>().Select<Visual3D, double>(mod => (mod as ModelUIElement3D).Model.Bounds.X).Max();
-                    var mods = this.container.Children.Cast<Visual3D>().Where(mod => (mod as ModelUIElement3D).Model.Bounds.X == maxXx).Select<Visual3D, ModelUIElement3D>(mod => mod as ModelUIElement3D);
+                    double maxX = this.container.Children.Cast<Visual3D>().Select<Visual3D, double>(mod => (mod as ModelUIElement3D).Model.Bounds.X).Max();
+                    var mods = this.container.Children.Cast<Visual3D>().Where(mod => (mod as ModelUIElement3D).Model.Bounds.X == maxX).Select<Visual3D, ModelUIElement3D>(mod => mod as ModelUIElement3D);
                     int ind = this.container.Children.IndexOf(mods.First());
                     mods = null;
                     this.container.Children.RemoveAt(ind);
@@ -1445,9 +1443,8 @@ namespace SoltaRia.GALRILOR
                             image.IsHitTestVisible = false;
                             image.EndInit();
                         }
-                        catch (Exception ee)
+                        catch (Exception)
                         {
-                            string str = ee.Message;
                         }
                     };
 

@@ -866,11 +866,11 @@ namespace SoltaRia.GALRILOR {
                     // Under a drive only the first path segment becomes a folder, each one added
                     // once. Books with no folder collect in tviitem and are added after all
                     // folders.
-                    var Rootpath = App.ds.Books.Select(string.Format("Drive_Id = {0} AND (Location Like '*')", App.EscapeLikeValue(drivRow.Drive_Id.ToString())), "Location ASC");
-                    if (Rootpath != null) {
+                    var books = App.ds.Books.Select(string.Format("Drive_Id = {0} AND (Location Like '*')", App.EscapeLikeValue(drivRow.Drive_Id.ToString())), "Location ASC");
+                    if (books != null) {
                         var lst = new List<string>();
                         var tviitem = new List<TreeViewItem>();
-                        foreach (DataSet1.BooksRow book in Rootpath) {
+                        foreach (DataSet1.BooksRow book in books) {
                             string path = Path.GetDirectoryName(book["Location"].ToString());
                             string file = Path.GetFileName(book["Location"].ToString());
                             if (!string.IsNullOrEmpty(path)) {
@@ -925,17 +925,17 @@ namespace SoltaRia.GALRILOR {
                 var locationdir = tvi.Tag as LocationDirectory;
                 if (locationdir != null) {
                     var SQLFilter = string.Format("Drive_Id = {0} AND (Location Like '{1}\\*')", App.EscapeLikeValue(locationdir.Drive_Id), App.EscapeLikeValue(locationdir.Rootpath));
-                    var Rootpath = App.ds.Books.Select(SQLFilter, "Location ASC");
-                    if (Rootpath != null) {
+                    var books = App.ds.Books.Select(SQLFilter, "Location ASC");
+                    if (books != null) {
                         var lst = new List<string>();
                         var tviitem = new List<TreeViewItem>();
-                        foreach (DataSet1.BooksRow book in Rootpath) {
+                        foreach (DataSet1.BooksRow book in books) {
                             // The current folder prefix is stripped once from the front of the
                             // path. With Rootpath "Books", the path "Books\SciFi\a.epub" leaves
                             // "SciFi\a.epub", so the next level is "SciFi".
                             var sb = new StringBuilder(book["Location"].ToString());
-                            var rowpatch = locationdir.Rootpath + "\\";
-                            sb.Replace(rowpatch, string.Empty, 0, rowpatch.Length);
+                            var prefix = locationdir.Rootpath + "\\";
+                            sb.Replace(prefix, string.Empty, 0, prefix.Length);
                             string path = Path.GetDirectoryName(sb.ToString());
                             string file = Path.GetFileName(book["Location"].ToString());
 
@@ -1053,15 +1053,15 @@ namespace SoltaRia.GALRILOR {
                         break;
                     }
                     case NodeType.Yesterday: {
-                        DateTime d1 = DateTime.Today.AddDays(-1);
+                        DateTime yesterday = DateTime.Today.AddDays(-1);
                         // Start and end are both yesterday, covering the whole day.
-                        strfilter = string.Format("Date_Add>=#{3}.{4}.{5} 00:00:00# And Date_Add<=#{0}.{1}.{2} 23:59:59#", d1.Month, d1.Day, d1.Year, d1.Month, d1.Day, d1.Year);
+                        strfilter = string.Format("Date_Add>=#{3}.{4}.{5} 00:00:00# And Date_Add<=#{0}.{1}.{2} 23:59:59#", yesterday.Month, yesterday.Day, yesterday.Year, yesterday.Month, yesterday.Day, yesterday.Year);
                         break;
                     }
                     case NodeType.LastWeek: {
-                        DateTime d2 = DateTime.Today.AddDays(-7);
+                        DateTime weekAgo = DateTime.Today.AddDays(-7);
                         // Covers from seven days ago to the end of today.
-                        strfilter = string.Format("Date_Add>=#{3}.{4}.{5} 00:00:00# And Date_Add<=#{0}.{1}.{2} 23:59:59#", now.Month, now.Day, now.Year, d2.Month, d2.Day, d2.Year);
+                        strfilter = string.Format("Date_Add>=#{3}.{4}.{5} 00:00:00# And Date_Add<=#{0}.{1}.{2} 23:59:59#", now.Month, now.Day, now.Year, weekAgo.Month, weekAgo.Day, weekAgo.Year);
                         break;
                     }
                     case NodeType.LastMonth: {
@@ -1391,9 +1391,9 @@ namespace SoltaRia.GALRILOR {
         private void nodeDuplicates_Selected(object sender, RoutedEventArgs e) {
             var tvi = e.OriginalSource as TreeViewItem;
             if (tvi != null && tvi.DataContext is DataSet1.BooksRow) {
-                var row1 = tvi.DataContext as DataSet1.BooksRow;
-                if (OnTreeViewSelect != null && row1 != null) {
-                    OnTreeViewSelect(string.Format("Book_Id  = {0}", row1.Book_Id), true);
+                var row = tvi.DataContext as DataSet1.BooksRow;
+                if (OnTreeViewSelect != null && row != null) {
+                    OnTreeViewSelect(string.Format("Book_Id  = {0}", row.Book_Id), true);
                 }
             }
         }

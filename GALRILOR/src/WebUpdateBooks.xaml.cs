@@ -137,9 +137,9 @@ namespace SoltaRia.GALRILOR
                             return;
                         }
 
-                        var bt = new BookEdit.BookEditForm(item);
-                        bt.Owner = this;
-                        bt.ShowDialog();
+                        var editForm = new BookEdit.BookEditForm(item);
+                        editForm.Owner = this;
+                        editForm.ShowDialog();
                         lvFindedItems.Items.Refresh();
                     }
                 }
@@ -323,9 +323,8 @@ namespace SoltaRia.GALRILOR
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string error = ex.Message;
             }
         }
 

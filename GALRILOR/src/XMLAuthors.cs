@@ -31,10 +31,9 @@ namespace SoltaRia.GALRILOR
             {
                 // A null array keeps the current names instead of clearing them.
                 if (value == null) return;
-                string[] a = value;
 
                 Authors.Clear();
-                foreach (string s in a)
+                foreach (string s in value)
                     Authors.Add(s);
             }
 

@@ -38,8 +38,8 @@ namespace SoltaRia.GALRILOR
                         }
 
                             webSearchResult.SourceSite = SearchSiteName;
-                        XmlNodeList xmlnodeList = item.SelectNodes("Author");
-                        foreach (XmlNode xmlnode in xmlnodeList)
+                        XmlNodeList authorNodes = item.SelectNodes("Author");
+                        foreach (XmlNode xmlnode in authorNodes)
                         {
                             // Authors go through AddAuthorViseVersa rather than a plain Add, so
                             // each name passes through that helper's handling first.
@@ -47,8 +47,8 @@ namespace SoltaRia.GALRILOR
 
                         }
 
-                        XmlNodeList xmlnodeList2 = item.SelectNodes("Genre");
-                        foreach (XmlNode xmlnode in xmlnodeList2)
+                        XmlNodeList genreNodes = item.SelectNodes("Genre");
+                        foreach (XmlNode xmlnode in genreNodes)
                         {
                             webSearchResult.ListGenres.Add(xmlnode.InnerText);
 
@@ -174,11 +174,10 @@ namespace SoltaRia.GALRILOR
                     catch { }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // The message is captured and then dropped, so a failure here leaves the list
-                // partly filled and reports nothing to the caller.
-                string s = ex.Message;
+                // The exception is dropped, so a failure here leaves the list partly filled and
+                // reports nothing to the caller.
             }
 
         }

@@ -102,9 +102,8 @@ namespace SoltaRia.GALRILOR.GPictureSearch
             {
                 response = (T)serializer.ReadObject(result);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string st = ex.Message;
             }
             result.Close();
             return response;
@@ -128,7 +127,6 @@ namespace SoltaRia.GALRILOR.GPictureSearch
             }
             catch (Exception ex)
             {
-                string st = ex.Message;
                 info.Status = SearchStatus.Error;
                 info.Ex = ex;
                 OnSearchFailed(info);

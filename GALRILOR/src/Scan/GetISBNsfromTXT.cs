@@ -74,9 +74,8 @@ namespace SoltaRia.GALRILOR.Scan
                 content = null;                
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string m = e.Message;
             }
             // Stays empty when the size cannot be read, for example when the file is missing.
             string length = string.Empty;
@@ -86,9 +85,8 @@ namespace SoltaRia.GALRILOR.Scan
                 FileInfo fileinfo = new FileInfo(filepath);
                 length = fileinfo.Length.ToString();
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string m = e.Message;
             }
             finally { }
 

@@ -248,7 +248,7 @@ namespace SoltaRia.GALRILOR.Scan
                         if (version > 800 && thumbSize != 0 && thumbSize <= fs.Length - fs.Position)
                         {
                             byte[] thumb = new byte[thumbSize];
-                            fs.Read((byte[])thumb, 0, (int)(thumbSize));
+                            fs.Read(thumb, 0, (int)(thumbSize));
 
                             if (thumb != null)
                                 Thumb = thumb;
@@ -261,9 +261,8 @@ namespace SoltaRia.GALRILOR.Scan
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ex.Message.ToString();
             }
 
         }

@@ -54,9 +54,8 @@ namespace SoltaRia.GALRILOR.WPF
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
             }
         }
 
@@ -72,9 +71,8 @@ namespace SoltaRia.GALRILOR.WPF
                 }
                 return baseValue;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
                 throw;
             }
         }

@@ -109,9 +109,8 @@ namespace SoltaRia.GALRILOR.WebSearch
                             using (var client = new WebClient())
                                 result.ByteThumb = client.DownloadData(result.Thumb);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            string s = ex.Message;
                         }
                     }
                     bw.ReportProgress(0, result);
@@ -296,9 +295,8 @@ namespace SoltaRia.GALRILOR.WebSearch
                 else
                     book.BackCover = path;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string s = ex.Message;
             }
         }
 

@@ -162,9 +162,8 @@ namespace SoltaRia.GALRILOR.WebSearch
                 // swallowed so the dialog stays open.
                 System.Diagnostics.Process.Start(new ProcessStartInfo(page));
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                String m = err.Message;
             }
             // Marks the navigation handled so the hyperlink does not try to navigate inside the
             // window.

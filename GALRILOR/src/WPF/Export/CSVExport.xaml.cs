@@ -125,24 +125,22 @@ namespace SoltaRia.GALRILOR.WPF.Export
         {
             // Index 0 is the separator and 1 to 21 are the columns. Their order must match
             // CreateLinefromGPB.
-            string value=String.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{6}{0}{7}{0}{8}{0}{9}{0}{10}{0}{11}{0}{12}{0}{13}{0}{14}{0}{15}{0}{16}{0}{17}{0}{18}{0}{19}{0}{20}{0}{21}",
+            return String.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{6}{0}{7}{0}{8}{0}{9}{0}{10}{0}{11}{0}{12}{0}{13}{0}{14}{0}{15}{0}{16}{0}{17}{0}{18}{0}{19}{0}{20}{0}{21}",
                                         separateChar, "Number", "Title", "Subtitle", "Authors", "Publish Date", "ISBN-10", "ISBN-13", "Genre", "Publisher", "Series", "Pages", "Language",
                                         "Rating", "Edition", "Book File", "Web Links", "Add Date", "Price", "Dimension", "Binding", "Weight");
-            return value;
         }
         private string CreateLinefromGPB(int book_id,int i)
         {
             GetParametersBookReport GPB = new GetParametersBookReport(book_id);
             // Free-text fields are wrapped in double quotes; numbers, ISBNs and dimensions go out
             // as is. Null date, rating, edition and add date become empty cells.
-            string value = String.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{6}{0}{7}{0}{8}{0}{9}{0}{10}{0}{11}{0}{12}{0}{13}{0}{14}{0}{15}{0}{16}{0}{17}{0}{18}{0}{19}{0}{20}{0}{21}",
+            return String.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{6}{0}{7}{0}{8}{0}{9}{0}{10}{0}{11}{0}{12}{0}{13}{0}{14}{0}{15}{0}{16}{0}{17}{0}{18}{0}{19}{0}{20}{0}{21}",
                                         separateChar, i.ToString(), CsvText(GPB.Title), CsvText(GPB.Subtitle),
                                        CsvText(RenameBook.GetAllAuthors(GPB.ListAuthors)), GPB.BookRow.IsDateNull() ? String.Empty : GPB.BookRow.Date.ToString(), GPB.BookRow.ISBN_10, GPB.BookRow.ISBN_13, CsvText(GPB.Genre),
                                        CsvText(GPB.Publisher), CsvText(GPB.Series), GPB.BookRow.Pages, GPB.BookRow.Lang, GPB.BookRow.IsRatingNull() ? String.Empty : GPB.BookRow.Rating.ToString(),
                                         GPB.BookRow.IsEditionNull() ? String.Empty : GPB.BookRow.Edition.ToString(), CsvText(GPB.BookFile), CsvText(GPB.BookRow.Web_Links),
                                         GPB.BookRow.IsDate_AddNull() ? String.Empty : GPB.BookRow.Date_Add.ToString(), CsvText(GPB.BookRow.Price), GPB.BookRow.Dimension, GPB.BookRow.Paperback,
                                         GPB.BookRow.Weight);
-            return value;
         }
         /// <summary>
         /// A free-text cell: the text in double quotes, each quote inside it doubled, so a separator
@@ -184,9 +182,9 @@ namespace SoltaRia.GALRILOR.WPF.Export
         {
             try
             {
-                string[] htmlPage = CreateAlistString();
+                string[] csvLines = CreateAlistString();
                 // Overwrites any existing file.
-                File.WriteAllLines(savefilename, htmlPage);
+                File.WriteAllLines(savefilename, csvLines);
             }
             catch (Exception xe)
             {

@@ -614,8 +614,8 @@ namespace SoltaRia.GALRILOR.WPF.Export
             }
             // There are two forms of the thumbnail path. The relative one with forward slashes
             // goes into the HTML, and the absolute one is used to save the file.
-            string thumbPathAbsolute = string.Format("Thumbs/{0}.jpg", aembook.BookRow.Book_Id);
-            string thumbPath = string.Format("{0}\\Thumbs\\{1}.jpg", Properties.Settings.Default.HTMLExport_txtFolder, aembook.BookRow.Book_Id);
+            string thumbPathRelative = string.Format("Thumbs/{0}.jpg", aembook.BookRow.Book_Id);
+            string thumbPathAbsolute = string.Format("{0}\\Thumbs\\{1}.jpg", Properties.Settings.Default.HTMLExport_txtFolder, aembook.BookRow.Book_Id);
             try
             {
                 byte[] imageB = aembook.Thumb;
@@ -627,16 +627,15 @@ namespace SoltaRia.GALRILOR.WPF.Export
                         // page still points at Thumbs/<id>.jpg. The thumbnail is rewritten on
                         // every export, whatever the overwrite option says.
                         System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
-                        image.Save(thumbPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        image.Save(thumbPathAbsolute, System.Drawing.Imaging.ImageFormat.Jpeg);
                         image.Dispose();
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string mes = ex.Message;
             }
-            template.Replace("[galrilor:ThumbPath]", thumbPathAbsolute);
+            template.Replace("[galrilor:ThumbPath]", thumbPathRelative);
             template.Replace("[galrilor:Authors]", HtmlText(aembook.AuthorsToString()));
             template.Replace("[galrilor:Number]", count.ToString());
             if (IsCreateDetaliedBookReport)
@@ -774,9 +773,8 @@ namespace SoltaRia.GALRILOR.WPF.Export
                     }
                     bmp.Save(imagePath, System.Drawing.Imaging.ImageFormat.Png);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    ex.ToString();
                 }
             }
             template.Replace("[galrilor:Rating]", string.Format("stars{0}.png", aembook.BookRow.Rating));

@@ -143,11 +143,11 @@ namespace SoltaRia.GALRILOR.WPF.Export
 
         private void bwExport_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int percentDone = Convert.ToInt32(e.UserState);
+            int exportedCount = Convert.ToInt32(e.UserState);
             // The value is clamped so it never exceeds the bar's maximum.
-            if (percentDone <= expProgForm.pb.Maximum)
-                expProgForm.pb.Value = percentDone;
-            expProgForm.lblTitle.Text = string.Format(StringResources.ExporttoXMl, percentDone, expProgForm.pb.Maximum);
+            if (exportedCount <= expProgForm.pb.Maximum)
+                expProgForm.pb.Value = exportedCount;
+            expProgForm.lblTitle.Text = string.Format(StringResources.ExporttoXMl, exportedCount, expProgForm.pb.Maximum);
             // progrssfileHtml is written on the worker thread and read here on the UI thread. It
             // shows whichever title was set most recently.
             expProgForm.lblProgress.Text = progrssfileHtml;

@@ -315,32 +315,32 @@ namespace SoltaRia.GALRILOR.WPF.Import
 				string sBooks = @"SELECT Books.Book_Id, Books.Title, Books.ISBN_10, Books.ISBN_13, Genre.Name, Publishers.Name, Series.Name
                 FROM ((Books LEFT JOIN Genre ON Books.Gen_Id = Genre.Gen_Id) LEFT JOIN Publishers ON Books.Pub_Id = Publishers.Pub_Id) LEFT JOIN Series ON Books.Ser_Id = Series.Ser_Id ";
 
-				string searchStringPublisher, searchStringGen, searchStringSeries, selectBooksCount;
+				string searchStringPublisher, filterCondition;
 				if (chbAllPublishers.IsChecked.Value && cmbPublisher.SelectedItem != null)
 				{
 					searchStringPublisher = cmbPublisher.SelectedItem.ToString();
-					selectBooksCount = string.Empty;
+					filterCondition = string.Empty;
 					// Only the first active filter opens the WHERE clause; later ones are joined
 					// with OR, so the result is the union of the filters, not their intersection.
 					// Example: publisher "A" and genre "B" give "WHERE (Publishers.Name = ?)
 					// OR(Genre.Name = ?)" with the values ["A", "B"].
 					if (!sBooks.Contains("WHERE"))
-						selectBooksCount = "WHERE (Publishers.Name = ?)";
+						filterCondition = "WHERE (Publishers.Name = ?)";
 					else
-						selectBooksCount = " OR (Publishers.Name = ?)";
+						filterCondition = " OR (Publishers.Name = ?)";
 
-					sBooks += selectBooksCount;
+					sBooks += filterCondition;
 					selectBooksFilterValues.Add(searchStringPublisher);
 				}
 				if (chbAllSeries.IsChecked.Value && cmbSeries.SelectedItem != null)
 				{
-					selectBooksCount = string.Empty;
+					filterCondition = string.Empty;
 					if (!sBooks.Contains("WHERE"))
-						selectBooksCount = "WHERE (Series.Name = ?)";
+						filterCondition = "WHERE (Series.Name = ?)";
 					else
-						selectBooksCount = " OR (Series.Name = ?)";
+						filterCondition = " OR (Series.Name = ?)";
 
-					sBooks += selectBooksCount;
+					sBooks += filterCondition;
 					selectBooksFilterValues.Add(cmbSeries.SelectedItem.ToString());
 				}
 				if (chbAllGenre.IsChecked.Value && cmbGenre.SelectedItem != null)
@@ -412,12 +412,12 @@ namespace SoltaRia.GALRILOR.WPF.Import
 				iSavedCount = 0;
 				// This works on a snapshot of the checked books, so removing books from
 				// importBooks during the loop does not change what is being iterated.
-				List<ImportBook> lIB = importBooks.Where(s => s.IsChecked).ToList();
+				List<ImportBook> booksForAdd = importBooks.Where(s => s.IsChecked).ToList();
 				// i runs from 1 to Count and the list is read at i - 1, so every book in the
 				// snapshot is visited once.
-				for (int i = 1; i < lIB.Count + 1; i++)
+				for (int i = 1; i < booksForAdd.Count + 1; i++)
 				{
-					ImportBook ib = lIB[i - 1];
+					ImportBook ib = booksForAdd[i - 1];
 					// если процесс остановлен, выходим
 					if (bwSave.CancellationPending)
 						return;
@@ -445,13 +445,12 @@ namespace SoltaRia.GALRILOR.WPF.Import
 				// touched here.
 				App.ds.Books.RejectChanges();
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string exTitle = ex.Message;
 				App.ds.Books.RejectChanges();
 			}
 		}
-		private void SelectParamfromImpDB(int book_id, GALRILORBook gpb)
+		private void SelectParamfromImpDB(int book_id, GALRILORBook book)
 		{
 			// book_id is an int, so formatting it into the text can only produce a number. The
 			// bracketed "[...]. AS" forms are Jet's derived-table syntax; Drives is joined three
@@ -477,7 +476,7 @@ namespace SoltaRia.GALRILOR.WPF.Import
 						{
 							// The open connection is passed on so the authors query can run
 							// without opening a second one.
-							FillBookfromDataBase(reader, gpb, connection);
+							FillBookfromDataBase(reader, book, connection);
 						}
 					}
 				}
@@ -684,20 +683,20 @@ namespace SoltaRia.GALRILOR.WPF.Import
 					// язык
 					if (!reader.IsDBNull(reader.GetOrdinal("Lang"))) aembook.BookRow.Lang = reader.GetString(reader.GetOrdinal("Lang"));
 					// жанр
-					string genan;
+					string genreName;
 					DataSet1.GenreRow gRow, GenreParent;
 					if (!reader.IsDBNull(reader.GetOrdinal("Genre.Name")))
 					{
-						genan = reader.GetString(reader.GetOrdinal("Genre.Name"));
+						genreName = reader.GetString(reader.GetOrdinal("Genre.Name"));
 						// Genres are matched by exact name. A name not found creates a new genre
 						// that keeps the imported image and description.
-						gRow = App.ds.Genre.Select(string.Format("Name = '{0}'", genan.Replace("'", "''"))).FirstOrDefault() as DataSet1.GenreRow;
+						gRow = App.ds.Genre.Select(string.Format("Name = '{0}'", genreName.Replace("'", "''"))).FirstOrDefault() as DataSet1.GenreRow;
 						if (gRow != null)
 							aembook.BookRow.Gen_Id = gRow.Gen_Id;
 						else
 						{
 							gRow = App.ds.Genre.NewGenreRow();
-							gRow.Name = genan;
+							gRow.Name = genreName;
 							// A new genre is placed under the genre named "Genres" when one
 							// exists; otherwise it gets no parent.
 							GenreParent = App.ds.Genre.Where(g => g.Name == "Genres").FirstOrDefault();
@@ -717,20 +716,20 @@ namespace SoltaRia.GALRILOR.WPF.Import
 						}
 					}
 					// серия
-					string seriesan;
+					string seriesName;
 					DataSet1.SeriesRow sRow;
 					if (!reader.IsDBNull(reader.GetOrdinal("Series.Name")))
 					{
-						seriesan = reader.GetString(reader.GetOrdinal("Series.Name"));
+						seriesName = reader.GetString(reader.GetOrdinal("Series.Name"));
 						// Series are matched by exact name, like genres. A missing one is added
 						// with its image and description, and the new id is used.
-						sRow = App.ds.Series.Select(string.Format("Name = '{0}'", seriesan.Replace("'", "''"))).FirstOrDefault() as DataSet1.SeriesRow;
+						sRow = App.ds.Series.Select(string.Format("Name = '{0}'", seriesName.Replace("'", "''"))).FirstOrDefault() as DataSet1.SeriesRow;
 						if (sRow != null)
 							aembook.BookRow.Ser_Id = sRow.Ser_Id;
 						else
 						{
 							sRow = App.ds.Series.NewSeriesRow();
-							sRow.Name = seriesan;
+							sRow.Name = seriesName;
 							// изображение серии
 							if (!reader.IsDBNull(reader.GetOrdinal("Series.Image")))
 							{
@@ -783,10 +782,10 @@ namespace SoltaRia.GALRILOR.WPF.Import
 					// полезные ссылки
 					if (!reader.IsDBNull(reader.GetOrdinal("Web_Links"))) aembook.BookRow.Web_Links = reader.GetString(reader.GetOrdinal("Web_Links"));
 					// авторы
-					string s = string.Format(@"SELECT Authors.Name, Authors.Image, Authors.About, Books.Book_Id FROM (Authors INNER JOIN 
+					string selectAuthors = string.Format(@"SELECT Authors.Name, Authors.Image, Authors.About, Books.Book_Id FROM (Authors INNER JOIN 
                     Book_Author ON Authors.Author_Id=Book_Author.Author_Id) INNER JOIN Books ON Book_Author.Book_Id=Books.Book_Id
                     WHERE (Books.Book_Id={0});", reader.GetInt32(reader.GetOrdinal("Book_Id")));
-					using (OleDbCommand commandAuthors = new OleDbCommand(s, connection))
+					using (OleDbCommand commandAuthors = new OleDbCommand(selectAuthors, connection))
 					{
 						using (OleDbDataReader readerAuthors = commandAuthors.ExecuteReader())
 						{
@@ -796,9 +795,9 @@ namespace SoltaRia.GALRILOR.WPF.Import
 								if (!readerAuthors.IsDBNull(0)) author = readerAuthors.GetValue(0).ToString();
 								// Authors are matched by exact name. A null name becomes an empty
 								// string and is matched or created as such.
-								DataSet1.AuthorsRow arNew = App.ds.Authors.Where(a => a.Name == author).FirstOrDefault();
-								if (arNew != null)
-									aembook.ListAuthors.Add(arNew);
+								DataSet1.AuthorsRow arExisting = App.ds.Authors.Where(a => a.Name == author).FirstOrDefault();
+								if (arExisting != null)
+									aembook.ListAuthors.Add(arExisting);
 								else
 								{
 									DataSet1.AuthorsRow ar = App.ds.Authors.NewAuthorsRow();
@@ -874,14 +873,13 @@ namespace SoltaRia.GALRILOR.WPF.Import
 					{
 						if (!reader.IsDBNull(reader.GetOrdinal("Name")))
 						{
-							string sType = reader.GetString(reader.GetOrdinal("Name"));
+							string sName = reader.GetString(reader.GetOrdinal("Name"));
 							// Rows with a null name are left out of the combo list.
-							this.cmbPublisher.Items.Add(sType);
+							this.cmbPublisher.Items.Add(sName);
 						}
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						string sError = ex.Message;
 					}
 				}
 			}
@@ -924,13 +922,12 @@ namespace SoltaRia.GALRILOR.WPF.Import
 					{
 						if (!reader.IsDBNull(reader.GetOrdinal("Name")))
 						{
-							string sType = reader.GetString(reader.GetOrdinal("Name"));
-							this.cmbSeries.Items.Add(sType);
+							string sName = reader.GetString(reader.GetOrdinal("Name"));
+							this.cmbSeries.Items.Add(sName);
 						}
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						string sError = ex.Message;
 					}
 				}
 			}
@@ -972,13 +969,12 @@ namespace SoltaRia.GALRILOR.WPF.Import
 					{
 						if (!reader.IsDBNull(reader.GetOrdinal("Name")))
 						{
-							string sType = reader.GetString(reader.GetOrdinal("Name"));
-							this.cmbGenre.Items.Add(sType);
+							string sName = reader.GetString(reader.GetOrdinal("Name"));
+							this.cmbGenre.Items.Add(sName);
 						}
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						string sError = ex.Message;
 					}
 				}
 			}

@@ -224,13 +224,11 @@ namespace SoltaRia.GALRILOR.WPF.Import {
                         bwFill.ReportProgress(0, gtitle);
                         this.count++;
                     }
-                    catch (Exception ex) {
-                        string z = ex.Message;
+                    catch (Exception) {
                     }
                 }
             }
-            catch (Exception ex) {
-                string z = ex.Message;
+            catch (Exception) {
             }
         }
 
@@ -315,7 +313,7 @@ namespace SoltaRia.GALRILOR.WPF.Import {
                 string classname = string.Format("{0}.{0}", Path.GetFileNameWithoutExtension(dllSearch));
                 Type type = asm.GetType(classname, true, true);
                 ConstructorInfo ctorClass = type.GetConstructor(new Type[] { typeof(string), typeof(bool) });
-                MethodInfo mir = type.GetMethod("ReturnData", BindingFlags.Public
+                MethodInfo returnDataMethod = type.GetMethod("ReturnData", BindingFlags.Public
                                                               | BindingFlags.Instance
                                                               | BindingFlags.DeclaredOnly);
 
@@ -331,11 +329,11 @@ namespace SoltaRia.GALRILOR.WPF.Import {
                     // With AddExist off, books whose ISBN exists are not saved but are still
                     // removed from the list below.
                     if (Properties.Settings.Default.GLibraryImport_AddExist) {
-                        this.GetInfoandSaveBook(dllSearch, ctorClass, mir, impBook);
+                        this.GetInfoandSaveBook(dllSearch, ctorClass, returnDataMethod, impBook);
                     }
                     else {
                         if (!impBook.IsISBNExists) {
-                            this.GetInfoandSaveBook(dllSearch, ctorClass, mir, impBook);
+                            this.GetInfoandSaveBook(dllSearch, ctorClass, returnDataMethod, impBook);
                         }
                     }
                     // Every processed book leaves the list, saved or not. IsChecked is cleared
@@ -349,7 +347,6 @@ namespace SoltaRia.GALRILOR.WPF.Import {
                 }
             }
             catch (Exception ex) {
-                string z = ex.Message;
                 e.Result = ex;
             }
         }
@@ -358,12 +355,12 @@ namespace SoltaRia.GALRILOR.WPF.Import {
         /// Builds a lookup instance for the book id and takes only the first parsed result; no
         /// result means nothing is saved.
         /// </summary>
-        private void GetInfoandSaveBook(string dllSearch, ConstructorInfo ctorClass, MethodInfo mir, ImportBook ib) {
+        private void GetInfoandSaveBook(string dllSearch, ConstructorInfo ctorClass, MethodInfo returnDataMethod, ImportBook ib) {
             string id = ib.GBook_Id;
             try {
                 object[] args = new object[] { id, true };
                 var instance = ctorClass.Invoke(args);
-                XmlDocument doc = mir.Invoke(instance, null) as XmlDocument;
+                XmlDocument doc = returnDataMethod.Invoke(instance, null) as XmlDocument;
                 var osearch = new ObservableCollection<WebSearchResult>();
                 XMLSearchHelper.FillListWebSearchResultsfromXML(osearch, doc, Path.GetFileNameWithoutExtension(dllSearch), null);
                 if (osearch.Count > 0) {
@@ -399,8 +396,7 @@ namespace SoltaRia.GALRILOR.WPF.Import {
                 // book's row.
                 App.ds.Books.RejectChanges();
             }
-            catch (Exception ex) {
-                string z = ex.Message;
+            catch (Exception) {
                 App.ds.Books.RejectChanges();
                 throw;
             }

@@ -53,7 +53,7 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
                         byte[] bytes = utf8Encoding.GetBytes(content);
                         using (MemoryStream stream = new MemoryStream(bytes))
                         {
-                            TextRange txtRange = new TextRange(box.Document.ContentStart as TextPointer, box.Document.ContentEnd as TextPointer);
+                            TextRange txtRange = new TextRange(box.Document.ContentStart, box.Document.ContentEnd);
                             txtRange.Load(stream, DataFormats.Rtf);
                         }
                     }
@@ -134,7 +134,7 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
             RichTextBox box = sender as RichTextBox;
             if (box != null)
             {
-                TextRange textRange = new TextRange(box.Document.ContentStart as TextPointer, box.Document.ContentEnd as TextPointer);
+                TextRange textRange = new TextRange(box.Document.ContentStart, box.Document.ContentEnd);
                 using (MemoryStream stream = new MemoryStream())
                 {
                     // The colors are applied to the live document, not a copy, before saving. The
@@ -156,15 +156,15 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.AttachedProperties
         {
             RichTextBox box = sender as RichTextBox;
 
-            TextRange textRange = new TextRange(box.Document.ContentStart as TextPointer, box.Document.ContentEnd as TextPointer);
+            TextRange textRange = new TextRange(box.Document.ContentStart, box.Document.ContentEnd);
             using (MemoryStream stream = new MemoryStream())
             {
                 textRange.Save(stream, DataFormats.Xaml);
-                var rtfString = System.Text.Encoding.UTF8.GetString(stream.ToArray());
+                var xamlString = System.Text.Encoding.UTF8.GetString(stream.ToArray());
                 writingBackBox = box;
                 try
                 {
-                    SetBoundDocument(box, rtfString);
+                    SetBoundDocument(box, xamlString);
                 }
                 finally
                 {

@@ -33,9 +33,7 @@ namespace SoltaRia.GALRILOR.WPFRichTextBox.Controls
             }
 
             // Only the last member is named, so x => x.A.B yields "B".
-            var propertyName = memberExpression.Member.Name;
-
-            return propertyName;
+            return memberExpression.Member.Name;
         }
     }
 }
