@@ -77,9 +77,8 @@ namespace SoltaRia.GALRILOR.TDBook
                     image = new BitmapImage(new Uri(side));
                 }
             }
-            catch (Exception a)
+            catch (Exception)
             {
-                string s = a.Message;
             }
             if (image == null)
             {

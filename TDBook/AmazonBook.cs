@@ -36,9 +36,8 @@ namespace SoltaRia.GALRILOR.TDBook
                     ListPages[Convert.ToInt32(page.Groups[1].Value)] = Regex.Unescape(page.Groups[2].Value);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
         }
     }

@@ -294,9 +294,9 @@ namespace SoltaRia.GALRILOR.TDBook
         private void SetFrontCover()
         {
             Book b = this.DataContext as Book;
-            string good_file_path = b.FrontCover;
+            string frontcover = b.FrontCover;
             string backcover = b.BackCover;
-            if (!string.IsNullOrEmpty(good_file_path) && File.Exists(good_file_path))
+            if (!string.IsNullOrEmpty(frontcover) && File.Exists(frontcover))
             {
                 using (var worker = new BackgroundWorker())
                 {
@@ -306,7 +306,7 @@ namespace SoltaRia.GALRILOR.TDBook
                         try
                         {
                             BitmapImage image = null;
-                            using (fs = File.Open(good_file_path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            using (fs = File.Open(frontcover, FileMode.Open, FileAccess.Read, FileShare.Read))
                             {
                                 image = new BitmapImage();
                                 image.BeginInit();
@@ -355,7 +355,7 @@ namespace SoltaRia.GALRILOR.TDBook
                     worker.RunWorkerAsync();
                 }
             }
-            else if (!string.IsNullOrEmpty(good_file_path) && good_file_path.StartsWith("http://"))
+            else if (!string.IsNullOrEmpty(frontcover) && frontcover.StartsWith("http://"))
             {
                 try
                 {
@@ -364,7 +364,7 @@ namespace SoltaRia.GALRILOR.TDBook
                     _bitmapImage.CreateOptions = BitmapCreateOptions.DelayCreation;
                     _bitmapImage.CacheOption = BitmapCacheOption.Default;
                     _bitmapImage.BeginInit();
-                    _bitmapImage.UriSource = new Uri(good_file_path);
+                    _bitmapImage.UriSource = new Uri(frontcover);
                     _bitmapImage.EndInit();
                     imFrontCover.ImageSource = _bitmapImage;
                 }
@@ -393,9 +393,9 @@ namespace SoltaRia.GALRILOR.TDBook
         {
             if (b.Width != 0 && b.Height != 0)
             {
-                Transform3DGroup tsss = new Transform3DGroup();
-                ScaleTransform3D ks = new ScaleTransform3D();
-                double bg_size = 0;
+                Transform3DGroup modelTransform = new Transform3DGroup();
+                ScaleTransform3D modelScale = new ScaleTransform3D();
+                double _width = 0;
                 double _scaleX = 1;
                 double _lenght = 0;
                 double _scaleZ = 1;
@@ -406,25 +406,25 @@ namespace SoltaRia.GALRILOR.TDBook
                 {
                     if (!IsAlbum)
                     {
-                        bg_size = (b.Width) / 100;
+                        _width = (b.Width) / 100;
                         _lenght = b.Lenght / 100;
                         _height = (b.Height) / 100;
-                        _scaleX = bg_size / 7;
+                        _scaleX = _width / 7;
                     }
                     else
                     {
-                        bg_size = (b.Lenght) / 100;
+                        _width = (b.Lenght) / 100;
                         _lenght = b.Width / 100;
                         _height = (b.Height) / 100;
-                        _scaleX = bg_size / 7;
+                        _scaleX = _width / 7;
                     }
                 }
                 catch
                 {
-                    bg_size = (b.Width) / 100;
+                    _width = (b.Width) / 100;
                     _lenght = b.Lenght / 100;
                     _height = (b.Height) / 100;
-                    _scaleX = bg_size / 7;
+                    _scaleX = _width / 7;
                 }
                 // After dividing the book values by 100, the model's reference sizes are 7 for
                 // width, 9.1 for length and 1.5689 for height. A width of 700 and a length of 910
@@ -434,41 +434,41 @@ namespace SoltaRia.GALRILOR.TDBook
                 // The factors are applied crosswise. Model Z takes the length factor, Y takes the
                 // width factor and X takes the height factor, so the variable names do not match
                 // the axes they end up on.
-                ks.ScaleZ = _scaleY;
-                ks.ScaleY = _scaleX;
-                ks.ScaleX = _scaleZ;
+                modelScale.ScaleZ = _scaleY;
+                modelScale.ScaleY = _scaleX;
+                modelScale.ScaleX = _scaleZ;
 
-                ScaleTransform3D ks1 = new ScaleTransform3D();
-                ks1.ScaleZ = _scaleY;
-                ks1.ScaleY = _scaleX;
+                ScaleTransform3D frontCoverScale = new ScaleTransform3D();
+                frontCoverScale.ScaleZ = _scaleY;
+                frontCoverScale.ScaleY = _scaleX;
                 // At rest the front cover is scaled on X by 0.58 of the height factor. The value
                 // stored in b.ScaleX for the open and page animations uses 0.6.
-                ks1.ScaleX = (_scaleZ * 0.58);
+                frontCoverScale.ScaleX = (_scaleZ * 0.58);
 
-                Transform3DGroup tssss = new Transform3DGroup();
-                ScaleTransform3D kssss = new ScaleTransform3D();
-                Matrix3D tm4 = new Matrix3D(1.00246, 1.19502e-07, 0, 0, -9.7966e-08, .821798, 0, 0, 0, 0, 1, 0, -.746504, -.068, .0123667, 1);
-                Matrix3D tmm4 = new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, .117842, 2.50453, -2.06309, 1);
+                Transform3DGroup spineTransform = new Transform3DGroup();
+                ScaleTransform3D spineScale = new ScaleTransform3D();
+                Matrix3D spineMatrix = new Matrix3D(1.00246, 1.19502e-07, 0, 0, -9.7966e-08, .821798, 0, 0, 0, 0, 1, 0, -.746504, -.068, .0123667, 1);
+                Matrix3D spineOffset = new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, .117842, 2.50453, -2.06309, 1);
 
-                MatrixTransform3D Tms4 = new MatrixTransform3D(tmm4);
-                MatrixTransform3D tmms4 = new MatrixTransform3D(tm4);
+                MatrixTransform3D spineOffsetTransform = new MatrixTransform3D(spineOffset);
+                MatrixTransform3D spineMatrixTransform = new MatrixTransform3D(spineMatrix);
 
-                kssss.ScaleZ = _scaleY;
-                kssss.ScaleY = _scaleX;
-                kssss.ScaleX = _scaleZ;
+                spineScale.ScaleZ = _scaleY;
+                spineScale.ScaleY = _scaleX;
+                spineScale.ScaleX = _scaleZ;
 
-                tssss.Children.Add(Tms4);
-                tssss.Children.Add(tmms4);
+                spineTransform.Children.Add(spineOffsetTransform);
+                spineTransform.Children.Add(spineMatrixTransform);
                 // Transform3DGroup applies its children in order. The two fixed matrices act on
                 // the spine quad first and the scale acts on the result, so the spine follows the
                 // book size.
-                tssss.Children.Add(kssss);
+                spineTransform.Children.Add(spineScale);
 
-                BookSpine.Transform = tssss;
-                _FrontCover.Transform = ks1;
-                tsss.Children.Add(ks);
+                BookSpine.Transform = spineTransform;
+                _FrontCover.Transform = frontCoverScale;
+                modelTransform.Children.Add(modelScale);
 
-                m_model.Transform = tsss;
+                m_model.Transform = modelTransform;
 
                 // OpenFrontCover and OpenPage rebuild their transforms from these stored factors,
                 // so they must be written whenever the model is resized.
@@ -480,8 +480,8 @@ namespace SoltaRia.GALRILOR.TDBook
             {
                 // Only thickness on X is scaled in this branch; width and length keep the model's
                 // own size.
-                double Y0 = 0;
-                double _Scale0 = 1;
+                double _thickness = 0;
+                double _thicknessScale = 1;
                 if (!string.IsNullOrEmpty(b.Pages))
                 {
                     try
@@ -489,121 +489,121 @@ namespace SoltaRia.GALRILOR.TDBook
                         // With no dimensions, thickness comes from the page count. 650 pages gives
                         // 650 / 4.5 / 100 ≈ 1.444 and a scale of about 0.921. A non-numeric Pages
                         // string throws inside Convert and leaves the scale at 1.
-                        Y0 = Convert.ToDouble(b.Pages) / 4.5 / 100;
-                        _Scale0 = Y0 / 1.5689;
+                        _thickness = Convert.ToDouble(b.Pages) / 4.5 / 100;
+                        _thicknessScale = _thickness / 1.5689;
                     }
                     catch { }
                 }
                 else
                 {
-                    Y0 = Convert.ToDouble(650) / 4.5 / 100;
-                    _Scale0 = Y0 / 1.5689;
+                    _thickness = Convert.ToDouble(650) / 4.5 / 100;
+                    _thicknessScale = _thickness / 1.5689;
                 }
-                Transform3DGroup tsss0 = new Transform3DGroup();
-                ScaleTransform3D ks0 = new ScaleTransform3D();
-                ks0.ScaleZ = 1;
-                ks0.ScaleY = 1;
-                ks0.ScaleX = _Scale0;
-                tsss0.Children.Add(ks0);
-                m_model.Transform = tsss0;
+                Transform3DGroup modelTransform = new Transform3DGroup();
+                ScaleTransform3D modelScale = new ScaleTransform3D();
+                modelScale.ScaleZ = 1;
+                modelScale.ScaleY = 1;
+                modelScale.ScaleX = _thicknessScale;
+                modelTransform.Children.Add(modelScale);
+                m_model.Transform = modelTransform;
 
-                ScaleTransform3D ks10 = new ScaleTransform3D();
-                ks10.ScaleZ = 1;
-                ks10.ScaleY = 1;
-                ks10.ScaleX = (_Scale0 * 0.6);
-                _FrontCover.Transform = ks10;
+                ScaleTransform3D frontCoverScale = new ScaleTransform3D();
+                frontCoverScale.ScaleZ = 1;
+                frontCoverScale.ScaleY = 1;
+                frontCoverScale.ScaleX = (_thicknessScale * 0.6);
+                _FrontCover.Transform = frontCoverScale;
 
-                Transform3DGroup tssss10 = new Transform3DGroup();
-                ScaleTransform3D kssss10 = new ScaleTransform3D();
-                Matrix3D tm41 = new Matrix3D(1.00246, 1.19502e-07, 0, 0, -9.7966e-08, .821798, 0, 0, 0, 0, 1, 0, -.746504, -.068, .0123667, 1);
-                Matrix3D tmm41 = new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, .117842, 2.50453, -2.06309, 1);
+                Transform3DGroup spineTransform = new Transform3DGroup();
+                ScaleTransform3D spineScale = new ScaleTransform3D();
+                Matrix3D spineMatrix = new Matrix3D(1.00246, 1.19502e-07, 0, 0, -9.7966e-08, .821798, 0, 0, 0, 0, 1, 0, -.746504, -.068, .0123667, 1);
+                Matrix3D spineOffset = new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, .117842, 2.50453, -2.06309, 1);
 
-                MatrixTransform3D Tms41 = new MatrixTransform3D(tmm41);
-                MatrixTransform3D tmms41 = new MatrixTransform3D(tm41);
+                MatrixTransform3D spineOffsetTransform = new MatrixTransform3D(spineOffset);
+                MatrixTransform3D spineMatrixTransform = new MatrixTransform3D(spineMatrix);
 
-                kssss10.ScaleZ = 1;
-                kssss10.ScaleY = 1;
-                kssss10.ScaleX = _Scale0;
+                spineScale.ScaleZ = 1;
+                spineScale.ScaleY = 1;
+                spineScale.ScaleX = _thicknessScale;
 
-                tssss10.Children.Add(Tms41);
-                tssss10.Children.Add(tmms41);
-                tssss10.Children.Add(kssss10);
+                spineTransform.Children.Add(spineOffsetTransform);
+                spineTransform.Children.Add(spineMatrixTransform);
+                spineTransform.Children.Add(spineScale);
 
-                BookSpine.Transform = tssss10;
+                BookSpine.Transform = spineTransform;
                 b.ScaleY = 1;
                 b.ScaleZ = 1;
-                b.ScaleX = _Scale0 * 0.6;
+                b.ScaleX = _thicknessScale * 0.6;
             }
         }
 
         private void OpenFrontCover(bool IsOpen)
         {
             if (_FrontCover == null) return;
-            Transform3DGroup t23 = new Transform3DGroup();
+            Transform3DGroup coverTransform = new Transform3DGroup();
 
-            RotateTransform3D Front = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 0, -1), 0));
-            DoubleAnimation Daa0 = new DoubleAnimation();
+            RotateTransform3D swingRotation = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 0, -1), 0));
+            DoubleAnimation swingAnimation = new DoubleAnimation();
 
             // Besides the 175 degree swing about -Z, the cover tilts by 0.2 and 0.33 degrees about
             // X and Y. Closing runs all three in reverse. Each call starts from the fixed end
             // angles, not from the current angle.
-            RotateTransform3D s = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(1, 0, 0), 0));
-            DoubleAnimation Dbb0 = new DoubleAnimation();
+            RotateTransform3D tiltX = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(1, 0, 0), 0));
+            DoubleAnimation tiltXAnimation = new DoubleAnimation();
 
-            RotateTransform3D t = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 1, 0), 0));
-            DoubleAnimation Dcc0 = new DoubleAnimation();
+            RotateTransform3D tiltY = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 1, 0), 0));
+            DoubleAnimation tiltYAnimation = new DoubleAnimation();
             if (IsOpen)
             {
-                Daa0.From = 0;
-                Daa0.To = 175;
+                swingAnimation.From = 0;
+                swingAnimation.To = 175;
 
-                Dbb0.From = 0;
-                Dbb0.To = 0.2;
+                tiltXAnimation.From = 0;
+                tiltXAnimation.To = 0.2;
 
-                Dcc0.From = 0;
-                Dcc0.To = 0.33;
+                tiltYAnimation.From = 0;
+                tiltYAnimation.To = 0.33;
             }
             else
             {
-                Daa0.From = 175;
-                Daa0.To = 0;
+                swingAnimation.From = 175;
+                swingAnimation.To = 0;
 
-                Dbb0.From = 0.2;
-                Dbb0.To = 0;
+                tiltXAnimation.From = 0.2;
+                tiltXAnimation.To = 0;
 
-                Dcc0.From = 0.33;
-                Dcc0.To = 0;
+                tiltYAnimation.From = 0.33;
+                tiltYAnimation.To = 0;
             }
 
-            Dbb0.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
-            s.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, Dbb0);
-            t23.Children.Add(s);
+            tiltXAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
+            tiltX.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, tiltXAnimation);
+            coverTransform.Children.Add(tiltX);
 
-            Dcc0.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
-            t.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, Dcc0);
-            t23.Children.Add(t);
+            tiltYAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
+            tiltY.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, tiltYAnimation);
+            coverTransform.Children.Add(tiltY);
 
-            Daa0.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
-            Front.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, Daa0);
+            swingAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
+            swingRotation.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, swingAnimation);
             
 
             Book b = this.DataContext as Book;
             if (b != null)
             {
-                ScaleTransform3D kk0 = new ScaleTransform3D();
-                kk0.ScaleZ = b.ScaleZ;
-                kk0.ScaleY = b.ScaleY;
-                kk0.ScaleX = b.ScaleX;
-                t23.Children.Add(kk0);
+                ScaleTransform3D coverScale = new ScaleTransform3D();
+                coverScale.ScaleZ = b.ScaleZ;
+                coverScale.ScaleY = b.ScaleY;
+                coverScale.ScaleX = b.ScaleX;
+                coverTransform.Children.Add(coverScale);
             }
 
             
             // The swing is added after the scale, so it turns the already sized cover around the
             // model origin.
-            t23.Children.Add(Front);
+            coverTransform.Children.Add(swingRotation);
             
 
-            _FrontCover.Transform = t23;
+            _FrontCover.Transform = coverTransform;
            
         }
 
@@ -658,9 +658,8 @@ namespace SoltaRia.GALRILOR.TDBook
                     b.Step--;
                 }
             }
-            catch (Exception a)
+            catch (Exception)
             {
-                string s = a.Message;
             }
         }
 
@@ -718,9 +717,8 @@ namespace SoltaRia.GALRILOR.TDBook
                                 e.Result = count;
                             }
                         }
-                        catch (Exception s)
+                        catch (Exception)
                         {
-                            string mess = s.Message;
                         }
                     };
                     worker.RunWorkerCompleted += (o, e) =>
@@ -865,9 +863,8 @@ namespace SoltaRia.GALRILOR.TDBook
                     }));
                 }
             }
-            catch (Exception a)
+            catch (Exception)
             {
-                string s = a.Message;
             }
         }
 
@@ -967,28 +964,27 @@ namespace SoltaRia.GALRILOR.TDBook
                     }
                 }
             }
-            catch (Exception a)
+            catch (Exception)
             {
-                string s = a.Message;
             }
         }
 
         private void OpenPage(APage page, Book book, double angelFrom, double angelTo)
         {
-            Transform3DGroup t22 = new Transform3DGroup();
-            RotateTransform3D s = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 0, -1), 0));
-            DoubleAnimation Das = new DoubleAnimation();
-            Das.From = angelFrom;
-            Das.To = angelTo;
-            Das.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
-            s.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, Das);
-            t22.Children.Add(s);
-            ScaleTransform3D kk = new ScaleTransform3D();
-            kk.ScaleZ = book.ScaleZ;
-            kk.ScaleY = book.ScaleY;
-            kk.ScaleX = book.ScaleX;
-            t22.Children.Add(kk);
-            page.Transform = t22;
+            Transform3DGroup transformGroup = new Transform3DGroup();
+            RotateTransform3D rotation = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 0, -1), 0));
+            DoubleAnimation animation = new DoubleAnimation();
+            animation.From = angelFrom;
+            animation.To = angelTo;
+            animation.Duration = new Duration(TimeSpan.FromMilliseconds(1000));
+            rotation.Rotation.BeginAnimation(AxisAngleRotation3D.AngleProperty, animation);
+            transformGroup.Children.Add(rotation);
+            ScaleTransform3D scale = new ScaleTransform3D();
+            scale.ScaleZ = book.ScaleZ;
+            scale.ScaleY = book.ScaleY;
+            scale.ScaleX = book.ScaleX;
+            transformGroup.Children.Add(scale);
+            page.Transform = transformGroup;
             // IsLeft is true only for a target of exactly 160. TocLeft relies on it to decide
             // whether leaf 1 is turned back.
             page.IsLeft = angelTo == 160;
@@ -1023,9 +1019,8 @@ namespace SoltaRia.GALRILOR.TDBook
 
                 Clipboard.SetImage(rtb);
             }
-            catch (Exception a)
+            catch (Exception)
             {
-                string s = a.Message;
             }
         }
 

@@ -75,14 +75,13 @@ namespace SoltaRia.GALRILOR.TDBook
 		{
 			Vector3D lookDirection = camera.LookDirection;
 			Vector3D upDirection = camera.UpDirection;
-			Vector3D vector;
-			Vector3D v = vector = new Vector3D(camera.Position.X, camera.Position.Y, camera.Position.Z);
-			Vector3D vector2 = lookDirection;
-			vector2.Normalize();
-			Vector3D vector3 = Vector3D.CrossProduct(upDirection, vector2);
-			vector3.Normalize();
-			Vector3D vector4 = Vector3D.CrossProduct(vector2, vector3);
-			return new Matrix3D(vector3.X, vector4.X, vector2.X, 0.0, vector3.Y, vector4.Y, vector2.Y, 0.0, vector3.Z, vector4.Z, vector2.Z, 0.0, 0.0 - Vector3D.DotProduct(vector3, v), 0.0 - Vector3D.DotProduct(vector4, v), 0.0 - Vector3D.DotProduct(vector2, v), 1.0);
+			Vector3D position = new Vector3D(camera.Position.X, camera.Position.Y, camera.Position.Z);
+			Vector3D look = lookDirection;
+			look.Normalize();
+			Vector3D right = Vector3D.CrossProduct(upDirection, look);
+			right.Normalize();
+			Vector3D up = Vector3D.CrossProduct(look, right);
+			return new Matrix3D(right.X, up.X, look.X, 0.0, right.Y, up.Y, look.Y, 0.0, right.Z, up.Z, look.Z, 0.0, 0.0 - Vector3D.DotProduct(right, position), 0.0 - Vector3D.DotProduct(up, position), 0.0 - Vector3D.DotProduct(look, position), 1.0);
 		}
 
 		private void OnMouseDown(object sender, MouseButtonEventArgs e)
@@ -149,16 +148,16 @@ namespace SoltaRia.GALRILOR.TDBook
 			// One notch (Delta 120) gives num -10 and factor 1 / (1 + 10/150) = 0.9375, so the
 			// camera moves in.
 			double num = -e.Delta / 12;
-			double num2 = ((!(num > 0.0)) ? (1.0 / (1.0 - num / 150.0)) : (1.0 + num / 150.0));
+			double factor = ((!(num > 0.0)) ? (1.0 / (1.0 - num / 150.0)) : (1.0 + num / 150.0));
 			if (m_camera.LookDirection.Length > 0.0)
 			{
 				// Moving by look * (1 - f) while scaling look by f keeps Position + LookDirection
 				// fixed. Look length 10, f 0.9375: the camera moves 0.625 forward and look becomes
 				// 9.375.
-				Vector3D lookDirection = m_camera.LookDirection * (1.0 - num2);
+				Vector3D lookDirection = m_camera.LookDirection * (1.0 - factor);
 				Point3D position = m_camera.Position;
 				m_camera.Position = position + lookDirection;
-				m_camera.LookDirection *= num2;
+				m_camera.LookDirection *= factor;
 			}
 			if (!hadCapture && Mouse.Captured == m_eventSource)
 			{
@@ -184,20 +183,20 @@ namespace SoltaRia.GALRILOR.TDBook
 			{
 				Vector vector = currentPosition2D - m_previousPosition2D;
 				Matrix3D viewMatrix = GetViewMatrix(m_camera);
-				Matrix3D matrix3D = viewMatrix;
-				matrix3D.Invert();
+				Matrix3D inverseViewMatrix = viewMatrix;
+				inverseViewMatrix.Invert();
 				if (m_camera is OrthographicCamera)
 				{
 					OrthographicCamera orthographicCamera = m_camera as OrthographicCamera;
 					// Half the shorter side in pixels per view-width unit: shorter side 400 and
 					// Width 10 give 20, so a 20 px drag moves 1 unit.
-					double num = Math.Min(m_eventSource.ActualWidth, m_eventSource.ActualHeight) / orthographicCamera.Width / 2.0;
+					double pixelsPerUnit = Math.Min(m_eventSource.ActualWidth, m_eventSource.ActualHeight) / orthographicCamera.Width / 2.0;
 					// The offset is applied in view space and mapped back, so the pan follows the
 					// screen axes.
 					Point3D point3D = viewMatrix.Transform(m_camera.Position);
-					point3D.X += vector.X / num;
-					point3D.Y += vector.Y / num;
-					m_camera.Position = matrix3D.Transform(point3D);
+					point3D.X += vector.X / pixelsPerUnit;
+					point3D.Y += vector.Y / pixelsPerUnit;
+					m_camera.Position = inverseViewMatrix.Transform(point3D);
 				}
 				else if (m_camera is PerspectiveCamera)
 				{
@@ -205,10 +204,10 @@ namespace SoltaRia.GALRILOR.TDBook
 					// Focal length in pixels: shorter side 600 and a 90 degree FieldOfView give
 					// 300. Scaling by look length keeps the target plane under the cursor: length
 					// 10, 30 px moves 1 unit.
-					double num2 = Math.Min(m_eventSource.ActualWidth, m_eventSource.ActualHeight) / 2.0 / Math.Tan(DegToRad(perspectiveCamera.FieldOfView) / 2.0);
+					double focalLength = Math.Min(m_eventSource.ActualWidth, m_eventSource.ActualHeight) / 2.0 / Math.Tan(DegToRad(perspectiveCamera.FieldOfView) / 2.0);
 					double length = m_camera.LookDirection.Length;
-					Vector3D vector3D = new Vector3D(vector.X / num2 * length, vector.Y / num2 * length, 0.0);
-					vector3D = matrix3D.Transform(vector3D);
+					Vector3D vector3D = new Vector3D(vector.X / focalLength * length, vector.Y / focalLength * length, 0.0);
+					vector3D = inverseViewMatrix.Transform(vector3D);
 					m_camera.Position += vector3D;
 				}
 			}
@@ -232,21 +231,21 @@ namespace SoltaRia.GALRILOR.TDBook
 				vector.X = 0.0 - vector.X;
 				double num = Math.Atan2(vector.Y, vector.X);
 				Matrix3D viewMatrix = GetViewMatrix(m_camera);
-				Matrix3D matrix3D = viewMatrix;
-				matrix3D.Invert();
-				Point3D point3D = m_camera.Position + m_camera.LookDirection;
-				Point3D point3D2 = viewMatrix.Transform(m_camera.Position + m_camera.LookDirection);
-				point3D2.X += 100.0 * Math.Sin(num);
-				point3D2.Y += 100.0 * Math.Cos(num);
-				point3D2 = matrix3D.Transform(point3D2);
+				Matrix3D inverseViewMatrix = viewMatrix;
+				inverseViewMatrix.Invert();
+				Point3D target = m_camera.Position + m_camera.LookDirection;
+				Point3D axisEnd = viewMatrix.Transform(m_camera.Position + m_camera.LookDirection);
+				axisEnd.X += 100.0 * Math.Sin(num);
+				axisEnd.Y += 100.0 * Math.Cos(num);
+				axisEnd = inverseViewMatrix.Transform(axisEnd);
 				// 200 px of drag is one radian, about 57 degrees.
 				num = Math.Sqrt(vector.X * vector.X + vector.Y * vector.Y) / 200.0;
-				Vector3D axis = point3D2 - point3D;
+				Vector3D axis = axisEnd - target;
 				Matrix3D matrix = default(Matrix3D);
 				matrix.SetIdentity();
 				// The turn is about the target point, so the camera orbits it. Quaternion takes
 				// degrees.
-				matrix.RotateAt(new System.Windows.Media.Media3D.Quaternion(axis, num / Math.PI * 180.0), point3D);
+				matrix.RotateAt(new System.Windows.Media.Media3D.Quaternion(axis, num / Math.PI * 180.0), target);
 				Point3D point3D3 = matrix.Transform(m_camera.Position);
 				m_camera.Position = point3D3;
 				// Look and up turn with the position so the camera stays aimed at the target.
@@ -283,18 +282,18 @@ namespace SoltaRia.GALRILOR.TDBook
 				double num = currentPosition2D.Y - m_previousPosition2D.Y;
 				// Drag down 15 px gives 1.1, up 15 px gives 1/1.1, so equal moves up and down
 				// cancel.
-				double num2 = ((!(num > 0.0)) ? (1.0 / (1.0 - num / 150.0)) : (1.0 + num / 150.0));
+				double factor = ((!(num > 0.0)) ? (1.0 / (1.0 - num / 150.0)) : (1.0 + num / 150.0));
 				if (m_camera is OrthographicCamera)
 				{
 					OrthographicCamera orthographicCamera = m_camera as OrthographicCamera;
-					orthographicCamera.Width *= num2;
+					orthographicCamera.Width *= factor;
 				}
 				else if (m_camera is PerspectiveCamera && m_camera.LookDirection.Length > 0.0)
 				{
-					Vector3D lookDirection = m_camera.LookDirection * (1.0 - num2);
+					Vector3D lookDirection = m_camera.LookDirection * (1.0 - factor);
 					Point3D position = m_camera.Position;
 					m_camera.Position = position + lookDirection;
-					m_camera.LookDirection *= num2;
+					m_camera.LookDirection *= factor;
 				}
 			}
 		}

@@ -56,9 +56,8 @@ namespace SoltaRia.GALRILOR.TDBook
 					return (T)serializer.ReadObject(stream);
 				}
 			}
-			catch (System.Exception ex)
+			catch (System.Exception)
 			{
-				string message = ex.Message;
 			}
 			return default(T);
 		}
@@ -85,9 +84,8 @@ namespace SoltaRia.GALRILOR.TDBook
 					return result;
 				}
 			}
-			catch (System.Exception ex)
+			catch (System.Exception)
 			{
-				string message = ex.Message;
 			}
 			finally
 			{
@@ -122,9 +120,8 @@ namespace SoltaRia.GALRILOR.TDBook
 				bitmapImage.EndInit();
 				return bitmapImage;
 			}
-			catch (System.Exception ex)
+			catch (System.Exception)
 			{
-				string message = ex.Message;
 			}
 			finally
 			{
@@ -164,8 +161,8 @@ namespace SoltaRia.GALRILOR.TDBook
 						{
 							return;
 						}
-						string input2 = match.Groups[1].Value;
-						GSearchResult gSearchResult = Deserialise<GSearchResult>(input2);
+						string resultJson = match.Groups[1].Value;
+						GSearchResult gSearchResult = Deserialise<GSearchResult>(resultJson);
 						// Set before the Noview check, so callers see the preview kind even when
 						// no pages follow.
 						GPreview = gSearchResult.GPreview;
@@ -173,26 +170,26 @@ namespace SoltaRia.GALRILOR.TDBook
 						{
 							return;
 						}
-						string text = Download(gSearchResult.Preview_Url);
+						string previewPage = Download(gSearchResult.Preview_Url);
 						// The preview page's HTML names the first page image. Its id and pg give
 						// the book id and first page id.
 						Regex regex2 = new Regex(";preloadImg.src = \\'(.*?)\\';window", RegexOptions.Multiline);
-						Match match2 = regex2.Match(text);
+						Match match2 = regex2.Match(previewPage);
 						if (!match2.Success || match2.Groups.Count <= 0)
 						{
 							return;
 						}
-						string text2 = match2.Groups[1].Value;
+						string firstImageUrl = match2.Groups[1].Value;
 						Regex regex3 = new Regex("http://books.google.com/books\\?id=(.*?)&pg=(.*?)&.*?");
-						Match match3 = regex3.Match(text2);
+						Match match3 = regex3.Match(firstImageUrl);
 						if (!match3.Success || match3.Groups.Count <= 1)
 						{
 							return;
 						}
 						GBook_Id = match3.Groups[1].Value;
 						string first = match3.Groups[2].Value;
-						string url2 = string.Format("http://books.google.com/books?id={0}&pg={1}&jscmd=click3", GBook_Id, first);
-						string json = Download(url2);
+						string pagesUrl = string.Format("http://books.google.com/books?id={0}&pg={1}&jscmd=click3", GBook_Id, first);
+						string json = Download(pagesUrl);
 						GPages gPages = Deserialise<GPages>(json);
 						ListPages.Clear();
 						// Keeps only pages without an image URL, minus the first page. MoveNext
@@ -203,17 +200,15 @@ namespace SoltaRia.GALRILOR.TDBook
 						}
 					}
 				}
-				catch (System.Exception ex)
+				catch (System.Exception)
 				{
-					string message = ex.Message;
 				}
 				Cookie = httpWebRequest.CookieContainer;
 				httpWebResponse.Close();
 				httpWebRequest = null;
 			}
-			catch (System.Exception ex2)
+			catch (System.Exception)
 			{
-				string message2 = ex2.Message;
 			}
 		}
 
@@ -234,12 +229,12 @@ namespace SoltaRia.GALRILOR.TDBook
 		private void FindImageUrl(string gbookId, string pid)
 		{
 			string url = string.Format("http://books.google.com/books?id={0}&pg={1}&jscmd=click3", gbookId, pid);
-			string text = Download(url);
-			if (string.IsNullOrEmpty(text))
+			string json = Download(url);
+			if (string.IsNullOrEmpty(json))
 			{
 				return;
 			}
-			GPages gPages = Deserialise<GPages>(text);
+			GPages gPages = Deserialise<GPages>(json);
 			if (gPages == null)
 			{
 				return;

@@ -443,7 +443,7 @@ namespace AmazonHelper
 
         private void SearchInside(Result res, String url)
         {
-            string IMG = "";
+            string imageUrl = "";
             string s = Downloader.Download(url, Encoding.UTF8);
             
 
@@ -453,30 +453,30 @@ namespace AmazonHelper
                 Match m = regex.Match(s);
                 if (m.Success)
                 {
-                    var authorImgLink = m.Value;
+                    var authorLink = m.Value;
                     Regex imgRegex = new Regex("src=['\"](?<URL>.+?.jpg)['\"]");
                     // The pattern is tested against the product page, but the image URL is taken
                     // from the author page.
                     if (imgRegex.IsMatch(s))
                     {
-                        var res1 = Downloader.Download(authorImgLink, Encoding.UTF8);
-                        if (res1 != "")
+                        var authorPage = Downloader.Download(authorLink, Encoding.UTF8);
+                        if (authorPage != "")
                         {
-                            var firstMatch = imgRegex.Match(res1);
+                            var firstMatch = imgRegex.Match(authorPage);
                             if (firstMatch.Success && res.Authors.Count > 0)
                             {
-                                IMG = firstMatch.Groups["URL"].Value;
+                                imageUrl = firstMatch.Groups["URL"].Value;
                                 // UrlEncode turns spaces into "+", and Escape makes that "+"
                                 // literal, so the name matches the "books+by+Name" form of the
                                 // link.
                                 Regex authorRegex = new Regex("(?<Id>[\\S.]+)/amazon.com/[\\S.]+books\\+by\\+" + Regex.Escape(WebUtility.UrlEncode(res.Authors[0].Name) ?? "") + "/(?<LastId>[\\S.]+)");
-                                if (authorRegex.IsMatch(authorImgLink))
+                                if (authorRegex.IsMatch(authorLink))
                                 {
-                                    var mid = authorRegex.Match(authorImgLink);
+                                    var authorMatch = authorRegex.Match(authorLink);
                                     // The stored URL is the text before "/amazon.com/" in the
                                     // link, followed by the first .jpg source found on the author
                                     // page.
-                                    res.Authors[0].ImageURL = mid.Groups["Id"].Value + IMG;
+                                    res.Authors[0].ImageURL = authorMatch.Groups["Id"].Value + imageUrl;
                                 }
                             }
                         }

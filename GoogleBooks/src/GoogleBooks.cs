@@ -187,11 +187,11 @@ namespace GoogleBooks
                                           String.Format(max_results, ItemPerPage.ToString()), 
                                           String.Format(min_viewability, minview.ToString()));
 
-            var str1 = Downloader.Download(UrlSearch, ref cookie);
-            if (String.IsNullOrEmpty(str1)) return;
+            var feed = Downloader.Download(UrlSearch, ref cookie);
+            if (String.IsNullOrEmpty(feed)) return;
             try
             {
-                using (TextReader tr = new StringReader(str1))
+                using (TextReader tr = new StringReader(feed))
                 {
                     var xmlResponse = XDocument.Load(tr);
                     if (xmlResponse.Root != null)
@@ -259,11 +259,11 @@ namespace GoogleBooks
         private void SearchbyGBookID(string gbook_id)
         {
             var UrlSearch = String.Format("{0}/{1}", MainURL, gbook_id);
-            var str1 = Downloader.Download(UrlSearch, ref cookie);
-            if (String.IsNullOrEmpty(str1)) return;
+            var feed = Downloader.Download(UrlSearch, ref cookie);
+            if (String.IsNullOrEmpty(feed)) return;
             try
             {
-                using (TextReader tr = new StringReader(str1))
+                using (TextReader tr = new StringReader(feed))
                 {
                     var xmlResponse = XDocument.Load(tr);
                     if (xmlResponse.Root != null)
@@ -287,11 +287,11 @@ namespace GoogleBooks
 /// <returns></returns>
         private Result FillGBookParam(XElement xel_book )
         {
-            var GBookid = from c in xel_book.Elements(atom + "id")
+            var xId = from c in xel_book.Elements(atom + "id")
                        select c;
 
-            var GBook_id = GBookid.FirstOrDefault() != null
-                               ? GBookid.FirstOrDefault().Value
+            var GBook_id = xId.FirstOrDefault() != null
+                               ? xId.FirstOrDefault().Value
                                : string.Empty;
             // Only the feed prefix is removed, leaving the bare volume id used in every page URL;
             // an id missing from the entry ends here with a null result.
@@ -310,14 +310,14 @@ namespace GoogleBooks
             var xViewability = from c in xel_book.Elements(gbs + "viewability")
                          select c;
 
-            var Vie = xViewability.FirstOrDefault() != null
+            var viewabilityValue = xViewability.FirstOrDefault() != null
                                ? xViewability.FirstOrDefault().Attribute("value").Value
                                : string.Empty;
             // Strips the namespace URI plus "#" so the switch can compare short names such as
             // "view_partial".
-            Vie = Vie.Replace(gbs.ToString() + "#", String.Empty);
+            viewabilityValue = viewabilityValue.Replace(gbs.ToString() + "#", String.Empty);
             //Если просматривается 
-            switch(Vie)
+            switch(viewabilityValue)
             {
                 case "view_all_pages":
                 case "view_partial":
@@ -401,11 +401,11 @@ namespace GoogleBooks
                 // to ISBN13, anything else keeps the raw value in Identificator.
                 if (x.Value.Contains("ISBN"))
                 {
-                    var ttmp = x.Value.Replace("ISBN:", String.Empty).Trim();
-                    if(ttmp.Length == 10)
-                        tmp.ISBN = ttmp;
-                    else if (ttmp.Length == 13)
-                        tmp.ISBN13 = ttmp;
+                    var isbn = x.Value.Replace("ISBN:", String.Empty).Trim();
+                    if(isbn.Length == 10)
+                        tmp.ISBN = isbn;
+                    else if (isbn.Length == 13)
+                        tmp.ISBN13 = isbn;
                     else
                         tmp.Identificator = x.Value;
                 }
@@ -478,14 +478,14 @@ namespace GoogleBooks
             {
                 // Singleline lets "." cross line breaks, so a description meta tag split over
                 // several lines still matches.
-                var ms_myregex = new Regex(regex, RegexOptions.Singleline);
-                Match mr_myregex = ms_myregex.Match(GooglePage);
-                if (mr_myregex.Success && mr_myregex.Groups.Count > 0)
+                var reg = new Regex(regex, RegexOptions.Singleline);
+                Match match = reg.Match(GooglePage);
+                if (match.Success && match.Groups.Count > 0)
                 {
-                    var URLValue = mr_myregex.Groups[1].Value;
-                    if (!String.IsNullOrEmpty(URLValue))
+                    var value = match.Groups[1].Value;
+                    if (!String.IsNullOrEmpty(value))
                     {
-                        return URLValue.Trim();                        
+                        return value.Trim();                        
                     }
                 }
             }

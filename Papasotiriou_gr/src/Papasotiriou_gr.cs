@@ -167,9 +167,9 @@ namespace Papasotiriou_gr
 					{
 						// "Surname, Forename" becomes "Forename Surname". Any text after a second
 						// comma is dropped.
-						string[] rr = author.Split(',');
-						if (rr.Length > 1)
-						r.Authors.Add(string.Format("{0} {1}", rr[1].Trim(), rr[0].Trim()));
+						string[] nameParts = author.Split(',');
+						if (nameParts.Length > 1)
+						r.Authors.Add(string.Format("{0} {1}", nameParts[1].Trim(), nameParts[0].Trim()));
 						else
 						r.Authors.Add(author);
 					}
@@ -191,11 +191,11 @@ namespace Papasotiriou_gr
 					// When the other page layout's date pattern matches, it overrides the year
 					// found just above.
 					Regex regyearg = new Regex(RegYearG);
-					Match result = regyearg.Match(dl_page_detail);
-					if (result.Success && result.Groups.Count > 0)
+					Match yearMatch = regyearg.Match(dl_page_detail);
+					if (yearMatch.Success && yearMatch.Groups.Count > 0)
 					{
-						string numduedate = result.Groups[2].Value;
-						string month = result.Groups[1].Value;
+						string year = yearMatch.Groups[2].Value;
+						string month = yearMatch.Groups[1].Value;
 						if (!string.IsNullOrEmpty(month))
 						{
 							// A month name not in this list is left as text, giving a date like
@@ -239,10 +239,10 @@ namespace Papasotiriou_gr
 											month = "12";
 											break;												
 									}	
-							r.PublicationDate = string.Format("{0}-{1}-01", numduedate, month);
+							r.PublicationDate = string.Format("{0}-{1}-01", year, month);
 						}
 						else
-							r.PublicationDate = string.Format("{0}-01-01", numduedate);
+							r.PublicationDate = string.Format("{0}-01-01", year);
 					}
 					
 					// Singleline lets the publisher block span lines. The "Εκδότης:" label is
@@ -420,20 +420,20 @@ namespace Papasotiriou_gr
 			if (string.IsNullOrEmpty(url))
 				return string.Empty;
 			
-			HttpWebResponse wr = null;
+			HttpWebResponse response = null;
 			try
 			{
-				HttpWebRequest webr = WebRequest.Create(url) as HttpWebRequest;
-				webr.UseDefaultCredentials = true;
-				webr.UserAgent = "Mozilla/5.0 (Windows; U; Windows NT 7.0;)";
-				wr = webr.GetResponse() as HttpWebResponse;
-				if (wr.StatusCode == HttpStatusCode.OK)
+				HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
+				request.UseDefaultCredentials = true;
+				request.UserAgent = "Mozilla/5.0 (Windows; U; Windows NT 7.0;)";
+				response = request.GetResponse() as HttpWebResponse;
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					// Every page is decoded as code page 1253 regardless of the response headers.
-					using (StreamReader sr = new StreamReader(wr.GetResponseStream(),Encoding.GetEncoding(1253)))
+					using (StreamReader sr = new StreamReader(response.GetResponseStream(),Encoding.GetEncoding(1253)))
 						return sr.ReadToEnd();
 				}
-				if (wr.StatusCode == HttpStatusCode.ServiceUnavailable)
+				if (response.StatusCode == HttpStatusCode.ServiceUnavailable)
 					exception = "Service Unavailable";
 			}
 			catch (ThreadAbortException) { }
@@ -444,8 +444,8 @@ namespace Papasotiriou_gr
 			finally
 			{
 				// Closing in finally releases the connection even when reading the body throws.
-				if (wr != null)
-					wr.Close();
+				if (response != null)
+					response.Close();
 			}
 			return string.Empty;
 		}

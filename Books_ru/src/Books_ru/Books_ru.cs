@@ -134,7 +134,7 @@ namespace Books_ru
                         // Percent-encodes each windows-1251 byte, so a title in Cyrillic reaches
                         // the server in the site's own encoding; for example, "Я" is byte DF and
                         // becomes "%DF".
-                        byte[] bytesToEncode = Encoding.GetEncoding(1251).GetBytes(searchQuery);
+                        byte[] bytesToEncode = SiteEncoding.GetBytes(searchQuery);
                                     
                         string hex = BitConverter.ToString(bytesToEncode);
                      
@@ -155,8 +155,8 @@ namespace Books_ru
                         {
                             const string regBooksIds = "<a href=\"/shop/books/(\\d+)\">.*?</a></h3>";
 
-                            Regex regTitelB = new Regex(regBooksIds);
-                            foreach (Match match in regTitelB.Matches(BooksRuPage))
+                            Regex regExBooksIds = new Regex(regBooksIds);
+                            foreach (Match match in regExBooksIds.Matches(BooksRuPage))
                             {
                                 string id = match.Groups[1].Value.Trim();
                                 // The same book can appear several times in the results list;
@@ -167,17 +167,17 @@ namespace Books_ru
                                 }
                             }
 
-                            int intNScount = 0;
+                            int idCount = 0;
                             foreach (string id in foundids)
                             {
                                 // The loop goes on past the limit but fetches nothing more, so at
                                 // most TotalResults pages are downloaded.
-                                if (intNScount < TotalResults)
+                                if (idCount < TotalResults)
                                 {
                                     Searching(string.Format(urlBooksbyId, id));
                                 }
 
-                                intNScount++;
+                                idCount++;
                             }
                         }
                     }
@@ -478,16 +478,16 @@ namespace Books_ru
         {
             if (!string.IsNullOrEmpty(BooksRuPage))
             {
-                Regex regTitelB = new Regex(regex, regexOptions);
-                Match match = regTitelB.Match(BooksRuPage);
+                Regex regExItem = new Regex(regex, regexOptions);
+                Match match = regExItem.Match(BooksRuPage);
 
                 if (match.Success && match.Groups.Count > 1)
                 {
-                    string title = match.Groups[1].Value;
+                    string item = match.Groups[1].Value;
 
-                    if (!string.IsNullOrEmpty(title))
+                    if (!string.IsNullOrEmpty(item))
                     {
-                        return title.Trim();
+                        return item.Trim();
                     }
 
                 }

@@ -137,10 +137,10 @@ namespace Isbndb
                     Result res = new Result();
                     res.Title = book.SelectSingleNode("Title").InnerText;
                     // TitleLong takes the place of Title when it is not empty.
-                    string tt = book.SelectSingleNode("TitleLong").InnerText;
-                    if (!string.IsNullOrEmpty(tt))
+                    string titleLong = book.SelectSingleNode("TitleLong").InnerText;
+                    if (!string.IsNullOrEmpty(titleLong))
                     {
-                        res.Title = tt;
+                        res.Title = titleLong;
                     }
                     res.ISBN = book.Attributes["isbn"].InnerText;
                     res.ISBN13 = book.Attributes["isbn13"].InnerText;
@@ -149,7 +149,7 @@ namespace Isbndb
                     // The publisher id is only used to build a second request per book, so each
                     // hit costs one extra HTTP call.
                     string publisherid = book.SelectSingleNode("PublisherText").Attributes["publisher_id"].InnerText;
-                    string storeurl = string.Format(urlPublisher, mainurl, this.isbndbAccessKey, publisherid);
+                    string publisherUrl = string.Format(urlPublisher, mainurl, this.isbndbAccessKey, publisherid);
 
                     // The first four-digit number starting with 1 or 2 in the publisher text is
                     // taken as a year, e.g. "Penguin, 1998" gives "1998-01-01". Any later date
@@ -166,9 +166,9 @@ namespace Isbndb
                         res.Publisher = res.Publisher.Replace(year, string.Empty);
                     }
                     // Имя издательства выделяем регулярным выражением из ответа сервиса по издательству
-                    string publisherName = "<Name>(.*?)</Name>";
-                    Regex pubNameRegExp = new Regex(publisherName);
-                    string pubInformation = Downloader.Download(storeurl, SiteEncoding);
+                    string publisherNamePattern = "<Name>(.*?)</Name>";
+                    Regex pubNameRegExp = new Regex(publisherNamePattern);
+                    string pubInformation = Downloader.Download(publisherUrl, SiteEncoding);
                     Match pubMatch = pubNameRegExp.Match(pubInformation);
                     // When the publisher lookup fails or has no Name element, the publisher text
                     // with the year removed is kept.
@@ -205,24 +205,24 @@ namespace Isbndb
                             if (sizematch.Groups.Count == 4)
                             {
                                 // высота
-                                double size1 = 0d;
+                                double height = 0d;
                                 // Group 3 is taken as height, group 1 as width and group 2 as
                                 // length.
-                                if (double.TryParse(sizematch.Groups[3].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size1))
+                                if (double.TryParse(sizematch.Groups[3].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out height))
                                 {
-                                    res.Height = Math.Round(size1 * 100).ToString();
+                                    res.Height = Math.Round(height * 100).ToString();
                                 }
                                 // ширина
-                                double size2 = 0d;
-                                if (double.TryParse(sizematch.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size2))
+                                double width = 0d;
+                                if (double.TryParse(sizematch.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out width))
                                 {
-                                    res.Width = Math.Round(size2 * 100).ToString();
+                                    res.Width = Math.Round(width * 100).ToString();
                                 }
                                 // длина
-                                double size3 = 0d;
-                                if (double.TryParse(sizematch.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size3))
+                                double length = 0d;
+                                if (double.TryParse(sizematch.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out length))
                                 {
-                                    res.Length = Math.Round(size3 * 100).ToString();
+                                    res.Length = Math.Round(length * 100).ToString();
                                 }
                             }
                         }
@@ -262,12 +262,12 @@ namespace Isbndb
                             }
                         }
                         // Дата публикации - выделить отдельно 
-                        string soft_details = details.Attributes["edition_info"].InnerText;
+                        string editionInfo = details.Attributes["edition_info"].InnerText;
                         // Date patterns are tried from the most precise to the least:
                         // year-month-day, then year-month with day 01, then year alone as 01-01.
                         string datepattern = ".*?([1,2]\\d\\d\\d)-(\\d\\d)-(\\d\\d)";
                         Regex datereg = new Regex(datepattern);
-                        Match datematch = datereg.Match(soft_details);
+                        Match datematch = datereg.Match(editionInfo);
                         if (datematch.Success)
                         {
                             res.PublicationDate = string.Format("{0}-{1}-{2}", datematch.Groups[1].Value.Trim(), datematch.Groups[2].Value.Trim(), datematch.Groups[3].Value.Trim());
@@ -276,7 +276,7 @@ namespace Isbndb
                         {
                             datepattern = ".*?([1,2]\\d\\d\\d)-(\\d\\d)";
                             datereg = new Regex(datepattern);
-                            datematch = datereg.Match(soft_details);
+                            datematch = datereg.Match(editionInfo);
                             if (datematch.Success)
                             {
                                 res.PublicationDate = string.Format("{0}-{1}-01", datematch.Groups[1].Value.Trim(), datematch.Groups[2].Value.Trim());
@@ -285,7 +285,7 @@ namespace Isbndb
                             {
                                 datepattern = ".*?([1,2]\\d\\d\\d)";
                                 datereg = new Regex(datepattern);
-                                datematch = datereg.Match(soft_details);
+                                datematch = datereg.Match(editionInfo);
                                 if (datematch.Success)
                                 {
                                     res.PublicationDate = string.Format("{0}-01-01", datematch.Groups[1].Value.Trim());

@@ -134,7 +134,7 @@ namespace Ozon
 
             if (!String.IsNullOrEmpty(searchquery))
             {
-                string url = searchquery.Trim();
+                string query = searchquery.Trim();
                 
                 if (ISBN.CheckISBN13(searchquery) || ISBN.CheckISBN10(searchquery))
                 {
@@ -144,18 +144,18 @@ namespace Ozon
                     {
                         if (ISBN.CheckISBN13(searchquery))
                         {
-                            url = searchquery.Replace("-", string.Empty).Replace(" ", string.Empty).Trim();
+                            query = searchquery.Replace("-", string.Empty).Replace(" ", string.Empty).Trim();
                         }
                         else
                         {
                             // A ten-digit ISBN is searched by its 978 form, e.g. 0306406152 →
                             // 9780306406157.
-                            url = ISBN.ConvertISBN10toISBN13(searchquery);
+                            query = ISBN.ConvertISBN10toISBN13(searchquery);
                         }
                     }
                     // The fetched page is first parsed as a detail page. If it yields no title, no
                     // result is added.
-                    Searching(string.Format(SearchISBN13Url, url));
+                    Searching(string.Format(SearchISBN13Url, query));
 
                     if(ListResults.Count == 0)
                     {
@@ -169,7 +169,7 @@ namespace Ozon
                     searchquery = searchquery.Replace("-", "*");
                     // Every byte of the trimmed query becomes "%XX", ASCII included. For example,
                     // "Ab" gives bytes "41-62" and then "%41%62".
-                    byte[] bytes = SiteEncoding.GetBytes(url);
+                    byte[] bytes = SiteEncoding.GetBytes(query);
                     String hexstr = BitConverter.ToString(bytes);
                     String[] words = hexstr.Split("-".ToCharArray());
                     StringBuilder sb = new StringBuilder();
@@ -264,12 +264,12 @@ namespace Ozon
                             string authors = altMatch.Groups[1].Value;
                             if (!string.IsNullOrEmpty(authors))
                             {
-                                string[] alt = authors.Split(Convert.ToChar(","));
-                                foreach (string aa in alt)
+                                string[] altAuthors = authors.Split(Convert.ToChar(","));
+                                foreach (string authorName in altAuthors)
                                 {
-                                    if (!string.IsNullOrEmpty(aa))
+                                    if (!string.IsNullOrEmpty(authorName))
                                     {
-                                        res.Authors.Add(new Result.Author(aa.Trim()));
+                                        res.Authors.Add(new Result.Author(authorName.Trim()));
                                     }
                                 }
                             }
@@ -287,19 +287,19 @@ namespace Ozon
                     {
                         Match matchGenresString = genresPreg.Match(OzonPage);
 
-                        Regex genreMatch = new Regex(regGenresString);
+                        Regex getGenre = new Regex(regGenresString);
                         if (matchGenresString.Success && matchGenresString.Groups.Count > 1)
                         {
-                            foreach (Match match in genreMatch.Matches(matchGenresString.Groups[1].Value))
+                            foreach (Match match in getGenre.Matches(matchGenresString.Groups[1].Value))
                             {
                                 if (match.Success && match.Groups.Count > 1)
                                 {
-                                    var temp = match.Groups[1].Value;
+                                    var genre = match.Groups[1].Value;
                                     // Captures that ran across a row end are dropped, and repeated
                                     // genre names are added once.
-                                    if (!temp.Contains("</tr>"))
+                                    if (!genre.Contains("</tr>"))
                                     {
-                                        if (!res.Genres.Contains(temp))
+                                        if (!res.Genres.Contains(genre))
                                         {
                                             res.Genres.Add(match.Groups[1].Value);
                                         }
@@ -414,22 +414,22 @@ namespace Ozon
                                 {
                                     // Group 2 feeds Length and group 1 feeds Width. For example,
                                     // 200 → 787.4 → "787" and 130 → 511.8 → "512".
-                                    string WidthCalc = matchdim.Groups[2].Value;
+                                    string LengthCalc = matchdim.Groups[2].Value;
+                                    double LengthConvert = 0;
+
+                                    if (double.TryParse(LengthCalc, out LengthConvert))
+                                    {
+                                        LengthConvert = LengthConvert / 25.4 * 100;
+                                        res.Length = Math.Round(LengthConvert, 0).ToString();
+                                    }
+
+                                    string WidthCalc = matchdim.Groups[1].Value;
                                     double WidthConvert = 0;
 
                                     if (double.TryParse(WidthCalc, out WidthConvert))
                                     {
                                         WidthConvert = WidthConvert / 25.4 * 100;
-                                        res.Length = Math.Round(WidthConvert, 0).ToString();
-                                    }
-
-                                    string LenghtCalc = matchdim.Groups[1].Value;
-                                    double LenghtConvert = 0;
-
-                                    if (double.TryParse(LenghtCalc, out LenghtConvert))
-                                    {
-                                        LenghtConvert = LenghtConvert / 25.4 * 100;
-                                        res.Width = Math.Round(LenghtConvert, 0).ToString();
+                                        res.Width = Math.Round(WidthConvert, 0).ToString();
                                     }
                                     
                                 }

@@ -217,8 +217,8 @@ namespace Safari
                 string _toc = null;
                 foreach (XmlNode node in xnodelist)
                 {
-                    string s1 = String.Format("{0} {1}\r\n", XmlNodeToString(node, "heading"), XmlNodeToString(node, "title"));
-                    _toc += s1.TrimStart();
+                    string chapterLine = String.Format("{0} {1}\r\n", XmlNodeToString(node, "heading"), XmlNodeToString(node, "title"));
+                    _toc += chapterLine.TrimStart();
                     //под оглавления
                     if (node.HasChildNodes)
                     {
@@ -226,9 +226,9 @@ namespace Safari
                         {
                             if (childnode.Name == "section")
                             {
-                                string s = String.Format("{0} {1}\r\n", XmlNodeToString(childnode, "heading")
+                                string sectionLine = String.Format("{0} {1}\r\n", XmlNodeToString(childnode, "heading")
                                         , XmlNodeToString(childnode, "title"));
-                                _toc += s.TrimStart();
+                                _toc += sectionLine.TrimStart();
                             }
                         }
                     }
