@@ -336,8 +336,9 @@ namespace SoltaRia.GALRILOR.WPF.Import {
                             this.GetInfoandSaveBook(dllSearch, ctorClass, returnDataMethod, impBook);
                         }
                     }
-                    // Every processed book leaves the list, saved or not. IsChecked is cleared
-                    // first so the counter drops before the row disappears.
+                    // Every processed book leaves the list, saved or skipped; a failing book ends
+                    // the save and stays. IsChecked is cleared first so the counter drops before
+                    // the row disappears.
                     this.lvGoogleLibrary.Dispatcher.Invoke(new ThreadStart(() => {
                         impBook.IsChecked = false;
                         importBooks.Remove(impBook);
