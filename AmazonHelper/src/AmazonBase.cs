@@ -18,10 +18,10 @@ namespace AmazonHelper
         public String SearchInsideBefore = "jsconfig";
 
         /// <summary>
-        /// The key is baked into the query string when the object is constructed. Callers add paths
-        /// such as "/dp/" + ASIN straight after this text.
+        /// The key is baked into the query string when the object is constructed. The store's pages
+        /// are read on the host of each item's detail page (WebSite).
         /// </summary>
-        public String AMAZON_COM_WS = "https://ecs.amazonaws.fr/onca/xml?AWSAccessKeyId= " + Constants.SUBSCRIPTIONS_ID + "&Service=AWSECommerceService&Version=2009-09-01";
+        public String AMAZON_COM_WS = "https://ecs.amazonaws.fr/onca/xml?AWSAccessKeyId=" + Constants.SUBSCRIPTIONS_ID + "&Service=AWSECommerceService&Version=2009-09-01";
         /// <summary>
         /// Group L takes the label and group R the value of a "Label: value" line. Each side
         /// accepts only word characters, digits, spaces and ,.-():;
@@ -183,12 +183,13 @@ namespace AmazonHelper
                 if (IsSearchAuthors)
                 {
                     // Every enabled pass downloads pages for each item, so one search can cost
-                    // several requests per result. This pass replaces the authors returned by the
-                    // search.
+                    // several requests per result. This pass reads the authors from the page only
+                    // for an item that the search returned without authors.
                     foreach (Result item in ListResults)
                     {
                         // Поиск авторов
-                        item.Authors = SearchAuthors(item.ProductId);
+                        if (item.Authors.Count == 0)
+                            item.Authors = SearchAuthors(item.ProductId);
                     }
                 }
 
@@ -304,11 +305,14 @@ namespace AmazonHelper
                 res.Edition = item.ItemAttributes.Edition;
                 res.DetailUrl = item.DetailPageURL;
                 // A null dimension becomes "", so SaveResultToXML's non-empty checks leave that
-                // element out.
-                res.Width = item.ItemAttributes.PackageDimensions.Width != null ? item.ItemAttributes.PackageDimensions.Width : "";
-                res.Height = item.ItemAttributes.PackageDimensions.Height != null ? item.ItemAttributes.PackageDimensions.Height : "";
-                res.Length = item.ItemAttributes.PackageDimensions.Length != null ? item.ItemAttributes.PackageDimensions.Length : "";
-                res.Weight = item.ItemAttributes.PackageDimensions.Weight != null ? item.ItemAttributes.PackageDimensions.Weight : "";
+                // element out. An item without package dimensions keeps none.
+                if (item.ItemAttributes.PackageDimensions != null)
+                {
+                    res.Width = item.ItemAttributes.PackageDimensions.Width != null ? item.ItemAttributes.PackageDimensions.Width : "";
+                    res.Height = item.ItemAttributes.PackageDimensions.Height != null ? item.ItemAttributes.PackageDimensions.Height : "";
+                    res.Length = item.ItemAttributes.PackageDimensions.Length != null ? item.ItemAttributes.PackageDimensions.Length : "";
+                    res.Weight = item.ItemAttributes.PackageDimensions.Weight != null ? item.ItemAttributes.PackageDimensions.Weight : "";
+                }
                 res.Identificator = item.ASIN;
             }
 
@@ -343,7 +347,8 @@ namespace AmazonHelper
 
             // search authors
             // поиск авторов "этой" книги
-            res.Authors = SearchAuthors(res.ProductId);
+            if (res.Authors.Count == 0)
+                res.Authors = SearchAuthors(res.ProductId);
         }
 
         /// <summary>

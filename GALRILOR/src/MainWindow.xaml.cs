@@ -3084,7 +3084,8 @@ namespace SoltaRia.GALRILOR
                     }
                     break;
                 case GALRILORView.Wall:
-                    idsforrem.Add(this.wall.CurrentSelectedBook_Id);
+                    if (this.wall.CurrentSelectedBook_Id > 0)
+                        idsforrem.Add(this.wall.CurrentSelectedBook_Id);
                     break;
                 case GALRILORView.TableView:
                     foreach (DataRowView drv in wpfTableView.lvTableView.SelectedItems)
@@ -4011,7 +4012,7 @@ namespace SoltaRia.GALRILOR
                 b.Title = bookrow.Title;
                 b.Subtitle = bookrow.Subtitle;
                 b.Publisher = bookrow["Publisher"].ToString();
-                b.Year = bookrow.Date.Year.ToString();
+                b.Year = bookrow.IsDateNull() ? string.Empty : bookrow.Date.Year.ToString();
                 b.SearchString = bookrow.ISBN_10;
 
                 foreach (DataSet1.Book_AuthorRow bar in bookrow.GetBook_AuthorRows())

@@ -268,10 +268,11 @@ namespace SoltaRia.GALRILOR
 
         private void myWebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            // A failed download ends the update as Stop does.
+            if (e.Cancelled || e.Error != null)
             {
                 this.btnUpdate.Content = "Update";
-                this.lblProgressFileName.Text = "Abort";
+                this.lblProgressFileName.Text = e.Error != null ? e.Error.Message : "Abort";
                 this.pbProgress.Visibility = System.Windows.Visibility.Hidden;
 
                 try
@@ -280,6 +281,11 @@ namespace SoltaRia.GALRILOR
                     if ((plugin != null) && !string.IsNullOrEmpty(plugin.SavedFilePath))
                     {
                         File.Delete(plugin.SavedFilePath);
+                        // The plugin it was replacing comes back from the backup and stays listed.
+                        string backupFilePath = Path.Combine(this.BackupDirectory, plugin.FileName);
+                        if (File.Exists(backupFilePath))
+                            File.Move(backupFilePath, plugin.SavedFilePath);
+                        this.ExceptPlugins.Insert(0, plugin);
                     }
                 }
                 catch (Exception ex)

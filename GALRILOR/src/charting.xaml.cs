@@ -69,8 +69,8 @@ namespace SoltaRia.GALRILOR
         private void bindingstatisticpubdate_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int gcount = 0;
-            // Years are int keys ordered newest first, and every year is kept.
-            var p = (from b in App.ds.Books group b by b.Date.Year into g where g.Count() >= gcount orderby g.Key descending select new { Used = g.Count(), Pub = g.Key }).ToList();
+            // Years are int keys ordered newest first, and every year is kept. Books without a date are left out.
+            var p = (from b in App.ds.Books where !b.IsDateNull() group b by b.Date.Year into g where g.Count() >= gcount orderby g.Key descending select new { Used = g.Count(), Pub = g.Key }).ToList();
             if (p != null)
             {
                 int pcount = p.Count();

@@ -50,7 +50,7 @@ namespace GALRILOR.Tests
             WebSearchResult book = Search(plugin, "978-0-596-00027-1").Single();
 
             Assert.Equal("Programming Perl", book.Title);
-            Assert.Equal(new[] { "Wall, Larry" }, book.ListAuthors);
+            Assert.Equal(new[] { "Wall, Larry", "Christiansen, Tom", "Orwant, Jon" }, book.ListAuthors);
             Assert.Equal("0596000278", book.ISBN_10);
         }
 

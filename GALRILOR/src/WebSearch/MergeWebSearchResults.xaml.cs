@@ -213,8 +213,7 @@ namespace SoltaRia.GALRILOR.WebSearch
             webResult.Description = targetDescription;
             webResult.TOC = targetTOC;
             webResult.ByteThumb = targetByteThumb;
-            // Cancel also returns true. The caller cannot tell Cancel from OK by DialogResult.
-            DialogResult = true;
+            DialogResult = false;
         }
 }
 }

@@ -208,7 +208,7 @@ namespace SoltaRia.GALRILOR.WPF.Export
 
           sb.Replace("<Number>", i.ToString());
           sb = sb.Replace("<Authors>", RenameBook.GetAuthors(gpb.ListAuthors));
-          sb =  sb.Replace("<Date>", gpb.BookRow.Date.ToString(Properties.Settings.Default.TextExport_DateFormat));
+          sb =  sb.Replace("<Date>", gpb.BookRow.IsDateNull() ? string.Empty : gpb.BookRow.Date.ToString(Properties.Settings.Default.TextExport_DateFormat));
           return sb.ToString();
       }
       #endregion
