@@ -95,6 +95,11 @@ namespace SoltaRia.GALRILOR
 
         public string SavedFilePath { get; set; }
 
+        /// <summary>
+        /// Where the download moved the plugin it replaces; null when there was none.
+        /// </summary>
+        public string BackupFilePath { get; set; }
+
         #endregion Public Properties
 
         #region Public Overridin Methods

@@ -253,9 +253,9 @@ namespace SoltaRia.GALRILOR
                         Directory.CreateDirectory(this.BackupDirectory);
 
                     // The backup of an earlier update gives way to this one.
-                    string backupFilePath = Path.Combine(this.BackupDirectory, plugin.FileName);
-                    File.Delete(backupFilePath);
-                    File.Move(savedFilePath, backupFilePath);
+                    plugin.BackupFilePath = Path.Combine(this.BackupDirectory, plugin.FileName);
+                    File.Delete(plugin.BackupFilePath);
+                    File.Move(savedFilePath, plugin.BackupFilePath);
                 }
 
                 this.myWebClient.DownloadFileAsync(downloadUrl, plugin.SavedFilePath, plugin);
@@ -282,9 +282,8 @@ namespace SoltaRia.GALRILOR
                     {
                         File.Delete(plugin.SavedFilePath);
                         // The plugin it was replacing comes back from the backup and stays listed.
-                        string backupFilePath = Path.Combine(this.BackupDirectory, plugin.FileName);
-                        if (File.Exists(backupFilePath))
-                            File.Move(backupFilePath, plugin.SavedFilePath);
+                        if (plugin.BackupFilePath != null)
+                            File.Move(plugin.BackupFilePath, plugin.SavedFilePath);
                         this.ExceptPlugins.Insert(0, plugin);
                     }
                 }
